@@ -15,7 +15,7 @@ public class InAppLink : MonoBehaviour
 		private string label;
 		private string featurename;
 		private string featuresiteid;
-		private string price;
+		private string price = "NA";
 		string InAppResponse = string.Empty;
 		private string InApp_xml;
 		private Texture bg;

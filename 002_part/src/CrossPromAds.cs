@@ -13,10 +13,7 @@ public class CrossPromAds : MonoBehaviour {
 		//the button image named by the master config
 		if(JalvonixEngineData.isvalue_forceUpdate && !imagestart){
 			imagestart=true;
-			string img=JalvonixEngineData.FreeAppButtonImage;
-			if(img!=null && (img.Contains("http://") || img.Contains("https://"))){
-				StartCoroutine(GetButtonImage(img));
-			}
+			StartCoroutine(GetButtonImage(JalvonixEngineData.FreeAppButtonImage));
 		}
 	}
 	

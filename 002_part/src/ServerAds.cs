@@ -92,9 +92,7 @@ public class ServerAds : MonoBehaviour {
 			GUI.DrawTexture(new Rect(0f,y,Screen.width,Screen.height*50/sh), Tex_banner, ScaleMode.StretchToFill);
 			if(GUI.Button(new Rect(0f,y,Screen.width,Screen.height*50/sh), string.Empty))
 			{
-				if(Banner_TargetLink != null && (Banner_TargetLink.Contains("http://") || Banner_TargetLink.Contains("https://"))){
-					Application.OpenURL(Banner_TargetLink);
-				}
+				Application.OpenURL(Banner_TargetLink);
 			}
 		}
 	}

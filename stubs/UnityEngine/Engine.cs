@@ -132,12 +132,14 @@ namespace UnityEngine
 		static void GuiPass(Event e)
 		{
 			Event.current = e;
+			bool up = e.type == EventType.MouseUp;
 			foreach (MonoBehaviour m in behaviours.ToArray())
 			{
 				if (m.gameObject.destroyed || !m.enabled || !m.started) continue;
 				GUI.Begin(m);
 				Call(m, "OnGUI");
 			}
+			if (up) GUIUtility.hotControl = 0;
 			Event.current = null;
 		}
 	}

@@ -150,7 +150,6 @@ namespace UnityEngine
 		{
 			if (Type != EventType.Repaint) return;
 			Rect s = new Rect(r.x + offset.x, r.y + offset.y, r.width, r.height);
-			if (s.xMax <= clip.x || s.yMax <= clip.y || s.x >= clip.xMax || s.y >= clip.yMax) return;
 			if (!matrix.IsIdentity)
 			{
 				Vector3 a = matrix.MultiplyPoint(new Vector3(s.x, s.y)), b = matrix.MultiplyPoint(new Vector3(s.xMax, s.y));
@@ -265,6 +264,9 @@ namespace UnityEngine
 
 		public static Vector2 BeginScrollView(Rect r, Vector2 pos, Rect view)
 		{
+			// As Unity's scroll view: the position stays within the contents (0 where they fit) and is returned so.
+			pos.x = Math.Min(Math.Max(pos.x, 0), Math.Max(view.width - r.width, 0));
+			pos.y = Math.Min(Math.Max(pos.y, 0), Math.Max(view.height - r.height, 0));
 			Push(new Vector2(r.x - pos.x - view.x, r.y - pos.y - view.y), r);
 			return pos;
 		}

@@ -107,6 +107,7 @@ namespace UnityEngine
 	public class AudioSource : Component
 	{
 		public void PlayOneShot(AudioClip clip) { Engine.Out("sound: " + (clip == null ? "none" : clip.name)); }
+		public void Stop() { }
 	}
 	public static class AudioListener { public static float volume = 1; }
 }

@@ -779,7 +779,7 @@ public class MainScene:MonoBehaviour
 			{
 				// Each branch mirrors a condition under which an ad or broadcast is drawn further
 				// down. Disabling GUI stops taps reaching the menu behind it.
-				if(JalvonixEngineData.isSkip==0 && JalvonixEngineData.isShow==1 && JalvonixEngineData.Tex_fullAds!=null)
+				if(JalvonixEngineData.isSkip==0 && JalvonixEngineData.isShow==1 && JalvonixEngineData.Full_fulladsStartdisable=="1" && JalvonixEngineData.Tex_fullAds!=null)
 				{
 					GUI.enabled=false;
 				}

@@ -187,11 +187,11 @@ namespace UnityEngine
 			return Press(id, r);
 		}
 
-		/// <summary>A press takes the control on mouse-down; it fires on mouse-up inside.</summary>
+		/// <summary>A press takes the control on mouse-down (as in Unity, even where a script made another control hot); it fires on mouse-up inside.</summary>
 		static bool Press(int id, Rect r)
 		{
 			if (!enabled) return false;
-			if (Type == EventType.MouseDown && GUIUtility.hotControl == 0 && Hit(r))
+			if (Type == EventType.MouseDown && Hit(r))
 			{
 				GUIUtility.hotControl = id;
 				Event.current.Use();
@@ -240,7 +240,8 @@ namespace UnityEngine
 			text = text ?? "";
 			Record(kind, r, Text(mask == 0 ? text : new string(mask, text.Length)), style);
 			if (!enabled) return text;
-			if (Type == EventType.MouseDown && GUIUtility.hotControl == 0 && Hit(r)) { focusName = key; Event.current.Use(); }
+			// As Unity's text field, a press inside takes the keyboard whatever control is hot.
+			if (Type == EventType.MouseDown && Hit(r)) { focusName = key; Event.current.Use(); }
 			else if (Type == EventType.KeyDown && focusName == key && Event.current.text != null)
 			{
 				text += Event.current.text;

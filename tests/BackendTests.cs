@@ -147,6 +147,9 @@ public class BackendTests
 			Assert.False(Shows(p.Dump(4), "Ads fetching"));
 			Assert.True(Shows(p.Dump(4), "\"Ads Testing\""));
 			Assert.False(Shows(p.Dump(5), "Config Testing"));
+			Assert.True(Shows(p.Dump(5), "[Feedback/Submit]"));
+			Assert.Equal(1, p.Lines.Count(l => l == "scene: about_com"));
+			Assert.DoesNotContain("scene: MainScene", p.Lines.SkipWhile(l => l != "scene: about_com"));
 			Assert.Equal(new[] { "pwd=1111", "pwd=4321" }, p.Server.Log.Where(l => l.Contains("/TestPwd.php?")).Select(l => l.Substring(l.IndexOf('?') + 1)));
 			Assert.DoesNotContain(p.Server.Log, l => l.Contains("/WriteFeedBack.php?"));
 			NoErrors(p);

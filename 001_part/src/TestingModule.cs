@@ -75,9 +75,10 @@ public class TestingModule : MonoBehaviour
 	void OnGUI ()
 	{
 		//checking escape key press
-		if (Input.GetKeyDown (KeyCode.Escape)) {
-			// Escape hands control to about_com on this GameObject. That component must be present
-			// or s is null here.
+		if (Input.GetKeyUp (KeyCode.Escape)) {
+			// Escape hands control to about_com on this GameObject on release: on the press,
+			// about_com would read the same Back in this frame and leave for the menu. That
+			// component must be present or s is null here.
 			about_com s = GetComponent("about_com") as about_com; //getting reference
 			s.enabled=true;
 			TestingModule i = GetComponent("TestingModule") as TestingModule; //getting reference

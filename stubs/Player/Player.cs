@@ -59,9 +59,9 @@ public static class Player
 		Engine.SceneBuilder = name => Scenes.ContainsKey(name) && Scenes[name].All(s => Script(s) != null) ? () => Build(name) : (Action)null;
 
 		GameObject camera = new GameObject("Camera");
-		camera.AddComponent(Script("JalvonixEngineData"));
+		camera.AddComponent(Script("JalvonixEngineData"), true);
 		foreach (string c in Companions)
-			if (Script(c) != null && Script(c).IsSubclassOf(typeof(MonoBehaviour))) camera.AddComponent(Script(c));
+			if (Script(c) != null && Script(c).IsSubclassOf(typeof(MonoBehaviour))) camera.AddComponent(Script(c), true);
 
 		TextReader input = script == null ? Console.In : new StreamReader(script);
 		string line;

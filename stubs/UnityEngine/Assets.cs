@@ -33,11 +33,6 @@ namespace UnityEngine
 			int i = (y * w + x) * 4;
 			pixels[i] = B(c.r); pixels[i + 1] = B(c.g); pixels[i + 2] = B(c.b); pixels[i + 3] = B(c.a);
 		}
-		public Color GetPixel(int x, int y)
-		{
-			int i = (Math.Clamp(y, 0, h - 1) * w + Math.Clamp(x, 0, w - 1)) * 4;
-			return new Color(pixels[i] / 255f, pixels[i + 1] / 255f, pixels[i + 2] / 255f, pixels[i + 3] / 255f);
-		}
 		static byte B(float f) { return (byte)Math.Round(Math.Clamp(f, 0, 1) * 255); }
 		public void Apply() { }
 		/// <summary>Reads a PNG or JPEG into the texture, which takes the image's size; false if the bytes are no image.</summary>
@@ -140,7 +135,6 @@ namespace UnityEngine
 		static void Set(string key, object v) { P[key] = v; dirty = true; }
 		public static bool HasKey(string key) { return P.ContainsKey(key); }
 		public static void DeleteKey(string key) { dirty |= P.Remove(key); }
-		public static void DeleteAll() { P.Clear(); dirty = true; }
 		public static void SetInt(string key, int v) { Set(key, v); }
 		public static void SetFloat(string key, float v) { Set(key, v); }
 		public static void SetString(string key, string v) { Set(key, v ?? ""); }
@@ -202,7 +196,6 @@ namespace UnityEngine
 		public bool isDone { get { return task.IsCompleted; } }
 		public byte[] bytes { get { return data ?? new byte[0]; } }
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
-		public Texture2D texture { get { Texture2D t = new Texture2D(2, 2); LoadImageIntoTexture(t); return t; } }
 		public void LoadImageIntoTexture(Texture2D t) { t.LoadImage(bytes); t.name = url; }
 		public static string EscapeURL(string s) { return Uri.EscapeDataString(s ?? ""); }
 		public static string UnEscapeURL(string s) { return s == null ? null : Uri.UnescapeDataString(s.Replace('+', ' ')); }

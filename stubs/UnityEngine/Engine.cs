@@ -148,7 +148,6 @@ namespace UnityEngine
 	{
 		public static float time, deltaTime, timeScale = 1;
 		public static int frameCount;
-		public static float realtimeSinceStartup { get { return time; } }
 	}
 
 	public static class Screen
@@ -216,7 +215,6 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get { return new Vector3(pos.x, pos.y, 0); } }
 		public static bool GetMouseButtonDown(int b) { return b == 0 && down; }
 		public static bool GetMouseButtonUp(int b) { return b == 0 && up; }
-		public static bool GetMouseButton(int b) { return b == 0 && held; }
 		public static bool GetKeyDown(KeyCode k) { return k == KeyCode.Escape && keyDown; }
 		public static bool GetKeyUp(KeyCode k) { return k == KeyCode.Escape && keyUp; }
 		public static int touchCount { get { return held || up ? 1 : 0; } }

@@ -42,21 +42,16 @@ namespace UnityEngine
 	public class GUIStyle
 	{
 		public string name = "";
-		public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState(), focused = new GUIStyleState(), onNormal = new GUIStyleState(), onHover = new GUIStyleState(), onActive = new GUIStyleState();
+		public GUIStyleState normal = new GUIStyleState();
 		public Font font;
-		public int fontSize;
-		public FontStyle fontStyle;
 		public TextAnchor alignment;
-		public bool wordWrap;
-		public RectOffset padding = new RectOffset(), margin = new RectOffset(), border = new RectOffset();
+		public RectOffset padding = new RectOffset();
 		public GUIStyle() { }
 		public GUIStyle(GUIStyle other)
 		{
-			name = other.name; normal = other.normal; hover = other.hover; active = other.active; onNormal = other.onNormal;
-			font = other.font; fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment; wordWrap = other.wordWrap;
+			name = other.name; normal = other.normal; font = other.font; alignment = other.alignment;
 		}
 		public static implicit operator GUIStyle(string name) { return GUI.skin.GetStyle(name); }
-		public static GUIStyle none { get { return new GUIStyle { name = "none" }; } }
 	}
 
 	public class GUISkin : Object
@@ -90,9 +85,8 @@ namespace UnityEngine
 
 	public static class GUIUtility
 	{
-		public static int hotControl, keyboardControl;
+		public static int hotControl;
 		public static int GetControlID(int hint, FocusType focus) { return GUI.NextId(); }
-		public static int GetControlID(FocusType focus) { return GUI.NextId(); }
 		public static void RotateAroundPivot(float angle, Vector2 pivot)
 		{
 			Vector2 p = pivot + GUI.offset;
@@ -107,9 +101,8 @@ namespace UnityEngine
 		static GUISkin currentSkin;
 		public static GUISkin skin { get { return currentSkin ?? defaultSkin; } set { currentSkin = value; } }
 		public static bool enabled = true, changed;
-		public static Color color = Color.white, contentColor = Color.white, backgroundColor = Color.white;
+		public static Color contentColor = Color.white;
 		public static Matrix4x4 matrix = Matrix4x4.identity;
-		public static int depth;
 		internal static readonly List<DrawnControl> drawn = new List<DrawnControl>();
 		public static IList<DrawnControl> Drawn { get { return drawn; } }
 		internal static Vector2 offset;
@@ -130,7 +123,7 @@ namespace UnityEngine
 			offset = Vector2.zero;
 			clip = new Rect(-1e6f, -1e6f, 2e6f, 2e6f);
 			clips.Clear();
-			color = contentColor = backgroundColor = Color.white;
+			contentColor = Color.white;
 		}
 		internal static int NextId() { return idBase + ++idCount; }
 

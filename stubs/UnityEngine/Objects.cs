@@ -26,8 +26,7 @@ namespace UnityEngine
 		public GameObject(string name) { this.name = name; Engine.objects.Add(this); }
 		public GameObject gameObject { get { return this; } }
 
-		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(Type t) { return AddComponent(t, true); }
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T), true); }
 		internal Component AddComponent(Type t, bool enabled)
 		{
 			Component c = (Component)Activator.CreateInstance(t);
@@ -42,7 +41,6 @@ namespace UnityEngine
 			return c;
 		}
 		public Component GetComponent(string type) { return components.Find(c => c.GetType().Name == type); }
-		public T GetComponent<T>() where T : Component { return (T)components.Find(c => c is T); }
 		public static GameObject Find(string name) { return Engine.objects.Find(o => o.name == name && !o.destroyed); }
 	}
 
@@ -51,7 +49,6 @@ namespace UnityEngine
 		public GameObject gameObject;
 		AudioSource audioSource;
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
-		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public AudioSource audio { get { return audioSource ?? (audioSource = new AudioSource()); } }
 	}
 
@@ -94,11 +91,6 @@ namespace UnityEngine
 		{
 			foreach (Coroutine c in Engine.coroutines)
 				if (c.routine == routine) c.done = true;
-		}
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine c in Engine.coroutines)
-				if (c.owner == this) c.done = true;
 		}
 		public static void print(object message) { Debug.Log(message); }
 	}

@@ -209,35 +209,13 @@ namespace Backend
 			return null;
 		}
 
+		/// <summary>The body, as long as Content-Length says (the game's forms are sent so).</summary>
 		static byte[] ReadBody(Stream s, Dictionary<string, string> headers)
 		{
 			var body = new MemoryStream();
-			string te;
-			if (headers.TryGetValue("Transfer-Encoding", out te) && te.ToLowerInvariant().Contains("chunked"))
-			{
-				while (true)
-				{
-					string size = ReadLine(s).Split(';')[0].Trim();
-					int n = Convert.ToInt32(size, 16);
-					if (n == 0) { while (ReadLine(s).Length > 0) { } break; }
-					Copy(s, body, n);
-					ReadLine(s);
-				}
-			}
-			else
-			{
-				string cl;
-				if (headers.TryGetValue("Content-Length", out cl)) Copy(s, body, int.Parse(cl));
-			}
+			string cl;
+			if (headers.TryGetValue("Content-Length", out cl)) Copy(s, body, int.Parse(cl));
 			return body.ToArray();
-		}
-
-		static string ReadLine(Stream s)
-		{
-			var sb = new StringBuilder();
-			int c;
-			while ((c = s.ReadByte()) >= 0 && c != '\n') if (c != '\r') sb.Append((char)c);
-			return sb.ToString();
 		}
 
 		static void Copy(Stream s, Stream to, int n)

@@ -15,8 +15,6 @@ public class BackendTests
 	const string Submit = "tap 260 630\nwait 5", NoteOk = "tap 240 465\nwait 2", PassOk = "tap 230 200\nwait 5", PassCancel = "tap 320 200\nwait 2";
 	const string MenuOn = "button 9.6,235,64,64 \"1\" style=custom0", AdWindow = "window 0,0,480,800 \"\" style=window";
 
-	static void NoErrors(Play p) { Assert.DoesNotContain(p.Lines, l => l.StartsWith("error:")); }
-	static bool Shows(List<string> dump, string part) { return dump.Any(l => l.Contains(part)); }
 	static FieldInfo Field(Assembly game, string name) { return game.GetType("JalvonixEngineData").GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static); }
 	static object Static(Assembly game, string name) { return Field(game, name).GetValue(null); }
 
@@ -41,7 +39,7 @@ public class BackendTests
 			p.Run("wait 3s", "dump");
 			Assert.True(p.Has("scene: MainScene"));
 			Assert.Contains(p.Dump(), l => l.StartsWith("texture") && l.Contains("[file://" + png + "]"));
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 
@@ -52,8 +50,8 @@ public class BackendTests
 		{
 			p.Run("wait 10s", "dump", Feedback, Email, "type ab@mail.com", Message, "type hola", Submit, "dump");
 			Assert.Contains(MenuOn, p.Dump(0));
-			Assert.True(Shows(p.Dump(1), "\"Por favor intente despu"));
-			NoErrors(p);
+			Assert.True(Play.Shows(p.Dump(1), "\"Por favor intente despu"));
+			p.NoErrors();
 		}
 	}
 
@@ -72,7 +70,7 @@ public class BackendTests
 			Assert.True(p.Has("url: http://apps.example/engine/unity_android/Ad.php?Id=101&PID=2358"));
 			Assert.Contains(p.Server.Log, l => l.Contains("/AdsFullClick.php?Duc=A411&PID=2358&Target=http://apps.example/engine/unity_android/Ad.php?Id=101"));
 			Assert.Equal("scene: InApp", p.Lines.Last(l => l.StartsWith("scene:")));
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 
@@ -88,7 +86,7 @@ public class BackendTests
 			Assert.Contains("texture 0,0,480,800 [BlankPage.Splash]", p.Dump(2));
 			Assert.Contains(AdWindow, p.Dump(2));
 			Assert.Equal("quit", p.Lines.Last());
-			NoErrors(p);
+			p.NoErrors();
 		}
 		using (Play p = new Play())
 		{
@@ -106,10 +104,10 @@ public class BackendTests
 		using (Play p = new Play { Flags = new[] { "--dont-keep-activities" } })
 		{
 			p.Run("wait 10s", "dump", "tap 230 540", "wait 2");
-			Assert.True(Shows(p.Dump(), "turn off 'Don't Keep Activities'"));
+			Assert.True(Play.Shows(p.Dump(), "turn off 'Don't Keep Activities'"));
 			Assert.Contains(MenuOn + " disabled", p.Dump());
 			Assert.True(p.Has("settings: developer options"));
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 
@@ -120,14 +118,14 @@ public class BackendTests
 		{
 			p.Run("wait 10s", Feedback, Submit, "dump", NoteOk, Email, "type abc", Submit, "dump", NoteOk, Email, "type @mail.com", Submit, "dump",
 				NoteOk, Message, "type Me gusta & mucho", Submit, "dump", NoteOk);
-			Assert.True(Shows(p.Dump(0), "\"por favor ,escribe su E- mail id.\""));
-			Assert.True(Shows(p.Dump(1), "\"por favor ,escribe su E- mail id.\""));
-			Assert.True(Shows(p.Dump(2), "por favor , escriba sus comentarios.\""));
-			Assert.True(Shows(p.Dump(3), "\"Su comentario ha recibido\""));
+			Assert.True(Play.Shows(p.Dump(0), "\"por favor ,escribe su E- mail id.\""));
+			Assert.True(Play.Shows(p.Dump(1), "\"por favor ,escribe su E- mail id.\""));
+			Assert.True(Play.Shows(p.Dump(2), "por favor , escriba sus comentarios.\""));
+			Assert.True(Play.Shows(p.Dump(3), "\"Su comentario ha recibido\""));
 			Assert.Equal("scene: MainScene", p.Lines.Last(l => l.StartsWith("scene:")));
 			Assert.Single(p.Server.Log, l => l.Contains("/WriteFeedBack.php?"));
 			Assert.Equal("email=abc@mail.com sub= Sugerir Una Funcion  desc=Me gusta & mucho\n", File.ReadAllText(Path.Combine(p.ServerData, "feedback.txt")));
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 
@@ -139,20 +137,20 @@ public class BackendTests
 			p.Run("wait 10s", Feedback, Message, "type 123", Submit, "dump", "type 1111", PassOk, "dump", NoteOk,
 				Submit, PassCancel, Submit, "type 4321", PassOk, "dump", "tap 230 340", "wait 2", "tap 230 440", "wait 2", "dump",
 				"tap 230 445", "wait 2", "dump", "key Escape", "wait 2", "dump");
-			Assert.True(Shows(p.Dump(0), "\"Enter password\""));
-			Assert.True(Shows(p.Dump(1), "incorrecta\""));
-			Assert.True(Shows(p.Dump(2), "\"Config Testing\""));
+			Assert.True(Play.Shows(p.Dump(0), "\"Enter password\""));
+			Assert.True(Play.Shows(p.Dump(1), "incorrecta\""));
+			Assert.True(Play.Shows(p.Dump(2), "\"Config Testing\""));
 			Assert.True(p.Printed("url: http://config.example/engine/unity_android/Test.php?DUC=A411&Offset=2358&"));
-			Assert.True(Shows(p.Dump(3), "\"Ads fetching from ads.example\""));
-			Assert.False(Shows(p.Dump(4), "Ads fetching"));
-			Assert.True(Shows(p.Dump(4), "\"Ads Testing\""));
-			Assert.False(Shows(p.Dump(5), "Config Testing"));
-			Assert.True(Shows(p.Dump(5), "[Feedback/Submit]"));
+			Assert.True(Play.Shows(p.Dump(3), "\"Ads fetching from ads.example\""));
+			Assert.False(Play.Shows(p.Dump(4), "Ads fetching"));
+			Assert.True(Play.Shows(p.Dump(4), "\"Ads Testing\""));
+			Assert.False(Play.Shows(p.Dump(5), "Config Testing"));
+			Assert.True(Play.Shows(p.Dump(5), "[Feedback/Submit]"));
 			Assert.Equal(1, p.Lines.Count(l => l == "scene: about_com"));
 			Assert.DoesNotContain("scene: MainScene", p.Lines.SkipWhile(l => l != "scene: about_com"));
 			Assert.Equal(new[] { "pwd=1111", "pwd=4321" }, p.Server.Log.Where(l => l.Contains("/TestPwd.php?")).Select(l => l.Substring(l.IndexOf('?') + 1)));
 			Assert.DoesNotContain(p.Server.Log, l => l.Contains("/WriteFeedBack.php?"));
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 

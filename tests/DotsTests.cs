@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -28,20 +27,9 @@ public class DotsTests
 	}
 
 	/// <summary>The stroke along the level's hintPath; a shorter one lifts the finger after that many edges.</summary>
-	static string Drag(int n, int edges = int.MaxValue)
-	{
-		playdtd d = Level(n);
-		var points = new[] { d.pointA1[d.hintPath[0]] }.Concat(d.hintPath.Take(edges).Select(e => d.pointB1[e]));
-		return "drag " + string.Join(" ", points.Select(p => p.x.ToString(CultureInfo.InvariantCulture) + " " + p.y.ToString(CultureInfo.InvariantCulture)));
-	}
+	static string Drag(int n, int edges = int.MaxValue) { return Play.Drag(Level(n), edges); }
 
-	/// <summary>A tap on level n (1-30) of the unscrolled grid.</summary>
-	static string Tile(int n) { return "tap " + new[] { 30, 130, 220, 310, 400 }[(n - 1) % 5] + " " + (260 + 88 * ((n - 1) / 5)); }
-	static string Arr(int open) { return string.Join(",", Enumerable.Range(0, 100).Select(i => i < open ? 0 : 1)); }
 	static string[] Script(params string[] lines) { return new[] { "wait 1s" }.Concat(lines.SelectMany(l => l.Split('\n')).Where(l => l != "")).ToArray(); }
-	static string[] Scenes(Play p) { return p.Lines.Where(l => l.StartsWith("scene: ")).Select(l => l.Substring(7)).ToArray(); }
-	static void NoErrors(Play p) { Assert.DoesNotContain(p.Lines, l => l.StartsWith("error:")); }
-	static bool Has(List<string> dump, string part) { return dump.Any(l => l.Contains(part)); }
 	static string Timer(List<string> dump) { return dump.Last(l => l.StartsWith("label 374.4,112,")).Split('"')[1]; }
 
 	[Fact]
@@ -49,29 +37,29 @@ public class DotsTests
 	{
 		using (Play p = new Play())
 		{
-			p.Run(Script(Mode2, Tile(1), "wait 10s", "dump", Next, "wait 2", "dump",
+			p.Run(Script(Mode2, Play.Tile(1), "wait 10s", "dump", Next, "wait 2", "dump",
 				Start, "wait 2", Drag(1, 1), "wait 2", "dump", FailReplay, "wait 3",
 				Start, "wait 2", Drag(1), "wait 2", "dump", Replay, "wait 3", Start, "wait 2", Drag(1), "wait 2", Next, "wait 3",
 				Hint, "wait 10", "dump", "wait 10s", Hint, "wait 10s", Info, "wait 2", "dump", Info, "wait 2",
-				Start, "wait 2", Drag(2, 2), "wait 2", Menu, "wait 2", "dump", Tile(2), "wait 2", "key Escape", "wait 2", "dump"));
+				Start, "wait 2", Drag(2, 2), "wait 2", Menu, "wait 2", "dump", Play.Tile(2), "wait 2", "key Escape", "wait 2", "dump"));
 			// The Tutorial's demo ends with its well-done panel; its next opens level 1.
-			Assert.True(Has(p.Dump(0), "[Tutorial.well_done]") && Has(p.Dump(0), "[DottoDot/1]"));
-			Assert.True(Has(p.Dump(1), "\"Nivel 1\"") && Has(p.Dump(1), "[DottoDot/1]"));
-			Assert.True(Has(p.Dump(2), "[DottoDot.level_fail]"));
-			Assert.True(Has(p.Dump(3), "[DottoDot.well_done]") && Has(p.Dump(3), "style=custom5"));
+			Assert.True(Play.Shows(p.Dump(0), "[Tutorial.well_done]") && Play.Shows(p.Dump(0), "[DottoDot/1]"));
+			Assert.True(Play.Shows(p.Dump(1), "\"Nivel 1\"") && Play.Shows(p.Dump(1), "[DottoDot/1]"));
+			Assert.True(Play.Shows(p.Dump(2), "[DottoDot.level_fail]"));
+			Assert.True(Play.Shows(p.Dump(3), "[DottoDot.well_done]") && Play.Shows(p.Dump(3), "style=custom5"));
 			// Level 2's hint draws its first edge; a second hint on the level costs nothing; info shows the balances.
-			Assert.True(Has(p.Dump(4), "[DottoDot.point1_blue]") && p.Dump(4).Count(l => l.StartsWith("texture") && l.EndsWith("[]")) == 1);
-			Assert.True(Has(p.Dump(5), "\"Nivel 2\"") && Has(p.Dump(5), "[DottoDot.summary]") && Has(p.Dump(5), "\"4\" style=label") && Has(p.Dump(5), "\"10\" style=label"));
+			Assert.True(Play.Shows(p.Dump(4), "[DottoDot.point1_blue]") && p.Dump(4).Count(l => l.StartsWith("texture") && l.EndsWith("[]")) == 1);
+			Assert.True(Play.Shows(p.Dump(5), "\"Nivel 2\"") && Play.Shows(p.Dump(5), "[DottoDot.summary]") && Play.Shows(p.Dump(5), "\"4\" style=label") && Play.Shows(p.Dump(5), "\"10\" style=label"));
 			// Level 1: one failed attempt and the first clear; level 2 unlocked, with its failed attempt.
-			Assert.True(Has(p.Dump(6), "\"Intentos2\"") && Has(p.Dump(6), "\"Intento 1\""));
+			Assert.True(Play.Shows(p.Dump(6), "\"Intentos2\"") && Play.Shows(p.Dump(6), "\"Intento 1\""));
 			Assert.Contains(p.Dump(7), l => l.EndsWith("\"puntos a puntos\" style=custom9"));
-			Assert.Equal(new[] { "MainScene", "Tutorial", "playdtd", "playdtd", "playdtd", "playdtd", "MainScene", "playdtd", "MainScene" }, Scenes(p));
+			Assert.Equal(new[] { "MainScene", "Tutorial", "playdtd", "playdtd", "playdtd", "playdtd", "MainScene", "playdtd", "MainScene" }, p.Scenes());
 			Dictionary<string, string> prefs = p.Prefs();
 			Assert.StartsWith("0,0,1,", prefs["LEVEL2"]);
 			Assert.StartsWith("2,1,0,", prefs["LEVEL2ATMPT"]);
 			Assert.Equal("4", prefs["counthint"]);
 			Assert.Equal("3", prefs["SubModeIndex"]);
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 
@@ -80,24 +68,24 @@ public class DotsTests
 	{
 		using (Play p = new Play())
 		{
-			p.Run(Script(Mode2, Sub2, Tile(1), "wait 10s", "dump", Next, "wait 2", "dump",
+			p.Run(Script(Mode2, Sub2, Play.Tile(1), "wait 10s", "dump", Next, "wait 2", "dump",
 				Start, "wait 5s", Stop, "wait 2s", "dump", "wait 3s", "dump", Stop, "wait 40s", "dump",
 				FailReplay, "wait 3", Start, "wait 2", Drag(1), "wait 2", Next, "wait 3", "dump", "key Escape", "wait 2"));
-			Assert.True(Has(p.Dump(0), "[Tutorial.well_done]") && Has(p.Dump(0), "[DottoDot/1]"));
-			Assert.True(Has(p.Dump(1), "\"Nivel 1\""));
+			Assert.True(Play.Shows(p.Dump(0), "[Tutorial.well_done]") && Play.Shows(p.Dump(0), "[DottoDot/1]"));
+			Assert.True(Play.Shows(p.Dump(1), "\"Nivel 1\""));
 			Assert.Equal(Level(1).timer.ToString(), Timer(p.Dump(1)));
 			// The stop freezes the countdown; after it is released the count reaches 0 and the level fails.
-			Assert.True(Has(p.Dump(2), "[deadlydots.timer_bg[1]]") && int.Parse(Timer(p.Dump(2))) < Level(1).timer);
+			Assert.True(Play.Shows(p.Dump(2), "[deadlydots.timer_bg[1]]") && int.Parse(Timer(p.Dump(2))) < Level(1).timer);
 			Assert.Equal(Timer(p.Dump(2)), Timer(p.Dump(3)));
-			Assert.True(Has(p.Dump(4), "[deadlydots.level_fail]") && Timer(p.Dump(4)) == "0");
-			Assert.True(Has(p.Dump(5), "\"Nivel 2\"") && Timer(p.Dump(5)) == Level(2).timer.ToString());
-			Assert.Equal(new[] { "MainScene", "Tutorial", "deadlydots", "deadlydots", "deadlydots", "MainScene" }, Scenes(p));
+			Assert.True(Play.Shows(p.Dump(4), "[deadlydots.level_fail]") && Timer(p.Dump(4)) == "0");
+			Assert.True(Play.Shows(p.Dump(5), "\"Nivel 2\"") && Timer(p.Dump(5)) == Level(2).timer.ToString());
+			Assert.Equal(new[] { "MainScene", "Tutorial", "deadlydots", "deadlydots", "deadlydots", "MainScene" }, p.Scenes());
 			Dictionary<string, string> prefs = p.Prefs();
 			Assert.StartsWith("0,0,1,", prefs["LEVEL4"]);
 			Assert.StartsWith("2,0,", prefs["LEVEL4ATMPT"]);
 			Assert.Equal("9", prefs["counttimer"]);
 			Assert.Equal("4", prefs["SubModeIndex"]);
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 
@@ -107,17 +95,17 @@ public class DotsTests
 		using (Play p = new Play())
 		{
 			p.Pref("productId2", "int", "1");
-			var script = new List<string> { Mode2, Tile(1), "wait 2", Skip, "wait 2" };
+			var script = new List<string> { Mode2, Play.Tile(1), "wait 2", Skip, "wait 2" };
 			for (int n = 1; n <= 100; n++) script.AddRange(new[] { Start, "wait 1", Drag(n), "wait 1", "dump", Next, "wait 3" });
 			p.Run(Script(script.ToArray()));
 			for (int n = 1; n <= 100; n++)
 			{
 				List<string> dump = p.Dump(n - 1);
-				Assert.True(Has(dump, "\"Nivel " + n + "\"") && Has(dump, n < 100 ? "style=custom5" : "[DottoDot.well_done]"), "level " + n);
+				Assert.True(Play.Shows(dump, "\"Nivel " + n + "\"") && Play.Shows(dump, n < 100 ? "style=custom5" : "[DottoDot.well_done]"), "level " + n);
 			}
 			Assert.Equal(100, p.Lines.Count(l => l == "sound: DottoDot.win"));
 			Assert.Equal(string.Join(",", Enumerable.Repeat(1, 100)), p.Prefs()["LEVEL2_DONT"]);
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 
@@ -132,14 +120,14 @@ public class DotsTests
 		using (Play p = new Play())
 		{
 			string key = tab == "" ? "LEVEL2" : "LEVEL4";
-			p.Pref(key, "string", Arr(level));
+			p.Pref(key, "string", Play.Arr(level));
 			if (owned != null) p.Pref(owned, "int", "1");
-			p.Run(Script(Mode2, tab, Tile(level), "wait 2", Start, "wait 2", Drag(level), "wait 2", "dump", Next, "wait 3"));
-			Assert.Equal(prompt, Has(p.Dump(), "UnlockPrompt]") && Has(p.Dump(), "style=custom36"));
-			Assert.Equal(prompt, !Has(p.Dump(), "well_done]"));
-			Assert.Equal(prompt ? "InApp" : tab == "" ? "playdtd" : "deadlydots", Scenes(p).Last());
+			p.Run(Script(Mode2, tab, Play.Tile(level), "wait 2", Start, "wait 2", Drag(level), "wait 2", "dump", Next, "wait 3"));
+			Assert.Equal(prompt, Play.Shows(p.Dump(), "UnlockPrompt]") && Play.Shows(p.Dump(), "style=custom36"));
+			Assert.Equal(prompt, !Play.Shows(p.Dump(), "well_done]"));
+			Assert.Equal(prompt ? "InApp" : tab == "" ? "playdtd" : "deadlydots", p.Scenes().Last());
 			Assert.Equal(prompt ? 1 : 0, int.Parse(p.Prefs()[key].Split(',')[level]));
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 
@@ -152,14 +140,14 @@ public class DotsTests
 	{
 		using (Play p = new Play())
 		{
-			p.Pref("LEVEL4", "string", Arr(2)).Pref("counttimer", "int", timers);
+			p.Pref("LEVEL4", "string", Play.Arr(2)).Pref("counttimer", "int", timers);
 			p.Pref("dontusetimeragain2", "string", string.Join(",", Enumerable.Range(0, 100).Select(i => i == 1 && spentHere ? 1 : 0)));
-			p.Run(Script(Mode2, Sub2, Tile(2), "wait 2", Start, "wait 2", Stop, "wait 2s", "dump", "wait 3s", "dump", Stop, "wait 2", Stop, "wait 2"));
+			p.Run(Script(Mode2, Sub2, Play.Tile(2), "wait 2", Start, "wait 2", Stop, "wait 2s", "dump", "wait 3s", "dump", Stop, "wait 2", Stop, "wait 2"));
 			// No stops left and none spent on the level: no button, and the countdown runs on.
-			Assert.Equal(left != null, Has(p.Dump(0), "[deadlydots.timer_bg[1]]"));
+			Assert.Equal(left != null, Play.Shows(p.Dump(0), "[deadlydots.timer_bg[1]]"));
 			Assert.Equal(left != null, Timer(p.Dump(0)) == Timer(p.Dump(1)));
 			Assert.Equal(left ?? timers, p.Prefs()["counttimer"]);
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 }

@@ -18,7 +18,6 @@ public class InAppTests
 		return p;
 	}
 
-	static string Read(Play p, string folder, string file) { return File.ReadAllText(Path.Combine(p.Data, folder, file)).Trim(); }
 
 	static List<string> Labels(List<string> dump) { return dump.Where(l => l.StartsWith("label")).Select(l => l.Substring(l.IndexOf('"'))).ToList(); }
 
@@ -75,8 +74,8 @@ public class InAppTests
 			Assert.Equal("RemoveAds", prefs["productId0"]);
 			Assert.StartsWith("0,1,1,", prefs["LEVEL3"]);
 			Assert.StartsWith("0,1,1,", prefs["LEVEL5"]);
-			Assert.Equal("productId3", Read(p, "persistent", "ID3.txt"));
-			Assert.Equal("productId3", Read(p, "cache", "ID3.txt"));
+			Assert.Equal("productId3", p.Read("persistent", "ID3.txt"));
+			Assert.Equal("productId3", p.Read("cache", "ID3.txt"));
 			Assert.Contains("product=mig.unity.untoque3", File.ReadAllText(Path.Combine(p.ServerData, "purchases.txt")));
 			Assert.Contains(p.Dump(0), l => l.Contains("\"Doble problema\" style=custom9"));
 			Assert.Contains(p.Dump(1), l => l.Contains("\"Problema de tiempo\" style=custom9"));
@@ -91,10 +90,10 @@ public class InAppTests
 		{
 			p.Run(Menu, Unlock, "wait 2s", "tap 100 550", "wait 2", "tap 350 650", "wait 1s");
 			Assert.Equal("15", p.Prefs()["counthint"]);
-			Assert.Equal("15", Read(p, "persistent", "ID10.txt"));
+			Assert.Equal("15", p.Read("persistent", "ID10.txt"));
 			p.Run(Menu, Unlock, "wait 2s", "tap 420 580", "wait 1s");
 			Assert.Equal("1000", p.Prefs()["counthint"]);
-			Assert.Equal("1000", Read(p, "cache", "ID10.txt"));
+			Assert.Equal("1000", p.Read("cache", "ID10.txt"));
 		}
 	}
 

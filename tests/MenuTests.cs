@@ -11,12 +11,8 @@ public class MenuTests
 	// Scrolls the grid so that levels 36-45 are on screen.
 	const string Scroll = "drag 240 300 240 350 240 400\nwait 2s";
 
-	/// <summary>A tap on level n (1-30) of the unscrolled grid.</summary>
-	static string Level(int n) { return "tap " + new[] { 30, 130, 220, 310, 400 }[(n - 1) % 5] + " " + (260 + 88 * ((n - 1) / 5)); }
-	static string Arr(int open, int value = 0) { return string.Join(",", Enumerable.Range(0, 100).Select(i => i < open ? value : 1)); }
 	static int Open(List<string> dump) { return dump.Count(l => l.StartsWith("button") && l.EndsWith("style=custom0")); }
 	static string[] Script(params string[] lines) { return new[] { "wait 1s" }.Concat(lines.SelectMany(l => l.Split('\n'))).ToArray(); }
-	static void NoErrors(Play p) { Assert.DoesNotContain(p.Lines, l => l.StartsWith("error:")); }
 
 	[Fact]
 	public void StartShowsTheLevelSelect()
@@ -40,12 +36,12 @@ public class MenuTests
 		{
 			// Sub-modes 1..6 keep their levels under LEVEL1, LEVEL6, LEVEL2, LEVEL4, LEVEL3, LEVEL5.
 			string[] keys = { "LEVEL1", "LEVEL6", "LEVEL2", "LEVEL4", "LEVEL3", "LEVEL5" };
-			for (int i = 0; i < 6; i++) p.Pref(keys[i], "string", Arr(i + 1));
+			for (int i = 0; i < 6; i++) p.Pref(keys[i], "string", Play.Arr(i + 1));
 			p.Run(Script("dump", Sub2, "dump", Mode2, "dump", Sub2, "dump", Mode3, "dump", Sub2, "dump", Sub1, "dump", "tap 30 130", "dump"));
 			Assert.Equal(new[] { 1, 2, 3, 4, 5, 6, 5, 1 }, Enumerable.Range(0, 8).Select(n => Open(p.Dump(n))));
 			Assert.Contains(p.Dump(2), l => l.Contains("\"puntos a puntos\""));
 			Assert.Contains(p.Dump(5), l => l.Contains("\"Problema de tiempo\" style=custom9"));
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 
@@ -58,8 +54,8 @@ public class MenuTests
 	{
 		using (Play p = new Play())
 		{
-			foreach (string k in new[] { "LEVEL1", "LEVEL6", "LEVEL2", "LEVEL4" }) p.Pref(k, "string", Arr(2));
-			p.Run(Script(tabs, Level(1), "wait 2", "load MainScene", "wait 2", tabs, Level(2), "wait 2"));
+			foreach (string k in new[] { "LEVEL1", "LEVEL6", "LEVEL2", "LEVEL4" }) p.Pref(k, "string", Play.Arr(2));
+			p.Run(Script(tabs, Play.Tile(1), "wait 2", "load MainScene", "wait 2", tabs, Play.Tile(2), "wait 2"));
 			Assert.Equal(new[] { "scene: MainScene", "scene: Tutorial", "scene: MainScene", "scene: " + game }, p.Lines.Where(l => l.StartsWith("scene:")));
 		}
 	}
@@ -69,9 +65,9 @@ public class MenuTests
 	{
 		using (Play p = new Play())
 		{
-			p.Run(Script(Level(5), "wait 2", Scroll, "tap 400 540", "wait 2", "tap 30 620", "wait 2"));
+			p.Run(Script(Play.Tile(5), "wait 2", Scroll, "tap 400 540", "wait 2", "tap 30 620", "wait 2"));
 			Assert.Equal(new[] { "scene: MainScene", "scene: InApp" }, p.Lines.Where(l => l.StartsWith("scene:")));
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 
@@ -91,8 +87,8 @@ public class MenuTests
 			// A purchase of another product leaves the gate in place.
 			p.Pref(owned ?? (tabs.StartsWith(Mode2) ? "productId1" : "productId2"), "int", "1");
 			var script = Script(tabs).ToList();
-			if (lastFree > 0) script.AddRange(new[] { Level(lastFree), "wait 2" });
-			p.Run(script.Concat(new[] { Level(firstPaid), "wait 2" }).ToArray());
+			if (lastFree > 0) script.AddRange(new[] { Play.Tile(lastFree), "wait 2" });
+			p.Run(script.Concat(new[] { Play.Tile(firstPaid), "wait 2" }).ToArray());
 			Assert.Equal(owned == null, p.Has("scene: InApp"));
 			Assert.Equal(owned == null ? 2 : 1, p.Lines.Count(l => l.StartsWith("scene:")));
 		}
@@ -105,19 +101,19 @@ public class MenuTests
 		{
 			foreach (string k in new[] { "LEVEL1", "LEVEL6" })
 			{
-				p.Pref(k, "string", Arr(11)).Pref(k + "ATMPT", "string", Arr(100, 2)).Pref(k + "_DONT", "string", "1,1");
+				p.Pref(k, "string", Play.Arr(11)).Pref(k + "ATMPT", "string", Play.Arr(100, 2)).Pref(k + "_DONT", "string", "1,1");
 			}
 			p.Run(Script(Reset, "wait 2", No, "wait 2", "dump", Reset, "wait 2", Yes, "wait 2", "dump"));
 			Assert.Equal(11, Open(p.Dump(0)));
 			Assert.Equal(1, Open(p.Dump(1)));
 			var prefs = p.Prefs();
-			Assert.Equal(Arr(1), prefs["LEVEL1"]);
-			Assert.Equal(Arr(100, 0), prefs["LEVEL1ATMPT"]);
+			Assert.Equal(Play.Arr(1), prefs["LEVEL1"]);
+			Assert.Equal(Play.Arr(100, 0), prefs["LEVEL1ATMPT"]);
 			Assert.False(prefs.ContainsKey("LEVEL1_DONT"));
-			Assert.Equal(Arr(11), prefs["LEVEL6"]);
-			Assert.Equal(Arr(100, 2), prefs["LEVEL6ATMPT"]);
+			Assert.Equal(Play.Arr(11), prefs["LEVEL6"]);
+			Assert.Equal(Play.Arr(100, 2), prefs["LEVEL6ATMPT"]);
 			Assert.Equal("1,1", prefs["LEVEL6_DONT"]);
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 
@@ -129,11 +125,11 @@ public class MenuTests
 		using (Play p = new Play())
 		{
 			if (pro) p.Pref("productId3", "int", "1");
-			foreach (string k in new[] { "LEVEL3", "LEVEL5" }) p.Pref(k, "string", Arr(15));
+			foreach (string k in new[] { "LEVEL3", "LEVEL5" }) p.Pref(k, "string", Play.Arr(15));
 			p.Run(Script(Mode3, Sub2, Reset, "wait 2", Yes, "wait 2", "dump"));
 			var prefs = p.Prefs();
-			Assert.Equal(Arr(15), prefs["LEVEL3"]);
-			Assert.Equal(pro ? Arr(1) : Arr(0), prefs["LEVEL5"]);
+			Assert.Equal(Play.Arr(15), prefs["LEVEL3"]);
+			Assert.Equal(pro ? Play.Arr(1) : Play.Arr(0), prefs["LEVEL5"]);
 			Assert.Equal(pro ? 1 : 0, Open(p.Dump()));
 		}
 	}
@@ -150,7 +146,7 @@ public class MenuTests
 			Assert.Contains(p.Dump(2), l => l.Contains("[BlankPage.Splash]"));
 			Assert.Equal("quit", p.Lines.Last());
 			Assert.False(p.Prefs().ContainsKey("SubModeIndex"));
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 
@@ -183,7 +179,7 @@ public class MenuTests
 				"url: https://plus.google.com/b/100000000000000000002/100000000000000000002/posts", "url: https://www.facebook.com/examplepage?ref=tn_tnmn" },
 				p.Lines.Where(l => l.StartsWith("url:")));
 			Assert.DoesNotContain(p.Dump(4), l => l.Contains("[MainScene.trans_bg]"));
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 }

@@ -3,6 +3,7 @@
 // process's would; the requests reach the stand-in through the proxy setting, as HTTP_PROXY does for the player.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -81,6 +82,23 @@ public sealed class Play : IDisposable
 	}
 
 	public bool Has(string line) { return Lines.Contains(line); }
+	public void NoErrors() { Assert.DoesNotContain(Lines, l => l.StartsWith("error:")); }
+	public string[] Scenes() { return Lines.Where(l => l.StartsWith("scene: ")).Select(l => l.Substring(7)).ToArray(); }
+	public string Read(string folder, string file) { return File.ReadAllText(Path.Combine(Data, folder, file)).Trim(); }
+	public static bool Shows(List<string> dump, string part) { return dump.Any(l => l.Contains(part)); }
+
+	/// <summary>A stored level array: the first n levels open (or set to value), the rest locked.</summary>
+	public static string Arr(int open, int value = 0) { return string.Join(",", Enumerable.Range(0, 100).Select(i => i < open ? value : 1)); }
+
+	/// <summary>A tap on level n (1-30) of the level select's unscrolled grid.</summary>
+	public static string Tile(int n) { return "tap " + new[] { 30, 130, 220, 310, 400 }[(n - 1) % 5] + " " + (260 + 88 * ((n - 1) / 5)); }
+
+	/// <summary>A drag through a level's dots along its hint path, or along its first edges only.</summary>
+	public static string Drag(level2 l, int edges)
+	{
+		var points = new[] { l.pointA1[l.hintPath[0]] }.Concat(l.hintPath.Take(edges).Select(e => l.pointB1[e]));
+		return "drag " + string.Join(" ", points.Select(v => v.x.ToString(CultureInfo.InvariantCulture) + " " + v.y.ToString(CultureInfo.InvariantCulture)));
+	}
 	public bool Printed(string part) { return Lines.Any(l => l.Contains(part)); }
 
 	/// <summary>The dump lines (controls) printed after the n-th "dump", counting from 0; -1 for the last.</summary>

@@ -15,7 +15,6 @@ public class PromptTests
 
 	static string[] Script(params string[] lines) { return Level.Concat(lines).ToArray(); }
 	static bool Shown(List<string> dump) { return dump.Contains("button 183,470,115,60 \"Mas tarde\" style=button"); }
-	static void NoErrors(Play p) { Assert.DoesNotContain(p.Lines, l => l.StartsWith("error:")); }
 
 	[Fact]
 	public void PromptLaunchesShowReviewBuyAndMoreAppsOverTheFinishedLevelUntilAnswered()
@@ -35,7 +34,7 @@ public class PromptTests
 				Assert.False(Shown(p.Dump(1)));
 				Assert.Contains(NextButton, p.Dump(1));
 				Assert.Contains(p.Dump(2), l => l.Contains(launch == 0 ? "\"Nivel 2\"" : "\"Nivel 1\""));
-				NoErrors(p);
+				p.NoErrors();
 			}
 		}
 	}
@@ -63,7 +62,7 @@ public class PromptTests
 			Assert.Contains("  ShowPromptOnce = 4", p.Lines);
 			Assert.False(Shown(p.Dump()));
 			Assert.Contains(NextButton, p.Dump());
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 
@@ -88,7 +87,7 @@ public class PromptTests
 			Assert.Contains("button 10.6,2.4,64,64 \"\" style=custom37", p.Dump(3));
 			Assert.Contains(p.Dump(4), l => l.Contains("segundos"));
 			Assert.Equal("scene: InApp", p.Lines.Last(l => l.StartsWith("scene:")));
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 }

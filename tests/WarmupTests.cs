@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -23,20 +22,9 @@ public class WarmupTests
 	}
 
 	/// <summary>A drag through level n's dots along its hint path, or along its first edges only.</summary>
-	static string Drag(int n, int edges = 100)
-	{
-		level2 l = Level(n);
-		var points = new[] { l.pointA1[l.hintPath[0]] }.Concat(l.hintPath.Take(edges).Select(e => l.pointB1[e]));
-		return "drag " + string.Join(" ", points.Select(v => F(v.x) + " " + F(v.y)));
-	}
+	static string Drag(int n, int edges = 100) { return Play.Drag(Level(n), edges); }
 
-	static string F(float f) { return f.ToString(CultureInfo.InvariantCulture); }
-	static string Arr(int open, int value = 0) { return string.Join(",", Enumerable.Range(0, 100).Select(i => i < open ? value : 1)); }
-	static string[] Scenes(Play p) { return p.Lines.Where(l => l.StartsWith("scene: ")).Select(l => l.Substring(7)).ToArray(); }
-	static bool Shows(List<string> dump, string part) { return dump.Any(l => l.Contains(part)); }
 	static string Label(string text) { return "label 158.4,0,150,75 \"" + text + "\" style=label"; }
-	static string Read(Play p, string folder, string file) { return File.ReadAllText(Path.Combine(p.Data, folder, file)).Trim(); }
-	static void NoErrors(Play p) { Assert.DoesNotContain(p.Lines, l => l.StartsWith("error:")); }
 
 	[Fact]
 	public void WarmUpClearsFailsAndMovesOnWithHintAndInfo()
@@ -49,23 +37,23 @@ public class WarmupTests
 				Next, "wait 2", Start, "wait 2", Drag(2, 1), "wait 2", "dump",
 				FailReplay, "wait 2", Start, "wait 2", Drag(2, 1), "wait 2", Menu, "wait 2",
 				Level2, "wait 2", Start, "wait 2", Info, "wait 2", "dump", Info, "wait 2", "dump", "key Escape", "wait 2");
-			Assert.Equal(new[] { "MainScene", "Tutorial", "level1", "level1", "level1", "MainScene", "level1", "MainScene" }, Scenes(p));
+			Assert.Equal(new[] { "MainScene", "Tutorial", "level1", "level1", "level1", "MainScene", "level1", "MainScene" }, p.Scenes());
 			Assert.Contains(Label("Nivel 1"), p.Dump(0));
 			Assert.Equal(2, p.Dump(1).Count(l => l.EndsWith(" []"))); // the hint has drawn two edges after 1.5 s
-			Assert.True(Shows(p.Dump(2), "[level1.well_done]"));
+			Assert.True(Play.Shows(p.Dump(2), "[level1.well_done]"));
 			Assert.Contains(Label("Nivel 2") + " disabled", p.Dump(3));
-			Assert.True(Shows(p.Dump(3), "[level1.level_fail]"));
-			Assert.True(Shows(p.Dump(4), "[level1.summary]"));
-			Assert.False(Shows(p.Dump(5), "[level1.summary]"));
+			Assert.True(Play.Shows(p.Dump(3), "[level1.level_fail]"));
+			Assert.True(Play.Shows(p.Dump(4), "[level1.summary]"));
+			Assert.False(Play.Shows(p.Dump(5), "[level1.summary]"));
 			Assert.Equal(1, p.Lines.Count(l => l == "sound: level1.win"));
 			var prefs = p.Prefs();
 			Assert.StartsWith("0,0,1,", prefs["LEVEL1"]);
 			Assert.StartsWith("1,2,0,", prefs["LEVEL1ATMPT"]);
 			Assert.Equal("4", prefs["counthint"]);
-			Assert.Equal("4", Read(p, "persistent", "ID10.txt"));
-			Assert.Equal("4", Read(p, "cache", "ID10.txt"));
+			Assert.Equal("4", p.Read("persistent", "ID10.txt"));
+			Assert.Equal("4", p.Read("cache", "ID10.txt"));
 			Assert.Equal("1", prefs["SubModeIndex"]);
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 
@@ -76,19 +64,19 @@ public class WarmupTests
 		{
 			p.Run("wait 1s", Sub2, "wait 2", Level1, "wait 2", Skip, "wait 2", "dump",
 				Start, "wait 2s", Stop, "wait 2s", "dump", "wait 3s", "dump", Stop, "wait 30s", "dump");
-			Assert.Equal("warmup_timer", Scenes(p).Last());
+			Assert.Equal("warmup_timer", p.Scenes().Last());
 			string timer = "label 374.4,112,100,50 \"";
 			Assert.Contains(timer + Level(1).timer + "\" style=label", p.Dump(0));
 			string stopped = p.Dump(1).Single(l => l.StartsWith(timer));
 			Assert.NotEqual(timer + Level(1).timer + "\" style=label", stopped);
 			Assert.Contains(stopped, p.Dump(2));
 			Assert.Contains(timer + "0\" style=label", p.Dump(3));
-			Assert.True(Shows(p.Dump(3), "[warmup_timer.level_fail]"));
+			Assert.True(Play.Shows(p.Dump(3), "[warmup_timer.level_fail]"));
 			var prefs = p.Prefs();
 			Assert.Equal("9", prefs["counttimer"]);
-			Assert.Equal("9", Read(p, "persistent", "ID11.txt"));
+			Assert.Equal("9", p.Read("persistent", "ID11.txt"));
 			Assert.StartsWith("1,0,", prefs["LEVEL6ATMPT"]);
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 
@@ -100,11 +88,11 @@ public class WarmupTests
 		using (Play p = new Play())
 		{
 			p.Run("wait 1s", tab, "wait 2", Level1, "wait 2", "dump", "wait 6s", "dump", Next, "wait 2", "dump");
-			Assert.False(Shows(p.Dump(0), "[Tutorial.well_done]"));
-			Assert.True(Shows(p.Dump(1), "[Tutorial.well_done]"));
-			Assert.Equal(new[] { "MainScene", "Tutorial", game }, Scenes(p));
+			Assert.False(Play.Shows(p.Dump(0), "[Tutorial.well_done]"));
+			Assert.True(Play.Shows(p.Dump(1), "[Tutorial.well_done]"));
+			Assert.Equal(new[] { "MainScene", "Tutorial", game }, p.Scenes());
 			Assert.Contains(Label("Nivel 1"), p.Dump(2));
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 
@@ -119,10 +107,10 @@ public class WarmupTests
 			p.Run(script.ToArray());
 			Assert.Equal(100, p.Lines.Count(l => l == "sound: level1.win"));
 			Assert.Contains(Label("Nivel 100") + " disabled", p.Dump());
-			Assert.True(Shows(p.Dump(), "[level1.well_done]"));
-			Assert.Equal(Arr(100, 1), p.Prefs()["LEVEL1ATMPT"]);
-			Assert.Equal(Arr(100), p.Prefs()["LEVEL1"]);
-			NoErrors(p);
+			Assert.True(Play.Shows(p.Dump(), "[level1.well_done]"));
+			Assert.Equal(Play.Arr(100, 1), p.Prefs()["LEVEL1ATMPT"]);
+			Assert.Equal(Play.Arr(100), p.Prefs()["LEVEL1"]);
+			p.NoErrors();
 		}
 	}
 
@@ -139,16 +127,16 @@ public class WarmupTests
 		string key = scene == "level1" ? "LEVEL1" : "LEVEL6";
 		using (Play p = new Play())
 		{
-			p.Pref(key, "string", Arr(level));
+			p.Pref(key, "string", Play.Arr(level));
 			if (owned != null) p.Pref(owned, "int", "1");
 			// The level select's tap on the level, which sets its number before loading the scene.
 			p.Setup = game => game.GetType("MainScene").GetField(scene == "level1" ? "level1" : "level2").SetValue(null, level);
 			p.Run("wait 1s", "load " + scene, "wait 2", Start, "wait 2", Drag(level), "wait 2", "dump", Next, "wait 2", "dump");
 			Assert.Equal(locked ? "1" : "0", p.Prefs()[key].Split(',')[level]);
-			Assert.Equal(locked, Shows(p.Dump(0), "[" + scene + ".UnlockPrompt]"));
-			Assert.Equal(locked ? "InApp" : scene, Scenes(p).Last());
+			Assert.Equal(locked, Play.Shows(p.Dump(0), "[" + scene + ".UnlockPrompt]"));
+			Assert.Equal(locked ? "InApp" : scene, p.Scenes().Last());
 			if (!locked) Assert.Contains(Label("Nivel " + (level + 1)), p.Dump(1));
-			NoErrors(p);
+			p.NoErrors();
 		}
 	}
 
@@ -168,10 +156,10 @@ public class WarmupTests
 			p.Run("wait 1s", "load level1", "wait 2", Start, "wait 2", Hint, "wait 2", "dump", "wait 4s", Hint, "wait 2", "dump", panel ? Unlock : "", "wait 2");
 			foreach (int n in new[] { 0, 1 })
 			{
-				Assert.Equal(panel, Shows(p.Dump(n), "[level1.summary]"));
+				Assert.Equal(panel, Play.Shows(p.Dump(n), "[level1.summary]"));
 				Assert.Equal(!panel, p.Dump(n).Any(l => l.EndsWith(" []")));
 			}
-			Assert.Equal(panel, Scenes(p).Last() == "InApp");
+			Assert.Equal(panel, p.Scenes().Last() == "InApp");
 			var prefs = p.Prefs();
 			Assert.Equal(left.ToString(), prefs["counthint"]);
 			Assert.Equal(paidHere || spends ? "1" : "0", prefs["dontusehintagain1"].Split(',')[0]);

@@ -129,8 +129,6 @@ namespace UnityEngine
 				+ Escape(kv.Value is float ? ((float)kv.Value).ToString(System.Globalization.CultureInfo.InvariantCulture) : kv.Value.ToString())));
 		}
 		public static void Save() { Flush(); }
-		/// <summary>Forgets what was read, so the file is read again (the player's "prefs" edits).</summary>
-		public static void Reload() { Flush(); prefs = null; }
 		public static IEnumerable<KeyValuePair<string, object>> All { get { return P.OrderBy(kv => kv.Key, StringComparer.Ordinal); } }
 		static void Set(string key, object v) { P[key] = v; dirty = true; }
 		public static bool HasKey(string key) { return P.ContainsKey(key); }
@@ -150,7 +148,6 @@ namespace UnityEngine
 	{
 		internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
 		public void AddField(string name, string value) { fields.Add(new KeyValuePair<string, string>(name, value ?? "")); }
-		public void AddField(string name, int value) { AddField(name, value.ToString()); }
 	}
 
 	/// <summary>A real request (GET, or POST with a form), or a file:// read. error is null on success.</summary>

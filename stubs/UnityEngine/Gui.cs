@@ -28,7 +28,6 @@ namespace UnityEngine
 		public Texture image;
 		public GUIContent(string text) { this.text = text; }
 		public GUIContent(Texture image) { this.image = image; }
-		public GUIContent(string text, Texture image) { this.text = text; this.image = image; }
 	}
 
 	public class RectOffset { public int left, right, top, bottom; }
@@ -163,11 +162,9 @@ namespace UnityEngine
 		public static void Label(Rect r, string text) { Label(r, new GUIContent(text), skin.label); }
 		public static void Label(Rect r, string text, GUIStyle style) { Label(r, new GUIContent(text), style); }
 		public static void Label(Rect r, Texture image) { Label(r, new GUIContent(image), skin.label); }
-		public static void Label(Rect r, Texture image, GUIStyle style) { Label(r, new GUIContent(image), style); }
 		public static void Label(Rect r, GUIContent c, GUIStyle style) { Record("label", r, Content(c), style); }
 		public static void Box(Rect r, string text) { Record("box", r, Text(text), skin.box); }
 		public static void Box(Rect r, string text, GUIStyle style) { Record("box", r, Text(text), style); }
-		public static void Box(Rect r, Texture image) { Record("box", r, Content(new GUIContent(image)), skin.box); }
 
 		public static bool Button(Rect r, string text) { return Button(r, new GUIContent(text), skin.button); }
 		public static bool Button(Rect r, string text, GUIStyle style) { return Button(r, new GUIContent(text), style); }

@@ -11,7 +11,7 @@ public class BackendTests
 	// Taps on the 480x800 screens: a menu tab, the full ad, the exit prompt, the feedback page, the testing module.
 	const string Tab = "tap 30 200\nwait 5", Taps = Tab + "\n" + Tab + "\n" + Tab;
 	const string Skip = "tap 380 100\nwait 5", RemoveAds = "tap 40 100\nwait 5", TheAd = "tap 240 500\nwait 5", Yes = "tap 150 500";
-	const string Feedback = "tap 450 80\nwait 3\ntap 300 365\nwait 5", Email = "tap 70 250", Message = "tap 70 400";
+	const string Feedback = "tap 450 80\nwait 3\ntap 300 365\nwait 5", Email = "tap 70 250", Message = "tap 70 400", List = "tap 70 310\nwait 2";
 	const string Submit = "tap 260 630\nwait 5", NoteOk = "tap 240 465\nwait 2", PassOk = "tap 230 200\nwait 5", PassCancel = "tap 320 200\nwait 2";
 	const string MenuOn = "button 9.6,235,64,64 \"1\" style=custom0", AdWindow = "window 0,0,480,800 \"\" style=window";
 
@@ -68,7 +68,7 @@ public class BackendTests
 			Assert.DoesNotContain(AdWindow, p.Dump(2));
 			Assert.Contains(MenuOn, p.Dump(2));
 			Assert.True(p.Has("url: http://apps.example/engine/unity_android/Ad.php?Id=101&PID=2358"));
-			Assert.Contains(p.Server.Log, l => l.Contains("/AdsFullClick.php?Duc=A411&PID=2358&Target=http://apps.example/engine/unity_android/Ad.php?Id=101"));
+			Assert.Contains(p.Server.Log, l => l.Contains("/AdsFullClick.php?Duc=A411&PID=2358&Target=http%3A%2F%2Fapps.example%2Fengine%2Funity_android%2FAd.php%3FId%3D101%26PID%3D2358"));
 			Assert.Equal("scene: InApp", p.Lines.Last(l => l.StartsWith("scene:")));
 			p.NoErrors();
 		}
@@ -116,15 +116,15 @@ public class BackendTests
 	{
 		using (Play p = new Play())
 		{
-			p.Run("wait 10s", Feedback, Submit, "dump", NoteOk, Email, "type abc", Submit, "dump", NoteOk, Email, "type @mail.com", Submit, "dump",
-				NoteOk, Message, "type Me gusta & mucho", Submit, "dump", NoteOk);
+			p.Run("wait 10s", Feedback, Submit, "dump", NoteOk, Email, "type a-b_c+1", Submit, "dump", NoteOk, Email, "type @mail.com", Submit, "dump",
+				NoteOk, Message, "type Me gusta & mucho", List, List, Submit, "dump", NoteOk);
 			Assert.True(Play.Shows(p.Dump(0), "\"por favor ,escribe su E- mail id.\""));
 			Assert.True(Play.Shows(p.Dump(1), "\"por favor ,escribe su E- mail id.\""));
 			Assert.True(Play.Shows(p.Dump(2), "por favor , escriba sus comentarios.\""));
 			Assert.True(Play.Shows(p.Dump(3), "\"Su comentario ha recibido\""));
 			Assert.Equal("scene: MainScene", p.Lines.Last(l => l.StartsWith("scene:")));
 			Assert.Single(p.Server.Log, l => l.Contains("/WriteFeedBack.php?"));
-			Assert.Equal("email=abc@mail.com sub= Sugerir Una Funcion  desc=Me gusta & mucho\n", File.ReadAllText(Path.Combine(p.ServerData, "feedback.txt")));
+			Assert.Equal("email=a-b_c+1@mail.com sub= Sugerir Una Funcion  desc=Me gusta & mucho\n", File.ReadAllText(Path.Combine(p.ServerData, "feedback.txt")));
 			p.NoErrors();
 		}
 	}
@@ -140,7 +140,7 @@ public class BackendTests
 			Assert.True(Play.Shows(p.Dump(0), "\"Enter password\""));
 			Assert.True(Play.Shows(p.Dump(1), "incorrecta\""));
 			Assert.True(Play.Shows(p.Dump(2), "\"Config Testing\""));
-			Assert.True(p.Printed("url: http://config.example/engine/unity_android/Test.php?DUC=A411&Offset=2358&"));
+			Assert.True(p.Printed("url: https://config.example/engine/unity_android/Test.php?DUC=A411&Offset=2358&"));
 			Assert.True(Play.Shows(p.Dump(3), "\"Ads fetching from ads.example\""));
 			Assert.False(Play.Shows(p.Dump(4), "Ads fetching"));
 			Assert.True(Play.Shows(p.Dump(4), "\"Ads Testing\""));

@@ -61,6 +61,14 @@ public class DotsTests
 			Assert.Equal("3", prefs["SubModeIndex"]);
 			p.NoErrors();
 		}
+		// With no hints left, the hint opens the purchase panel, and the panel's info button closes it.
+		using (Play p = new Play())
+		{
+			p.Pref("counthint", "int", "0");
+			p.Run(Script(Mode2, Play.Tile(1), "wait 10s", Next, "wait 2", Start, "wait 2", Hint, "wait 2", "dump", Info, "wait 2", "dump"));
+			Assert.True(Play.Shows(p.Dump(0), "[DottoDot.summary]"));
+			Assert.False(Play.Shows(p.Dump(1), "[DottoDot.summary]"));
+		}
 	}
 
 	[Fact]
@@ -86,6 +94,15 @@ public class DotsTests
 			Assert.Equal("9", prefs["counttimer"]);
 			Assert.Equal("4", prefs["SubModeIndex"]);
 			p.NoErrors();
+		}
+		// With full ads on, replay restarts the level in place, and it fails again at 0.
+		using (Play p = new Play())
+		{
+			p.Set("masterdetail.xml", "fulladsdisable", "1");
+			p.Run(Script(Mode2, Sub2, Play.Tile(1), "wait 10s", Next, "wait 2", Start, "wait 40s", FailReplay, "wait 3", "dump", "wait 40s", "dump"));
+			Assert.Equal(new[] { "MainScene", "Tutorial", "deadlydots" }, p.Scenes());
+			Assert.False(Play.Shows(p.Dump(0), "[deadlydots.level_fail]"));
+			Assert.True(Play.Shows(p.Dump(1), "[deadlydots.level_fail]") && Timer(p.Dump(1)) == "0");
 		}
 	}
 

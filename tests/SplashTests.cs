@@ -34,6 +34,8 @@ public class SplashTests
 			Assert.Contains(p.Dump(3), l => l.Contains("\"Preparatorio\""));
 			Assert.True(p.Printed("Level 'options' couldn't be loaded"));
 			Assert.Equal("quit", p.Lines.Last());
+			// Quitting from the exit prompt leaves the first-run state deleted for the next launch.
+			Assert.False(p.Prefs().ContainsKey("firsttime"));
 			Assert.DoesNotContain(p.Lines, l => l.StartsWith("error:"));
 		}
 	}

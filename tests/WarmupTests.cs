@@ -153,12 +153,14 @@ public class WarmupTests
 			p.Pref("counthint", "int", balance.ToString());
 			if (paidHere) p.Pref("dontusehintagain1", "string", "1" + string.Concat(Enumerable.Repeat(",0", 99)));
 			bool panel = balance == 0 && !paidHere, spends = balance > 0 && balance < 1000;
-			p.Run("wait 1s", "load level1", "wait 2", Start, "wait 2", Hint, "wait 2", "dump", "wait 4s", Hint, "wait 2", "dump", panel ? Unlock : "", "wait 2");
+			p.Run("wait 1s", "load level1", "wait 2", Start, "wait 2", Hint, "wait 2", "dump", "wait 4s", Hint, "wait 2", "dump",
+				panel ? Info : "", "wait 2", "dump", panel ? Hint : "", "wait 2", panel ? Unlock : "", "wait 2");
 			foreach (int n in new[] { 0, 1 })
 			{
 				Assert.Equal(panel, Play.Shows(p.Dump(n), "[level1.summary]"));
 				Assert.Equal(!panel, p.Dump(n).Any(l => l.EndsWith(" []")));
 			}
+			Assert.False(Play.Shows(p.Dump(2), "[level1.summary]")); // the panel's info button closes it
 			Assert.Equal(panel, p.Scenes().Last() == "InApp");
 			var prefs = p.Prefs();
 			Assert.Equal(left.ToString(), prefs["counthint"]);

@@ -585,11 +585,13 @@ public class DottoDot : MonoBehaviour
 					if(!ishint)
 					{
 						ishint = true;
+						isinfo = true;
 						return;
 					}
 					else if (ishint)
 					{
 						ishint = false;
+						isinfo = false;
 						return;
 					}
 				}
@@ -899,11 +901,13 @@ public class DottoDot : MonoBehaviour
 					if(!isinfo)
 					{
 						isinfo = true;
+						ishint = true;
 						return;
 					}
 					else if(isinfo)
 					{
 						isinfo = false;
+						ishint = false;
 						return;
 					}
 				}

@@ -169,12 +169,12 @@ public class InAppLink : MonoBehaviour
 
 				if (!PlayerPrefs.HasKey ("counthint")) {
 						PlayerPrefs.SetInt ("counthint", 5);
-						savestate (savehint.ToString (), 10);
+						savestate (PlayerPrefs.GetInt ("counthint").ToString (), 10);
 				}
 
 				if (!PlayerPrefs.HasKey ("counttimer")) {
 						PlayerPrefs.SetInt ("counttimer", 10);
-						savestate (PIDtimer.ToString (), 11);
+						savestate (PlayerPrefs.GetInt ("counttimer").ToString (), 11);
 				}
 
 			

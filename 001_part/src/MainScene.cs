@@ -739,7 +739,6 @@ public class MainScene:MonoBehaviour
 			}
 			
 			JalvonixEngineData.temp_broadcastCounter=0;
-			JalvonixEngineData.temp_broadcastTime++;
 			JalvonixEngineData.isShow=2;
 			JalvonixEngineData.isSkip=1;
 			

@@ -374,8 +374,10 @@ public class Splash : MonoBehaviour {
 	}
 	void OnDestroy()
 	{
-		// Leaving the scene stores state 2, so returning to the menu skips the first-run wait.
-		PlayerPrefs.SetInt("firsttime", 2);		
+		// Leaving the scene stores state 2, so returning to the menu skips the first-run wait. A quit
+		// from the exit prompt keeps the key deleted.
+		if(!exit)
+		{PlayerPrefs.SetInt("firsttime", 2);}
 		Resources.UnloadUnusedAssets();
 		System.GC.Collect();
 		// This drops the reference to the full-ad texture.

@@ -350,7 +350,7 @@ public class about_com : MonoBehaviour {
 		FeedbackEmail = GUI.TextField(new Rect(Screen.width * 62f / 480f, Screen.height * 232f / 800f, Screen.width * email.width/480f, Screen.height *  email.height/ 800f), FeedbackEmail, 35,feedbackskin.customStyles[11]);
 		FeedbackMsg = GUI.TextArea(new Rect(Screen.width * 62f/480f, Screen.height * 382f / 800f, Screen.width * TextBox.width/480f, Screen.height * TextBox.height/800f), FeedbackMsg, 300,feedbackskin.customStyles[11]);
 		
-		FeedbackEmail = Regex.Replace(FeedbackEmail, @"[^a-zA-Z0-9 @.]", "");
+		FeedbackEmail = Regex.Replace(FeedbackEmail, @"[^a-zA-Z0-9 @._+-]", "");
 		
 		
 		GUI.skin = null;
@@ -417,7 +417,7 @@ public class about_com : MonoBehaviour {
 		WWWForm fdForm = new WWWForm();
 
 		string Feddbkemail = WWW.EscapeURL(FeedbackEmail);
-		string Feedbk = WWW.UnEscapeURL(FeedbackMsg);
+		string Feedbk = FeedbackMsg;
 
 		fdForm.AddField("desc",Feedbk);
 		fdForm.AddField("appname", JalvonixEngineData.ApplicationName);
@@ -427,7 +427,7 @@ public class about_com : MonoBehaviour {
 		fdForm.AddField("vn", JalvonixEngineData.AppVersionNo);
 		fdForm.AddField("sub", DropDown_sub);	
 		WWW www = new WWW("http://scms1.vendor.example/engine/unity_android/WriteFeedBack.php?duc="+JalvonixEngineData.DUC+"&offset="+JalvonixEngineData.Offset+
-		                  "&email="+Feddbkemail+" ",fdForm);
+		                  "&email="+Feddbkemail,fdForm);
 		
 		StartCoroutine(WaitFor_getResponse(www));		
 		
@@ -552,7 +552,6 @@ public class about_com : MonoBehaviour {
 		
 		if (expandList) 
 		{
-			FeedbackMsg = string.Empty;
 			Rect boxPosition = new Rect (position.x, position.y + 27f, Screen.width * 360 / sw, Screen.height *250  / sh);
 			GUI.DrawTexture(boxPosition , img);
 			listEntrySelected = GUI.SelectionGrid (boxPosition, listEntrySelected, listToUse, 1, listStyle); //create and get listentry

@@ -918,7 +918,8 @@ public class deadlydots : MonoBehaviour {
 			if(!LevelCom && isReplay==true)
 			   {
 				// Both flags keep the fail dialog and the attempt count from firing again on every
-				// GUI event. They are never cleared here; only the scene reload resets them.
+				// GUI event. Reset and Levelcompl clear the dialog flag for a replay or next level in
+				// place; only the scene reload clears the attempt flag.
 				if(!isreplaydialogcalled)
 					{
 					getReplayDialog();
@@ -1081,7 +1082,7 @@ public class deadlydots : MonoBehaviour {
 		   JalvonixEngineData.isSkip = 0;
 	   }	
 	   if((JalvonixEngineData.isSkip == 0 & JalvonixEngineData.isShow ==3) & (JalvonixEngineData.temp_FullAds_LevelTime <= JalvonixEngineData.FullAds_LevelTime))	{
-			if(showPrompts!=1 || showPrompts!=2 || showPrompts!=3){
+			if(showPrompts!=1 && showPrompts!=2 && showPrompts!=3){
 				JalvonixEngineData.ongui();
 			}
 		}
@@ -1105,7 +1106,7 @@ public class deadlydots : MonoBehaviour {
 			}
 			if(JalvonixEngineData.isShow != 3  &&  JalvonixEngineData.temp_WaitTimer_Counter == JalvonixEngineData.WaitTimer_Counter && JalvonixEngineData.WaitTimer_Counter !=0)
 				{
-					if(showPrompts!=1 || showPrompts!=2 || showPrompts!=3){
+					if(showPrompts!=1 && showPrompts!=2 && showPrompts!=3){
 						JalvonixEngineData.isSkip=1;
 						JalvonixEngineData.isShow=2;
 						JalvonixEngineData.showWaitTimerValue=true;
@@ -1117,7 +1118,7 @@ public class deadlydots : MonoBehaviour {
 	void show_wait_timer_gui()
 	   {
 		if((JalvonixEngineData.showWaitTimer == 1) && (JalvonixEngineData.WaitTimer_Counter != 0) && (JalvonixEngineData.temp_WaitTimer_Counter == JalvonixEngineData.WaitTimer_Counter) && (JalvonixEngineData.isShow == 2)){
-			if(showPrompts!=1 || showPrompts!=2 || showPrompts!=3){
+			if(showPrompts!=1 && showPrompts!=2 && showPrompts!=3){
 				if(JalvonixEngineData.isShow != 3){
 					JalvonixEngineData.wait_timer_gui();
 				}
@@ -1139,6 +1140,7 @@ public class deadlydots : MonoBehaviour {
 		isEndPoint = false;
 		ishint=false;
 		isinfo=false;
+		isReplay=false;isreplaydialogcalled=false;
 		tempVertex = 0; tx = -100; ty = -100; MouseUp=false;
 		temp.x = -100; temp.y=-100;
 		start.x = -100; start.y=-100;
@@ -1167,7 +1169,7 @@ public class deadlydots : MonoBehaviour {
 		move.x=-100;move.y=-100;end.x=-100;end.y=-100;
 		isButton = false;timer=30;isButton3 = false;
 		
-		kill=0;hintvalue=false;
+		kill=0;hintvalue=false;isreplaydialogcalled=false;
 	}
 						
 	/// <summary>

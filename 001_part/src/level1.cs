@@ -731,12 +731,12 @@ void OnGUI() {
 						{
 							if(dontusehintagain1[MainScene.level1-1]==0){
 								 if(!ishint ) { 
-								 ishint = true;
+								 ishint = true; isinfo = true;
 								 // Returning here skips the rest of the frame so the toggled panel
 								 // state is drawn cleanly on the next event.
 								 return;
 								 } else if(ishint) { 
-								     ishint = false;
+								     ishint = false; isinfo = false;
 								     return;
 								 }
 							}
@@ -1138,8 +1138,8 @@ void OnGUI() {
 							  Screen.width*info[0].width/480,
 							  Screen.height*info[0].height/800),"" , custom1.customStyles[31])) {
 	
-							if(!isinfo) {isinfo = true; return; }
-							else if(isinfo) {isinfo = false; return; }
+							if(!isinfo) {isinfo = true; ishint = true; return; }
+							else if(isinfo) {isinfo = false; ishint = false; return; }
 				}
 			}
 		
@@ -1158,7 +1158,7 @@ void OnGUI() {
 		}
 				 
 			if (JalvonixEngineData.isSkip == 0 && JalvonixEngineData.isShow == 3 && JalvonixEngineData.temp_FullAds_LevelTime <= JalvonixEngineData.FullAds_LevelTime) {
-				if(showPrompts != 1 || showPrompts != 2 || showPrompts != 3)
+				if(showPrompts != 1 && showPrompts != 2 && showPrompts != 3)
 				{
 			JalvonixEngineData.ongui();
 				}
@@ -1188,7 +1188,7 @@ void wait_timer_counter(){
 
 				if(JalvonixEngineData.isShow != 3 && JalvonixEngineData.temp_WaitTimer_Counter == JalvonixEngineData.WaitTimer_Counter && JalvonixEngineData.WaitTimer_Counter != 0)
 				{
-					if(showPrompts != 1 || showPrompts != 2 || showPrompts != 3)
+					if(showPrompts != 1 && showPrompts != 2 && showPrompts != 3)
 				{
 						JalvonixEngineData.isSkip = 1;
 						JalvonixEngineData.isShow = 2;
@@ -1201,7 +1201,7 @@ void wait_timer_counter(){
 void show_wait_timer_gui(){
 			if(JalvonixEngineData.showWaitTimer == 1 && JalvonixEngineData.WaitTimer_Counter != 0 && JalvonixEngineData.temp_WaitTimer_Counter == JalvonixEngineData.WaitTimer_Counter && JalvonixEngineData.isShow == 2)
 			{
-				if(showPrompts != 1 || showPrompts != 2 || showPrompts != 3)
+				if(showPrompts != 1 && showPrompts != 2 && showPrompts != 3)
 				{
 					if(JalvonixEngineData.isShow != 3)
 					{

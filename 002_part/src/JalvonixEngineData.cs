@@ -48,7 +48,7 @@ public class JalvonixEngineData : MonoBehaviour {
 	public static string FullAds_Url,Send_Url_ToServer;
 	private static string FullAds_Xml;
 	private static string FullAds_ImageUrl, FullAds_TargrtLink, FullAds_TargrtLink1;
-	private string FullAds_Id,decodestatus;
+	private string FullAds_Id,decodestatus=string.Empty;
 	private string FullAds_BeaconUrl;
 	public static int FullAds_Counter=0, FullAds_Time=0, FullAds_Level=0, FullAds_LevelTime=0;
 	public static int temp_FullAds_Counter=0, temp_FullAds_Time=0, temp_FullAds_Level=0, temp_FullAds_LevelTime=0;
@@ -1377,6 +1377,8 @@ private string[] masterResponse;
 			texture=null;
 	 	 w_FullAdsImage = new WWW(FullAds_ImageUrl);
 		yield return w_FullAdsImage;
+		// A beacon still under way decides isFullImageRefresh, so it is waited for.
+		while(w_FBeacon != null) {yield return null;}
 		try{
 		if(w_FullAdsImage.error == null && w_FullAdsImage.isDone) {
 
@@ -1422,7 +1424,7 @@ private string[] masterResponse;
 				}
 				
 				Send_Url_ToServer = "http://ads.engine.example/V4/Unity/Android/FullAd/AdsFullClick.php?Duc="+DUC+"&PID="+Offset+"&Target=";
-				Send_Url_ToServer += FullAds_TargrtLink;
+				Send_Url_ToServer += WWW.EscapeURL(FullAds_TargrtLink);
 				StartCoroutine(SendInfoTo_Server());
 		}
 	} // End of FullAdsClick
@@ -1664,7 +1666,7 @@ private string[] masterResponse;
  //Registration
  
   public IEnumerator AppRegistration() {
-       WWW w_registration = new WWW("http://ads.engine.example/V4/masterdetail/appregistration.php?pid="+ Offset +"&ftype="+ FileType +"&osname=unity_android&imei="+ IMEI +"&osversion="+ OSVersion +"&modelno="+ PhoneModel +"");
+       WWW w_registration = new WWW("http://ads.engine.example/V4/masterdetail/appregistration.php?pid="+ Offset +"&ftype="+ FileType +"&osname=unity_android&imei="+ IMEI +"&osversion="+ WWW.EscapeURL(OSVersion) +"&modelno="+ PhoneModel +"");
         yield return w_registration;
 	
 		if(w_registration.error == null)

@@ -70,6 +70,9 @@ public static class Player
 			try { Run(line.Trim()); }
 			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) { Engine.Out("error: cannot read the command: " + line); }
 		}
+		// A quit destroys every object, as Unity does, so their OnDestroy runs.
+		if (Engine.QuitRequested)
+			foreach (GameObject go in Engine.objects.ToArray()) Engine.Destroy(go);
 		PlayerPrefs.Save();
 		return 0;
 	}

@@ -143,7 +143,7 @@ namespace Backend
 					return Get(form, "type") == "recieve" ? DataText("restore.txt") : Text("0");
 				case "writefeedback.php":
 					if (Get(form, "desc").Trim().Length == 0) return Text("0");
-					Append("feedback.txt", "email=" + Get(query, "email").Trim() + " sub=" + Get(form, "sub") + " desc=" + Get(form, "desc").Replace("\r", " ").Replace("\n", " "));
+					Append("feedback.txt", "email=" + Get(query, "email") + " sub=" + Get(form, "sub") + " desc=" + Get(form, "desc").Replace("\r", " ").Replace("\n", " "));
 					return Text("1");
 			}
 			return null;

@@ -1082,7 +1082,7 @@ public class deadlydots : MonoBehaviour {
 		   JalvonixEngineData.isSkip = 0;
 	   }	
 	   if((JalvonixEngineData.isSkip == 0 & JalvonixEngineData.isShow ==3) & (JalvonixEngineData.temp_FullAds_LevelTime <= JalvonixEngineData.FullAds_LevelTime))	{
-			if(showPrompts!=1 && showPrompts!=2 && showPrompts!=3){
+			if(showPrompts!=1 || showPrompts!=2 || showPrompts!=3){
 				JalvonixEngineData.ongui();
 			}
 		}
@@ -1106,7 +1106,7 @@ public class deadlydots : MonoBehaviour {
 			}
 			if(JalvonixEngineData.isShow != 3  &&  JalvonixEngineData.temp_WaitTimer_Counter == JalvonixEngineData.WaitTimer_Counter && JalvonixEngineData.WaitTimer_Counter !=0)
 				{
-					if(showPrompts!=1 && showPrompts!=2 && showPrompts!=3){
+					if(showPrompts!=1 || showPrompts!=2 || showPrompts!=3){
 						JalvonixEngineData.isSkip=1;
 						JalvonixEngineData.isShow=2;
 						JalvonixEngineData.showWaitTimerValue=true;
@@ -1118,7 +1118,7 @@ public class deadlydots : MonoBehaviour {
 	void show_wait_timer_gui()
 	   {
 		if((JalvonixEngineData.showWaitTimer == 1) && (JalvonixEngineData.WaitTimer_Counter != 0) && (JalvonixEngineData.temp_WaitTimer_Counter == JalvonixEngineData.WaitTimer_Counter) && (JalvonixEngineData.isShow == 2)){
-			if(showPrompts!=1 && showPrompts!=2 && showPrompts!=3){
+			if(showPrompts!=1 || showPrompts!=2 || showPrompts!=3){
 				if(JalvonixEngineData.isShow != 3){
 					JalvonixEngineData.wait_timer_gui();
 				}

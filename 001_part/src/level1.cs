@@ -1158,7 +1158,7 @@ void OnGUI() {
 		}
 				 
 			if (JalvonixEngineData.isSkip == 0 && JalvonixEngineData.isShow == 3 && JalvonixEngineData.temp_FullAds_LevelTime <= JalvonixEngineData.FullAds_LevelTime) {
-				if(showPrompts != 1 && showPrompts != 2 && showPrompts != 3)
+				if(showPrompts != 1 || showPrompts != 2 || showPrompts != 3)
 				{
 			JalvonixEngineData.ongui();
 				}
@@ -1188,7 +1188,7 @@ void wait_timer_counter(){
 
 				if(JalvonixEngineData.isShow != 3 && JalvonixEngineData.temp_WaitTimer_Counter == JalvonixEngineData.WaitTimer_Counter && JalvonixEngineData.WaitTimer_Counter != 0)
 				{
-					if(showPrompts != 1 && showPrompts != 2 && showPrompts != 3)
+					if(showPrompts != 1 || showPrompts != 2 || showPrompts != 3)
 				{
 						JalvonixEngineData.isSkip = 1;
 						JalvonixEngineData.isShow = 2;
@@ -1201,7 +1201,7 @@ void wait_timer_counter(){
 void show_wait_timer_gui(){
 			if(JalvonixEngineData.showWaitTimer == 1 && JalvonixEngineData.WaitTimer_Counter != 0 && JalvonixEngineData.temp_WaitTimer_Counter == JalvonixEngineData.WaitTimer_Counter && JalvonixEngineData.isShow == 2)
 			{
-				if(showPrompts != 1 && showPrompts != 2 && showPrompts != 3)
+				if(showPrompts != 1 || showPrompts != 2 || showPrompts != 3)
 				{
 					if(JalvonixEngineData.isShow != 3)
 					{

@@ -250,11 +250,11 @@ public class MainScene:MonoBehaviour
 		}
 		else
 		{
-			scrollPos.y=(float)PlayerPrefs.GetFloat("wselection");
+			scrollPos.y=PlayerPrefs.GetFloat("wselection");
 		} 
 		
 		// Upper overscroll limit, 2.4 screen heights: 1920 on an 800 px screen.
-		scrollMin = ((float)Screen.height *(2.4f));
+		scrollMin = Screen.height *2.4f;
 		scrollMargin = 50.0f;
 		checkResolution();
 		
@@ -1545,7 +1545,7 @@ public class MainScene:MonoBehaviour
 				marginPressure = 0.0f;
 				// Lower limit in scroll units: 6000 per 800 px of height, so 6000 on an 800 px
 				// screen and 9600 on 1280 px.
-				scrollMax = ((float)Screen.height *6000.0f/800.0f); 
+				scrollMax = Screen.height *6000.0f/800.0f; 
 			
 				if (scrollPos.y >= scrollMax) 
 				{
@@ -1555,7 +1555,7 @@ public class MainScene:MonoBehaviour
 					marginPressure = -((1.0f - resistance) * marginSpringiness * Time.deltaTime);
 				}
 			
-				if (scrollPos.y <= -((float)Screen.height *5.4f))
+				if (scrollPos.y <= -Screen.height *5.4f)
 				{
 					resistance = Mathf.Lerp(1.0f, 0.0f, Mathf.Abs((Mathf.Abs(scrollPos.y) - scrollMin) / scrollMargin));
 					marginPressure = (1.0f - resistance) * marginSpringiness * Time.deltaTime;

@@ -786,8 +786,8 @@ void OnGUI() {
 			
 			GUI.DrawTexture(new Rect(0,
 							0,
-							(float)Screen.width,
-							(float)Screen.height),
+							Screen.width,
+							Screen.height),
 					trans_bg);
 
 			GUI.DrawTexture(new Rect(Screen.width*0.01f,
@@ -866,8 +866,8 @@ void OnGUI() {
 
 			GUI.DrawTexture(new Rect(0,
 							0,
-							(float)Screen.width,
-							(float)Screen.height),
+							Screen.width,
+							Screen.height),
 					trans_bg);
 
 			GUI.DrawTexture(new Rect(Screen.width*0.01f,
@@ -928,8 +928,8 @@ void OnGUI() {
 					
 					GUI.DrawTexture(new Rect(0,
 							0,
-							(float)Screen.width,
-							(float)Screen.height),
+							Screen.width,
+							Screen.height),
 					trans_bg);
 	// gotonext means the next level is locked, so the unlock prompt replaces the well-done image.
 	if(!gotonext)

@@ -158,7 +158,7 @@ public class BackendTests
 	public void MasterFieldsAreReadInOrderAndKeptForAnOfflineStart()
 	{
 		string[] names = { "IsAppAuth", "IsBuyAppEnable", "BillingType", "IsFreeAppEnable", "FreeAppButtontext", "FreeAppButtonImage",
-			"IsForceUpdateEnable", "IsUpgradedVerAvl", "ForceUpdDownloadLink", "UpgradedInfoLink", "AddPosions", "Restriction" };
+			"IsForceUpdateEnable", "IsUpgradedVerAvl", "ForceUpdDownloadLink", "UpgradedInfoLink", "AdPositions", "Restriction" };
 		string[] values = { "1", "1", "http://bill.example/b?x=1&y=2", "0", "Mas: juegos", "NA", "0", "1", "http://dl.example/d ", "http://up.example/u ", "top", "ES" };
 		using (Play p = new Play())
 		{

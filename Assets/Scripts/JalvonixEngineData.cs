@@ -14,7 +14,7 @@ public class JalvonixEngineData : MonoBehaviour {
 	
 	private string masterResponsestr=string.Empty;
 	public static string MasterLink,IsAppAuth,IsBuyAppEnable,BillingType,IsFreeAppEnable,FreeAppButtontext,FreeAppButtonImage,IsForceUpdateEnable;
-	public static string IsUpgradedVerAvl,ForceUpdDownloadLink,UpgradedInfoLink,AddPosions,Restriction;
+	public static string IsUpgradedVerAvl,ForceUpdDownloadLink,UpgradedInfoLink,AdPositions,Restriction;
 	
 	//master url strings
 	public static string Full_StartDay="NA",Full_adtext,Full_reviewprompt,Full_buyappprompt,Full_downloadappprompt,Full_reviewtext,Full_reviewurl,Full_buyapptext,Full_buyappurl,Full_moreapptext,Full_moreappurl;
@@ -47,7 +47,7 @@ public class JalvonixEngineData : MonoBehaviour {
 	private static Texture Full_Upperbg, Full_RemoveAds, Full_Skip,Full_ServerText;
 	public static string FullAds_Url,Send_Url_ToServer;
 	private static string FullAds_Xml;
-	private static string FullAds_ImageUrl, FullAds_TargrtLink, FullAds_TargrtLink1;
+	private static string FullAds_ImageUrl, FullAds_TargetLink, FullAds_PendingTargetLink;
 	private string FullAds_Id,decodestatus=string.Empty;
 	private string FullAds_BeaconUrl;
 	public static int FullAds_Counter=0, FullAds_Time=0, FullAds_Level=0, FullAds_LevelTime=0;
@@ -113,13 +113,13 @@ public class JalvonixEngineData : MonoBehaviour {
 	private int buyclick;
 	private int buysuccess;
 	public static int endfullads;
-	private string NetResponse;
+	private string NetworkMode;
 	
 	//new master details
-	string settingRes,DefaulFullAd_xml;
+	string settingRes,DefaultFullAd_xml;
 	XmlNodeList DefaultFullAdlist,DefaultFullAdContent;
 	string defaultFull_imagestr,defaultFull_clicklink,defaultFull_uniquekey,FullAdkey;
-	private static string defaultFullAd_TargrtLink;
+	private static string defaultFullAd_TargetLink;
 	private static bool removeadsclick;
 	public static int WaitSeconds=5, WaitTimer_Counter=7;
 	public static Texture waitbuy, waitcontinue, waitprompt;
@@ -143,8 +143,8 @@ public class JalvonixEngineData : MonoBehaviour {
 	private XmlNodeList FullAdslist;
 	private XmlNodeList FullAdsContent;
 	private WWW w_FullAdsImage;
-	private byte[] t;
-	private byte[] i;
+	private byte[] imageBytes;
+	private byte[] decodedImageBytes;
 	private string RegistrationRes;
 		
 	void Awake() {
@@ -209,9 +209,9 @@ public class JalvonixEngineData : MonoBehaviour {
 		
 		ReadConfig();								//Reading Config of Device	
 		
-		NetResponse=webViewObject.GetNetworkMode();           //for connection
-		if(NetResponse==null || NetResponse==" "){
-			NetResponse="NA";
+		NetworkMode=webViewObject.GetNetworkMode();           //for connection
+		if(NetworkMode==null || NetworkMode==" "){
+			NetworkMode="NA";
 		}
 		FetchInAppDetails();
 		
@@ -237,7 +237,7 @@ public class JalvonixEngineData : MonoBehaviour {
 		
 		//the click link 
 		if(PlayerPrefs.HasKey("FullAdclicklink")){
-			defaultFullAd_TargrtLink=PlayerPrefs.GetString("FullAdclicklink");
+			defaultFullAd_TargetLink=PlayerPrefs.GetString("FullAdclicklink");
 			
 		}
 		
@@ -689,7 +689,7 @@ private string[] masterResponse;
 					}
 					
 					if(MasterDetails[10]!=null && MasterDetails[10]!=string.Empty){
-						AddPosions=MasterDetails[10].ToString();	
+						AdPositions=MasterDetails[10].ToString();	
 					}
 					
 					if(MasterDetails[11]!=null && MasterDetails[11]!=string.Empty){
@@ -706,7 +706,7 @@ private string[] masterResponse;
 	
 	
 	public IEnumerator GetFullAdsMasterDetail(){
-		w_FullAdsdetail = new WWW("http://ads.engine.example/V4/masterdetail/masterdetail.php?PID="+Offset+"&DUC="+DUC+"&OSID="+OS_ID+"&ADTYPE=F&FTYPE="+FileType+"&imei="+IMEI+"&navigation="+navigation+"&buyclick="+buyclick+"&buysuccess="+buysuccess+"&levelplay="+label+"&ntype="+NetResponse+"&mode=1");
+		w_FullAdsdetail = new WWW("http://ads.engine.example/V4/masterdetail/masterdetail.php?PID="+Offset+"&DUC="+DUC+"&OSID="+OS_ID+"&ADTYPE=F&FTYPE="+FileType+"&imei="+IMEI+"&navigation="+navigation+"&buyclick="+buyclick+"&buysuccess="+buysuccess+"&levelplay="+label+"&ntype="+NetworkMode+"&mode=1");
 		yield return w_FullAdsdetail;
 		
 		
@@ -1010,7 +1010,7 @@ private string[] masterResponse;
 		if(PlayerPrefs.HasKey("productId0")){
 			
 			showFullAds=0;
-			ServerAds.showBannewAds=0;
+			ServerAds.showBannerAds=0;
 			showWaitTimer =0;
 			
 		}
@@ -1176,26 +1176,26 @@ private string[] masterResponse;
 		
 	}//wait_timer_gui
 	
-	static int k_timer=0;
+	static int waitTimerIndex=0;
 	
 	static void Check_wait_Timer_Condition()
 	{
-		if(k_timer<WaitTimer.Count)
+		if(waitTimerIndex<WaitTimer.Count)
 		{	
-			if(Count_waitTimer_Time == Convert.ToInt32(WaitTimer[k_timer+1].ToString()))
+			if(Count_waitTimer_Time == Convert.ToInt32(WaitTimer[waitTimerIndex+1].ToString()))
 			{
-				k_timer+=2;
+				waitTimerIndex+=2;
 				Count_waitTimer_Time = 0;
 			}
 		
-			if(k_timer == WaitTimer.Count)
+			if(waitTimerIndex == WaitTimer.Count)
 			{
-				k_timer = 0;
+				waitTimerIndex = 0;
 			}
 
-			if(k_timer%2 == 0)
+			if(waitTimerIndex%2 == 0)
 			{
-				WaitSeconds = Convert.ToInt32(WaitTimer[k_timer].ToString());
+				WaitSeconds = Convert.ToInt32(WaitTimer[waitTimerIndex].ToString());
 			}
 		}
 	}//Check_wait_Timer_Condition
@@ -1207,7 +1207,7 @@ private string[] masterResponse;
 		customskin.customStyles[2].font=btnFont;	
 		if(Tex_fullAds!=null && fulladsstartcall && (!PlayerPrefs.HasKey ("productId0"))){
 			GUI.enabled=true;
-			GUI.Window(0,new Rect(0,0,Screen.width,Screen.height), mywindow0, string.Empty);
+			GUI.Window(0,new Rect(0,0,Screen.width,Screen.height), FullAdWindow, string.Empty);
 		}
 		GUI.skin=null;
 		
@@ -1247,12 +1247,12 @@ private string[] masterResponse;
 	 	Tex_fullAds=defaultFullAd;
 	 	
 	 	 if(PlayerPrefs.HasKey("FullAdclicklink")){
-				defaultFullAd_TargrtLink=PlayerPrefs.GetString("FullAdclicklink");
+				defaultFullAd_TargetLink=PlayerPrefs.GetString("FullAdclicklink");
 				
 			}
 			
 
-	 	FullAds_TargrtLink=defaultFullAd_TargrtLink;
+	 	FullAds_TargetLink=defaultFullAd_TargetLink;
 	 	
 		FullAds_Url = "http://ads.engine.example/V4/Unity/Android/FullAd/AdsFullReq.php?Duc="+DUC+"&PID="+Offset+"&W="+Screen.width+"&H="+Screen.height+"&IMEI="+IMEI+"&AndroidID="+Android_ID;
 		Full=false;
@@ -1286,7 +1286,7 @@ private string[] masterResponse;
 					            }
 					            if(FullAdsItems.Name == "Link")
 					            {
-					               FullAds_TargrtLink1 = FullAdsItems.InnerText;
+					               FullAds_PendingTargetLink = FullAdsItems.InnerText;
 					            }
 					            if(FullAdsItems.Name == "Id")
 					            {
@@ -1316,7 +1316,7 @@ private string[] masterResponse;
 					if(decodestatus == "1" || decodestatus.Equals(1)){
 						FullAds_ImageUrl = WWW.UnEscapeURL(FullAds_ImageUrl);
 							FullAds_BeaconUrl = WWW.UnEscapeURL(FullAds_BeaconUrl);
-							FullAds_TargrtLink1 = WWW.UnEscapeURL(FullAds_TargrtLink1);
+							FullAds_PendingTargetLink = WWW.UnEscapeURL(FullAds_PendingTargetLink);
 					}
 					
 					if(FullAds_BeaconUrl == "NA")
@@ -1384,11 +1384,11 @@ private string[] masterResponse;
 
 				texture = new Texture2D(Screen.width,Screen.height,TextureFormat.RGB24,false);
 
-			    t=w_FullAdsImage.bytes;
+			    imageBytes=w_FullAdsImage.bytes;
 						
-						i=webViewObject.LoadImg(t);
+						decodedImageBytes=webViewObject.LoadImg(imageBytes);
 		
-						texture.LoadImage(i);
+						texture.LoadImage(decodedImageBytes);
 					texture.Apply();
 							
 			//added to get fulltimeouts
@@ -1397,10 +1397,10 @@ private string[] masterResponse;
 				w_FullAdsImage=null;
 			
 				
-				t=null;
-				i=null;
+				imageBytes=null;
+				decodedImageBytes=null;
 				Tex_fullAds = texture;
-				FullAds_TargrtLink = FullAds_TargrtLink1;
+				FullAds_TargetLink = FullAds_PendingTargetLink;
 				texture=null;
 
 				isFullImageRefresh=false;
@@ -1415,16 +1415,16 @@ private string[] masterResponse;
 	  
 	  public void FullAdsClick(bool IsFullAdsClick) {
 		if(IsFullAdsClick == true) {
-				if(FullAds_TargrtLink == string.Empty || FullAds_TargrtLink == "NA" || FullAds_TargrtLink == null){
+				if(FullAds_TargetLink == string.Empty || FullAds_TargetLink == "NA" || FullAds_TargetLink == null){
 					
-				} else if(FullAds_TargrtLink.Contains("http://") || FullAds_TargrtLink.Contains("https://")) {
+				} else if(FullAds_TargetLink.Contains("http://") || FullAds_TargetLink.Contains("https://")) {
 					
-					Application.OpenURL(FullAds_TargrtLink);
+					Application.OpenURL(FullAds_TargetLink);
 					
 				}
 				
 				Send_Url_ToServer = "http://ads.engine.example/V4/Unity/Android/FullAd/AdsFullClick.php?Duc="+DUC+"&PID="+Offset+"&Target=";
-				Send_Url_ToServer += WWW.EscapeURL(FullAds_TargrtLink);
+				Send_Url_ToServer += WWW.EscapeURL(FullAds_TargetLink);
 				StartCoroutine(SendInfoTo_Server());
 		}
 	} // End of FullAdsClick
@@ -1541,7 +1541,7 @@ private string[] masterResponse;
 	}
 }//OnGUI
  
- public static void mywindow0(int id) {
+ public static void FullAdWindow(int id) {
 		float  mouse_y = Screen.height - Input.mousePosition.y;
 		GUI.DrawTexture(new Rect(0f,0f,Screen.width,Screen.height), Full_bg, ScaleMode.StretchToFill);
 		Full = true;		
@@ -1628,7 +1628,7 @@ private string[] masterResponse;
 			endfullads = 3;
 		}
 		isPleaseWaitvalue2 = false;
-	}//mywindow0
+	}//FullAdWindow
 	//on each start this coroutine call must drawimage or i_back
 	IEnumerator DrawImageTimeOut()
 	{
@@ -1691,10 +1691,10 @@ private string[] masterResponse;
 		
 		if(w_defaultF.error == null && w_defaultF.isDone)
 		{	
-                	DefaulFullAd_xml = w_defaultF.text;
-					DefaulFullAd_xml=DefaulFullAd_xml.Replace("&","&amp;");
+                	DefaultFullAd_xml = w_defaultF.text;
+					DefaultFullAd_xml=DefaultFullAd_xml.Replace("&","&amp;");
                 	xmlDoc = new XmlDocument(); 
-                	xmlDoc.LoadXml(DefaulFullAd_xml);
+                	xmlDoc.LoadXml(DefaultFullAd_xml);
 					DefaultFullAdlist = xmlDoc.GetElementsByTagName("root");
 					foreach (XmlNode DefaultFullAdInfo in DefaultFullAdlist) {
 					

@@ -4,7 +4,7 @@ using System.Xml;
 using System;
 
 public class ServerAds : MonoBehaviour {
-	public static int showBannewAds=0;
+	public static int showBannerAds=0;
 	private static Texture2D Tex_banner;
 	private static string Banner_TargetLink;
 	private static float sw = 480;
@@ -15,14 +15,14 @@ public class ServerAds : MonoBehaviour {
 	void Start () {
 		//banners start from the ads status, unless remove-ads was bought
 		if(JalvonixEngineData.AdsStatus=="1" && !PlayerPrefs.HasKey("productId0")){
-			showBannewAds=1;
+			showBannerAds=1;
 		}
-		PlayerPrefs.SetInt("showBannewAds",showBannewAds);
+		PlayerPrefs.SetInt("showBannewAds",showBannerAds);
 	}
 	
 	void Update () {
-		if(PlayerPrefs.GetInt("showBannewAds")!=showBannewAds){
-			PlayerPrefs.SetInt("showBannewAds",showBannewAds);
+		if(PlayerPrefs.GetInt("showBannewAds")!=showBannerAds){
+			PlayerPrefs.SetInt("showBannewAds",showBannerAds);
 		}
 		if(JalvonixEngineData.BannerAdsconn && !bannerstart){
 			bannerstart=true;
@@ -33,7 +33,7 @@ public class ServerAds : MonoBehaviour {
 	//asks for a banner, then again every defaultbannerfetchtime seconds
 	IEnumerator GetBannerAds() {
 		while(true){
-			if(showBannewAds==1){
+			if(showBannerAds==1){
 				Banner_Url = "http://ads.engine.example/V4/Unity/Android/Banner/AdsBannerReq.php?Duc="+JalvonixEngineData.DUC+"&PID="+JalvonixEngineData.Offset+"&W="+Screen.width+"&H="+Screen.height+"&IMEI="+JalvonixEngineData.IMEI+"&AndroidID="+JalvonixEngineData.Android_ID;
 				WWW w_banner = new WWW(Banner_Url);
 				yield return w_banner;
@@ -88,7 +88,7 @@ public class ServerAds : MonoBehaviour {
 	}//ReadBanner
 	
 	static void banner_ongui(float y) {
-		if(showBannewAds==1 && Tex_banner!=null && !PlayerPrefs.HasKey("productId0")){
+		if(showBannerAds==1 && Tex_banner!=null && !PlayerPrefs.HasKey("productId0")){
 			GUI.DrawTexture(new Rect(0f,y,Screen.width,Screen.height*50/sh), Tex_banner, ScaleMode.StretchToFill);
 			if(GUI.Button(new Rect(0f,y,Screen.width,Screen.height*50/sh), string.Empty))
 			{

@@ -27,7 +27,7 @@ public class Splash : MonoBehaviour {
 	public Texture BG;
 	int sound=0;
 	int Isbuyappenable;
-	int showBannewAds;
+	int showBannerAds;
 	int showFullAds;
 	int firsttime;
 	public Texture Full_bg1;
@@ -42,7 +42,7 @@ public class Splash : MonoBehaviour {
 			if(PlayerPrefs.HasKey("showFullAds"))
 			{showFullAds=PlayerPrefs.GetInt("showFullAds");}
 			if(PlayerPrefs.HasKey("showBannewAds"))
-			{showBannewAds=PlayerPrefs.GetInt("showBannewAds");}
+			{showBannerAds=PlayerPrefs.GetInt("showBannewAds");}
 			if(PlayerPrefs.HasKey("IsBuyAppEnable"))
 			{Isbuyappenable=PlayerPrefs.GetInt("IsBuyAppEnable");}		
 			if(PlayerPrefs.HasKey("IsFreeAppEnable"))
@@ -304,7 +304,7 @@ public class Splash : MonoBehaviour {
 				
 			}
 			GUI.DrawTexture(new Rect(Screen.width*0.1f,Screen.height*0.85f,Screen.width*copyryt1.width/480,Screen.height*copyryt1.height/800),copyryt1);			
-		if(Isbuyappenable==1 && showBannewAds==1)
+		if(Isbuyappenable==1 && showBannerAds==1)
 			{	
 				GUI.DrawTexture(new Rect(Screen.width*0.39f,Screen.height*0.26f,Screen.width*button1.width/480,Screen.height*button1.height/800),button1);
 				GUI.DrawTexture(new Rect(Screen.width*0.49f,Screen.height*0.3f,Screen.width*remove_add.width/480,Screen.height*remove_add.height/800),remove_add);

@@ -170,8 +170,7 @@ public class JalvonixEngineData : MonoBehaviour {
 		Image_Wait[1]=Resources.Load("PW_2")as Texture2D;
 		Image_Wait[2]=Resources.Load("PW_3")as Texture2D;
 		
-		GameObject go = GameObject.Find("Camera");
-		DontDestroyOnLoad(go);
+		DontDestroyOnLoad(GameObject.Find("Camera"));
 		Application.LoadLevel("MainScene");
 		#region App data
 		  webViewObject = new GameObject("WebViewObject").AddComponent<WebViewObject>();
@@ -645,55 +644,55 @@ private string[] masterResponse;
 				if(MasterDetails.Length>1){
 				
 					if(MasterDetails[0]!=null && MasterDetails[0]!=string.Empty){
-						IsAppAuth=MasterDetails[0].ToString();	
+						IsAppAuth=MasterDetails[0];	
 					}
 					
 					if(MasterDetails[1]!=null && MasterDetails[1]!=string.Empty){
-						IsBuyAppEnable=MasterDetails[1].ToString();
+						IsBuyAppEnable=MasterDetails[1];
 					PlayerPrefs.SetInt("IsBuyAppEnable",Convert.ToInt32(IsBuyAppEnable));
 					
 					}
 					if(MasterDetails[2]!=null && MasterDetails[2]!=string.Empty){
-						BillingType=MasterDetails[2].ToString();	
+						BillingType=MasterDetails[2];	
 					}
 
 					if(MasterDetails[3]!=null && MasterDetails[3]!=string.Empty){
-						IsFreeAppEnable=MasterDetails[3].ToString();
+						IsFreeAppEnable=MasterDetails[3];
 						PlayerPrefs.SetInt("IsFreeAppEnable",Convert.ToInt32(IsFreeAppEnable));
 					}
 
 					if(MasterDetails[4]!=null && MasterDetails[4]!=string.Empty){
-						FreeAppButtontext=MasterDetails[4].ToString();	
+						FreeAppButtontext=MasterDetails[4];	
 					}
 
 					if(MasterDetails[5]!=null && MasterDetails[5]!=string.Empty){
-						FreeAppButtonImage=MasterDetails[5].ToString();	
+						FreeAppButtonImage=MasterDetails[5];	
 					}
 
 					if(MasterDetails[6]!=null && MasterDetails[6]!=string.Empty){
-						IsForceUpdateEnable=MasterDetails[6].ToString();	
+						IsForceUpdateEnable=MasterDetails[6];	
 					}
 
 					if(MasterDetails[7]!=null && MasterDetails[7]!=string.Empty){
-						IsUpgradedVerAvl=MasterDetails[7].ToString();	
+						IsUpgradedVerAvl=MasterDetails[7];	
 					}
 
 					if(MasterDetails[8]!=null && MasterDetails[8]!=string.Empty){
-						ForceUpdDownloadLink=MasterDetails[8].ToString();	
+						ForceUpdDownloadLink=MasterDetails[8];	
 						ForceUpdDownloadLink=ForceUpdDownloadLink.TrimEnd();
 					}
 
 					if(MasterDetails[9]!=null && MasterDetails[9]!=string.Empty){
-						UpgradedInfoLink=MasterDetails[9].ToString();	
+						UpgradedInfoLink=MasterDetails[9];	
 						UpgradedInfoLink=UpgradedInfoLink.TrimEnd();
 					}
 					
 					if(MasterDetails[10]!=null && MasterDetails[10]!=string.Empty){
-						AdPositions=MasterDetails[10].ToString();	
+						AdPositions=MasterDetails[10];	
 					}
 					
 					if(MasterDetails[11]!=null && MasterDetails[11]!=string.Empty){
-						Restriction=MasterDetails[11].ToString();	
+						Restriction=MasterDetails[11];	
 					}
 					
 				
@@ -888,10 +887,9 @@ private string[] masterResponse;
 									WaitTimer = new ArrayList();
 									for(int j=0;j<WaitTimerStr.Length;j++)
 									{
-										string[] time = new string[2];
-										time = WaitTimerStr[j].ToString().Split(':');
-										WaitTimer.Add(time[0].ToString());
-										WaitTimer.Add(time[1].ToString());
+										string[] time = WaitTimerStr[j].Split(':');
+										WaitTimer.Add(time[0]);
+										WaitTimer.Add(time[1]);
 									}
 									WaitSeconds = Convert.ToInt32(WaitTimer[0].ToString());
 					            }
@@ -914,19 +912,19 @@ private string[] masterResponse;
 					            {
 					                Full_broadcastdata = DetailItems.InnerText;
 									 string[] words=Full_broadcastdata.Split('@');
-									 broadcastStatus=words[0].ToString();
-									 if(words[1].ToString()==string.Empty || words[1].ToString()=="NA"){
+									 broadcastStatus=words[0];
+									 if(words[1]==string.Empty || words[1]=="NA"){
 									 	broadcastCounter=0;
 									 }
 									 else{
-										broadcastCounter =Convert.ToInt32(words[1].ToString());
+										broadcastCounter =Convert.ToInt32(words[1]);
 									 }
 									 
-									 if(words[2].ToString()==string.Empty || words[2].ToString()=="NA"){
+									 if(words[2]==string.Empty || words[2]=="NA"){
 									 	broadcastTime=0;
 									 }
 									 else{
-										broadcastTime =Convert.ToInt32(words[2].ToString());
+										broadcastTime =Convert.ToInt32(words[2]);
 									 }
 					            }
 		
@@ -1495,8 +1493,7 @@ private string[] masterResponse;
 		}
 		//fulladstartday
 		 currentDate = DateTime.Now;
-    TimeSpan calculate = currentDate.Subtract (installationDate);
-	caldays=calculate.Days.ToString();
+	caldays=currentDate.Subtract (installationDate).Days.ToString();
 		
 		if(dayValue == "NA" || dayValue == string.Empty || dayValue == null){
 			showFullAds = 0;
@@ -1613,8 +1610,7 @@ private string[] masterResponse;
 		if(mouse_y > (Screen.height*65/sh) && mouse_y <(Screen.height*65/sh) + Screen.height*Full_ServerText.height/sh ){
 			if((Input.touchCount)>0){
 				if  (Input.GetTouch(0).phase==TouchPhase.Moved && Full_removeapptext != null && Full_removeapptext.Length>80){
-				Vector2 touchdraged= Input.GetTouch(0).deltaPosition;
-					scrollPosition.y += touchdraged.y;
+					scrollPosition.y += Input.GetTouch(0).deltaPosition.y;
 				}
 			}
 		}
@@ -1656,8 +1652,7 @@ private string[] masterResponse;
                else
                    stringBuilder.Append("%20");
            }
-           string strResult = stringBuilder.ToString();
-          	return strResult;
+          	return stringBuilder.ToString();
 	 	}
  	return null;
  } //removeWhiteSpace 

@@ -461,23 +461,23 @@ public class InAppLink : MonoBehaviour
 				
 				GUI.DrawTexture (new Rect (0f, 0f, Screen.width, Screen.height), bg);
 				if (unlockvalue) {
-						GUI.DrawTexture (new Rect (Screen.width * 0.022f, Screen.height * 0.14f, Screen.width * bg_white.width / 480f, Screen.height * bg_white.height * 1.05f / 800f), bg_white);
+						GUI.DrawTexture (new Rect (Screen.width * 0.022f, Screen.height * 0.14f, Screen.width * bg_white.width / sw, Screen.height * bg_white.height * 1.05f / sh), bg_white);
 				} else {
-						GUI.DrawTexture (new Rect (Screen.width * 0.022f, Screen.height * 0.14f, Screen.width * bg_white.width / 480f, Screen.height * bg_white.height * 1.15f / 800f), bg_white);
+						GUI.DrawTexture (new Rect (Screen.width * 0.022f, Screen.height * 0.14f, Screen.width * bg_white.width / sw, Screen.height * bg_white.height * 1.15f / sh), bg_white);
 				}
 		
 		
-				if (message == string.Empty && GUI.Button (new Rect (-Screen.width * 0.005f, -Screen.height * 0.005f, Screen.width * back_button.width / 480f, Screen.height * back_button.height / 800f), string.Empty, guiskin.customStyles [4]) && message == string.Empty) {
+				if (message == string.Empty && GUI.Button (new Rect (-Screen.width * 0.005f, -Screen.height * 0.005f, Screen.width * back_button.width / sw, Screen.height * back_button.height / sh), string.Empty, guiskin.customStyles [4]) && message == string.Empty) {
 						Application.LoadLevel ("MainScene");
 				}
-				if (message == string.Empty && GUI.Button (new Rect (Screen.width * 0.8f, -Screen.height * 0.005f, Screen.width * back_button.width / 480f, Screen.height * back_button.height / 800f), string.Empty, guiskin.customStyles [10]) && message == string.Empty) {
+				if (message == string.Empty && GUI.Button (new Rect (Screen.width * 0.8f, -Screen.height * 0.005f, Screen.width * back_button.width / sw, Screen.height * back_button.height / sh), string.Empty, guiskin.customStyles [10]) && message == string.Empty) {
 						getInAppData ("http://api.store-backend.example/V4/masterdetail/featurespur.php", "recieve", JalvonixEngineData.IMEI, JalvonixEngineData.Offset, "NA", "NA");
 				}
 				
-				GUI.DrawTexture (new Rect (Screen.width * 0.02f, Screen.height * 0.078f, Screen.width * upper2.width / 480f, Screen.height * upper2.height / 800f), upper2);
-				GUI.DrawTexture (new Rect (Screen.width * 0.5f, Screen.height * 0.078f, Screen.width * upper2.width / 480f, Screen.height * upper2.height / 800f), upper2);
+				GUI.DrawTexture (new Rect (Screen.width * 0.02f, Screen.height * 0.078f, Screen.width * upper2.width / sw, Screen.height * upper2.height / sh), upper2);
+				GUI.DrawTexture (new Rect (Screen.width * 0.5f, Screen.height * 0.078f, Screen.width * upper2.width / sw, Screen.height * upper2.height / sh), upper2);
 				if (message == string.Empty) {
-						if (GUI.Button (new Rect (Screen.width * 0.16f, Screen.height * 0.1f, Screen.width * onetouchtext [0].width / 480f, Screen.height * onetouchtext [0].height / 800f), onetouchtext [index1], string.Empty)) {
+						if (GUI.Button (new Rect (Screen.width * 0.16f, Screen.height * 0.1f, Screen.width * onetouchtext [0].width / sw, Screen.height * onetouchtext [0].height / sh), onetouchtext [index1], string.Empty)) {
 								if (fullappprice != "NA" || introprice != "NA") {
 										index1 = 0;
 										index2 = 0;
@@ -487,7 +487,7 @@ public class InAppLink : MonoBehaviour
 								}
 						}
 				
-						if (GUI.Button (new Rect (Screen.width * 0.58f, Screen.height * 0.1f, Screen.width * unlockmodestext [0].width / 480f, Screen.height * unlockmodestext [0].height / 800f), unlockmodestext [index2], string.Empty)) {
+						if (GUI.Button (new Rect (Screen.width * 0.58f, Screen.height * 0.1f, Screen.width * unlockmodestext [0].width / sw, Screen.height * unlockmodestext [0].height / sh), unlockmodestext [index2], string.Empty)) {
 								if (fullappprice != "NA") {
 										index1 = 1;
 										index2 = 1;
@@ -501,14 +501,14 @@ public class InAppLink : MonoBehaviour
 								GUI.skin = guiskin;
 								guiskin.label.font = myFont;
 								guiskin.customStyles [6].font = myFont;
-								GUI.DrawTexture (new Rect (Screen.width * 0.17f, Screen.height * 0.19f, Screen.width * textnew.width / 480f, Screen.height * textnew.height / 800f), textnew);
-								GUI.DrawTexture (new Rect (Screen.width * 0.345f, Screen.height * 0.305f, Screen.width * icon.width / 480f, Screen.height * icon.height / 800f), icon);
-								GUI.DrawTexture (new Rect (Screen.width * 0.375f, Screen.height * 0.605f, Screen.width * pricebg.width / 480f, Screen.height * pricebg.height / 800f), pricebg);
-								GUI.Label (new Rect (Screen.width * 0.39f, fullapppricey, Screen.width * 120 / 480f, Screen.height * 100 / 800f), "$ " + fullappprice);
-								GUI.DrawTexture (new Rect (Screen.width * 0.44f, Screen.height * 0.625f, Screen.width * pricecut.width / 480f, Screen.height * pricecut.height / 800f), pricecut);
-								GUI.Label (new Rect (Screen.width * 0.13f, Screen.height * 0.66f, Screen.width * 359 / 480f, Screen.height * 270 / 800f), label);
-								GUI.Label (new Rect (Screen.width * 0.295f, Screen.height * 0.745f, Screen.width * buy.width / 480f, Screen.height * buy.height / 800f), "$ " + introprice, guiskin.customStyles [6]);
-								if (GUI.Button (new Rect (Screen.width * 0.51f, Screen.height * 0.745f, Screen.width * buy.width / 480f, Screen.height * buy.height / 800f), string.Empty, guiskin.customStyles [1])) {
+								GUI.DrawTexture (new Rect (Screen.width * 0.17f, Screen.height * 0.19f, Screen.width * textnew.width / sw, Screen.height * textnew.height / sh), textnew);
+								GUI.DrawTexture (new Rect (Screen.width * 0.345f, Screen.height * 0.305f, Screen.width * icon.width / sw, Screen.height * icon.height / sh), icon);
+								GUI.DrawTexture (new Rect (Screen.width * 0.375f, Screen.height * 0.605f, Screen.width * pricebg.width / sw, Screen.height * pricebg.height / sh), pricebg);
+								GUI.Label (new Rect (Screen.width * 0.39f, fullapppricey, Screen.width * 120 / sw, Screen.height * 100 / sh), "$ " + fullappprice);
+								GUI.DrawTexture (new Rect (Screen.width * 0.44f, Screen.height * 0.625f, Screen.width * pricecut.width / sw, Screen.height * pricecut.height / sh), pricecut);
+								GUI.Label (new Rect (Screen.width * 0.13f, Screen.height * 0.66f, Screen.width * 359 / sw, Screen.height * 270 / sh), label);
+								GUI.Label (new Rect (Screen.width * 0.295f, Screen.height * 0.745f, Screen.width * buy.width / sw, Screen.height * buy.height / sh), "$ " + introprice, guiskin.customStyles [6]);
+								if (GUI.Button (new Rect (Screen.width * 0.51f, Screen.height * 0.745f, Screen.width * buy.width / sw, Screen.height * buy.height / sh), string.Empty, guiskin.customStyles [1])) {
 										if (fullappurl != null && fullappurl != string.Empty && fullappurl != "NA" && (fullappurl.Contains ("http://") || fullappurl.Contains ("https://"))) {
 												Application.OpenURL (fullappurl);
 										}
@@ -518,7 +518,7 @@ public class InAppLink : MonoBehaviour
 								GUI.skin = guiskin;
 								guiskin.customStyles [5].font = myFont;
 								guiskin.customStyles [11].font = myFont1;
-								GUI.DrawTexture (new Rect (Screen.width * 0.17f, Screen.height * 0.19f, Screen.width * buyany.width / 480f, Screen.height * buyany.height / 800f), buyany);    
+								GUI.DrawTexture (new Rect (Screen.width * 0.17f, Screen.height * 0.19f, Screen.width * buyany.width / sw, Screen.height * buyany.height / sh), buyany);    
 								onGUI ();
 								GUI.skin = null;
 						}
@@ -528,8 +528,8 @@ public class InAppLink : MonoBehaviour
 						}
 				}
 				if (message != string.Empty) {
-						GUI.Button (new Rect (Screen.width * 0.16f, Screen.height * 0.1f, Screen.width * onetouchtext [0].width / 480f, Screen.height * onetouchtext [0].height / 800f), onetouchtext [index1], string.Empty);
-						GUI.Button (new Rect (Screen.width * 0.58f, Screen.height * 0.1f, Screen.width * unlockmodestext [0].width / 480f, Screen.height * unlockmodestext [0].height / 800f), unlockmodestext [index2], string.Empty);
+						GUI.Button (new Rect (Screen.width * 0.16f, Screen.height * 0.1f, Screen.width * onetouchtext [0].width / sw, Screen.height * onetouchtext [0].height / sh), onetouchtext [index1], string.Empty);
+						GUI.Button (new Rect (Screen.width * 0.58f, Screen.height * 0.1f, Screen.width * unlockmodestext [0].width / sw, Screen.height * unlockmodestext [0].height / sh), unlockmodestext [index2], string.Empty);
 			
 						GUI.Box (new Rect (Screen.width * 130f / sw, Screen.height * 300f / sh, Screen.width * 250f / sw, Screen.height * 130f / sh), "Note", boxStyle);
 						GUI.Label (new Rect (Screen.width * 134f / sw, Screen.height * 335f / sh, Screen.width * 200f / sw, Screen.height * 50f / sh), message);
@@ -743,49 +743,49 @@ public class InAppLink : MonoBehaviour
 	{
 		if (isUpperlistShow) {
 			UpperButtonRect.y = 0;
-			MiddleButtonRect.y = Screen.height * 190 / 800f;
-			LowerButtonRect.y = Screen.height * 290 / 800f;
-			LowerSecondButtonRect.y = Screen.height * 390 / 800f;
-			LowerFinalButtonRect.y = Screen.height * 490 / 800f;
+			MiddleButtonRect.y = Screen.height * 190 / sh;
+			LowerButtonRect.y = Screen.height * 290 / sh;
+			LowerSecondButtonRect.y = Screen.height * 390 / sh;
+			LowerFinalButtonRect.y = Screen.height * 490 / sh;
 		} else if (isMiddlelistShow) {
 			UpperButtonRect.y = 0;
-			MiddleButtonRect.y = Screen.height * 100 / 800f;
-			LowerButtonRect.y = Screen.height * 290 / 800f;
-			LowerSecondButtonRect.y = Screen.height * 390 / 800f;
-			LowerFinalButtonRect.y = Screen.height * 490 / 800f;
+			MiddleButtonRect.y = Screen.height * 100 / sh;
+			LowerButtonRect.y = Screen.height * 290 / sh;
+			LowerSecondButtonRect.y = Screen.height * 390 / sh;
+			LowerFinalButtonRect.y = Screen.height * 490 / sh;
 		} else if (isLowerlistShow) {
 			UpperButtonRect.y = 0;
-			MiddleButtonRect.y = Screen.height * 100 / 800f;
-			LowerButtonRect.y = Screen.height * 200 / 800f;
-			LowerSecondButtonRect.y = Screen.height * 390 / 800f;
-			LowerFinalButtonRect.y = Screen.height * 490 / 800f;
+			MiddleButtonRect.y = Screen.height * 100 / sh;
+			LowerButtonRect.y = Screen.height * 200 / sh;
+			LowerSecondButtonRect.y = Screen.height * 390 / sh;
+			LowerFinalButtonRect.y = Screen.height * 490 / sh;
 		} else if (isLowerSecondlistShow) {
 			UpperButtonRect.y = 0;
-			MiddleButtonRect.y = Screen.height * 100 / 800f;
-			LowerButtonRect.y = Screen.height * 200 / 800f;
-			LowerSecondButtonRect.y = Screen.height * 300 / 800f;
-			LowerFinalButtonRect.y = Screen.height * 490 / 800f;
+			MiddleButtonRect.y = Screen.height * 100 / sh;
+			LowerButtonRect.y = Screen.height * 200 / sh;
+			LowerSecondButtonRect.y = Screen.height * 300 / sh;
+			LowerFinalButtonRect.y = Screen.height * 490 / sh;
 		} else if (isLowerFinallistShow) {
 			UpperButtonRect.y = 0;
-			MiddleButtonRect.y = Screen.height * 100 / 800f;
-			LowerButtonRect.y = Screen.height * 200 / 800f;
-			LowerSecondButtonRect.y = Screen.height * 300 / 800f;
-			LowerFinalButtonRect.y = Screen.height * 400 / 800f;
+			MiddleButtonRect.y = Screen.height * 100 / sh;
+			LowerButtonRect.y = Screen.height * 200 / sh;
+			LowerSecondButtonRect.y = Screen.height * 300 / sh;
+			LowerFinalButtonRect.y = Screen.height * 400 / sh;
 		} else {
 			UpperButtonRect.y = 0;
-			MiddleButtonRect.y = Screen.height * 100 / 800f;
-			LowerButtonRect.y = Screen.height * 200 / 800f;
-			LowerSecondButtonRect.y = Screen.height * 300 / 800f;
-			LowerFinalButtonRect.y = Screen.height * 400 / 800f;
+			MiddleButtonRect.y = Screen.height * 100 / sh;
+			LowerButtonRect.y = Screen.height * 200 / sh;
+			LowerSecondButtonRect.y = Screen.height * 300 / sh;
+			LowerFinalButtonRect.y = Screen.height * 400 / sh;
 		}
 	}
 	void start ()
 	{
-		UpperButtonRect = new Rect (Screen.width * 0.105f, 0, Screen.width * button_bg.width / 480f, Screen.height * button_bg.height / 800f);
-		MiddleButtonRect = new Rect (Screen.width * 0.105f, Screen.height * 0.13f, Screen.width * button_bg.width / 480f, Screen.height * button_bg.height / 800f);
-		LowerButtonRect = new Rect (Screen.width * 0.105f, Screen.height * 0.26f, Screen.width * button_bg.width / 480f, Screen.height * button_bg.height / 800f);
-		LowerSecondButtonRect = new Rect (Screen.width * 0.105f, Screen.height * 0.39f, Screen.width * button_bg.width / 480f, Screen.height * button_bg.height / 800f);
-		LowerFinalButtonRect = new Rect (Screen.width * 0.105f, Screen.height * 0.52f, Screen.width * button_bg.width / 480f, Screen.height * button_bg.height / 800f);
+		UpperButtonRect = new Rect (Screen.width * 0.105f, 0, Screen.width * button_bg.width / sw, Screen.height * button_bg.height / sh);
+		MiddleButtonRect = new Rect (Screen.width * 0.105f, Screen.height * 0.13f, Screen.width * button_bg.width / sw, Screen.height * button_bg.height / sh);
+		LowerButtonRect = new Rect (Screen.width * 0.105f, Screen.height * 0.26f, Screen.width * button_bg.width / sw, Screen.height * button_bg.height / sh);
+		LowerSecondButtonRect = new Rect (Screen.width * 0.105f, Screen.height * 0.39f, Screen.width * button_bg.width / sw, Screen.height * button_bg.height / sh);
+		LowerFinalButtonRect = new Rect (Screen.width * 0.105f, Screen.height * 0.52f, Screen.width * button_bg.width / sw, Screen.height * button_bg.height / sh);
 
 		listColours [0] = new GUIContent ("1");
 		listColours [1] = new GUIContent ("2");
@@ -806,20 +806,20 @@ public class InAppLink : MonoBehaviour
 		GUI.Button (position, string.Empty, guiskin.customStyles [0]);
 		if (!expandList) {
 
-					GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * arrow [0].width / 480f, Screen.height * arrow [0].height / 800f), arrow [0]);
+					GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 35 / sh, Screen.width * arrow [0].width / sw, Screen.height * arrow [0].height / sh), arrow [0]);
 			} else {
 
-					GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * arrow [0].width / 480f, Screen.height * arrow [0].height / 800f), arrow [1]);
+					GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 35 / sh, Screen.width * arrow [0].width / sw, Screen.height * arrow [0].height / sh), arrow [1]);
 			}
 
-				GUI.DrawTexture (new Rect (position.x + Screen.width * 70 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * lock1.width / 480f, Screen.height * lock1.height / 800f), lock1);
+				GUI.DrawTexture (new Rect (position.x + Screen.width * 70 / sw, position.y + Screen.height * 35 / sh, Screen.width * lock1.width / sw, Screen.height * lock1.height / sh), lock1);
 
-				GUI.DrawTexture (new Rect (position.x + Screen.width * 110 / 480f, position.y + Screen.height * 40 / 800f, Screen.width * beginner.width / 480f, Screen.height * beginner.height / 800f), beginner);
+				GUI.DrawTexture (new Rect (position.x + Screen.width * 110 / sw, position.y + Screen.height * 40 / sh, Screen.width * beginner.width / sw, Screen.height * beginner.height / sh), beginner);
 
 
 
 		if (!PlayerPrefs.HasKey ("productId1")) {
-				if (GUI.Button (new Rect (position.x + Screen.width * 320 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * biggerbuy.width / 480f, Screen.height * biggerbuy.height / 800f), string.Empty, guiskin.customStyles [3])) {
+				if (GUI.Button (new Rect (position.x + Screen.width * 320 / sw, position.y + Screen.height * 35 / sh, Screen.width * biggerbuy.width / sw, Screen.height * biggerbuy.height / sh), string.Empty, guiskin.customStyles [3])) {
 						buyclick++;
 						PlayerPrefs.SetInt ("buyclick", buyclick);
 						GoogleIAB.purchaseProduct ("mig.unity.untoque2");
@@ -828,23 +828,23 @@ public class InAppLink : MonoBehaviour
 				guiskin.customStyles [5].font = myFont;
 		
 				if (price1.Length == 9) {
-						GUI.Label (new Rect (position.x + Screen.width * 230 / 480f, position.y + Screen.height * 38 / 800f, Screen.width * showpricebg.width / 480f, Screen.height * showpricebg.height / 800f), "$" + price1 [1],guiskin.customStyles [5]);
+						GUI.Label (new Rect (position.x + Screen.width * 230 / sw, position.y + Screen.height * 38 / sh, Screen.width * showpricebg.width / sw, Screen.height * showpricebg.height / sh), "$" + price1 [1],guiskin.customStyles [5]);
 				}
 				GUI.skin = null;
 		}
 		if (expandList) {
 						isUpperlistShow = true;
 			
-						UlistRect = new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 72 / 800f, Screen.width * drop_down_page.width / 480f, Screen.height * drop_down_page.height / 800f);
+						UlistRect = new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 72 / sh, Screen.width * drop_down_page.width / sw, Screen.height * drop_down_page.height / sh);
 						GUI.skin = guiskin;
 						GUI.DrawTexture (UlistRect, drop_down_page);
-						GUI.DrawTexture (new Rect (UlistRect.x + Screen.width * 30 / 480f, UlistRect.y + Screen.height * 30 / 800f, Screen.width * lock1.width / 480f, Screen.height * lock1.height / 800f), lock1);
+						GUI.DrawTexture (new Rect (UlistRect.x + Screen.width * 30 / sw, UlistRect.y + Screen.height * 30 / sh, Screen.width * lock1.width / sw, Screen.height * lock1.height / sh), lock1);
 
-						GUI.DrawTexture (new Rect (UlistRect.x + Screen.width * 60 / 480f, UlistRect.y + Screen.height * 30 / 800f, Screen.width * warmup.width / 480f, Screen.height * warmup.height / 800f), warmup);
+						GUI.DrawTexture (new Rect (UlistRect.x + Screen.width * 60 / sw, UlistRect.y + Screen.height * 30 / sh, Screen.width * warmup.width / sw, Screen.height * warmup.height / sh), warmup);
 			
-						GUI.DrawTexture (new Rect (UlistRect.x + Screen.width * 30 / 480f, UlistRect.y + Screen.height * 75 / 800f, Screen.width * lock1.width / 480f, Screen.height * lock1.height / 800f), lock1);
+						GUI.DrawTexture (new Rect (UlistRect.x + Screen.width * 30 / sw, UlistRect.y + Screen.height * 75 / sh, Screen.width * lock1.width / sw, Screen.height * lock1.height / sh), lock1);
 
-						GUI.DrawTexture (new Rect (UlistRect.x + Screen.width * 60 / 480f, UlistRect.y + Screen.height * 75 / 800f, Screen.width * timewarmup.width / 480f, Screen.height * timewarmup.height / 800f), timewarmup);
+						GUI.DrawTexture (new Rect (UlistRect.x + Screen.width * 60 / sw, UlistRect.y + Screen.height * 75 / sh, Screen.width * timewarmup.width / sw, Screen.height * timewarmup.height / sh), timewarmup);
 						GUI.skin = null;
 
 
@@ -901,18 +901,18 @@ public class InAppLink : MonoBehaviour
 
 				if (!expandList) {
 
-						GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * arrow [1].width / 480f, Screen.height * arrow [1].height / 800f), arrow [0]);
+						GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 35 / sh, Screen.width * arrow [1].width / sw, Screen.height * arrow [1].height / sh), arrow [0]);
 				} else {
 			
-						GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * arrow [1].width / 480f, Screen.height * arrow [1].height / 800f), arrow [1]);
+						GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 35 / sh, Screen.width * arrow [1].width / sw, Screen.height * arrow [1].height / sh), arrow [1]);
 				}
 			
-				GUI.DrawTexture (new Rect (position.x + Screen.width * 70 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * lock1.width / 480f, Screen.height * lock1.height / 800f), lock1);
+				GUI.DrawTexture (new Rect (position.x + Screen.width * 70 / sw, position.y + Screen.height * 35 / sh, Screen.width * lock1.width / sw, Screen.height * lock1.height / sh), lock1);
 			
-				GUI.DrawTexture (new Rect (position.x + Screen.width * 110 / 480f, position.y + Screen.height * 40 / 800f, Screen.width * challnger.width / 480f, Screen.height * challnger.height / 800f), challnger);
+				GUI.DrawTexture (new Rect (position.x + Screen.width * 110 / sw, position.y + Screen.height * 40 / sh, Screen.width * challnger.width / sw, Screen.height * challnger.height / sh), challnger);
 
 				if (!PlayerPrefs.HasKey ("productId2")) {
-						if (GUI.Button (new Rect (position.x + Screen.width * 320 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * biggerbuy.width / 480f, Screen.height * biggerbuy.height / 800f), string.Empty, guiskin.customStyles [3])) {
+						if (GUI.Button (new Rect (position.x + Screen.width * 320 / sw, position.y + Screen.height * 35 / sh, Screen.width * biggerbuy.width / sw, Screen.height * biggerbuy.height / sh), string.Empty, guiskin.customStyles [3])) {
 								buyclick++;
 								PlayerPrefs.SetInt ("buyclick", buyclick);
 								GoogleIAB.purchaseProduct ("mig.unity.untoqe1");
@@ -921,24 +921,24 @@ public class InAppLink : MonoBehaviour
 						guiskin.customStyles [5].font = myFont;
 			
 						if (price1.Length == 9) {
-								GUI.Label (new Rect (position.x + Screen.width * 230 / 480f, position.y + Screen.height * 38 / 800f, Screen.width * showpricebg.width / 480f, Screen.height * showpricebg.height / 800f), "$" + price1 [0],guiskin.customStyles [5]);
+								GUI.Label (new Rect (position.x + Screen.width * 230 / sw, position.y + Screen.height * 38 / sh, Screen.width * showpricebg.width / sw, Screen.height * showpricebg.height / sh), "$" + price1 [0],guiskin.customStyles [5]);
 						}
 						GUI.skin = null;
 				}
 				if (expandList) {
 						isMiddlelistShow = true;
 			
-						MlistRect = new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 72 / 800f, Screen.width * drop_down_page.width / 480f, Screen.height * drop_down_page.height / 800f);
+						MlistRect = new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 72 / sh, Screen.width * drop_down_page.width / sw, Screen.height * drop_down_page.height / sh);
 						GUI.skin = guiskin;
 						GUI.DrawTexture (MlistRect, drop_down_page);
 
-						GUI.DrawTexture (new Rect (MlistRect.x + Screen.width * 30 / 480f, MlistRect.y + Screen.height * 30 / 800f, Screen.width * lock1.width / 480f, Screen.height * lock1.height / 800f), lock1);
+						GUI.DrawTexture (new Rect (MlistRect.x + Screen.width * 30 / sw, MlistRect.y + Screen.height * 30 / sh, Screen.width * lock1.width / sw, Screen.height * lock1.height / sh), lock1);
 			
-						GUI.DrawTexture (new Rect (MlistRect.x + Screen.width * 60 / 480f, MlistRect.y + Screen.height * 30 / 800f, Screen.width * dottodot.width / 480f, Screen.height * dottodot.height / 800f), dottodot);
+						GUI.DrawTexture (new Rect (MlistRect.x + Screen.width * 60 / sw, MlistRect.y + Screen.height * 30 / sh, Screen.width * dottodot.width / sw, Screen.height * dottodot.height / sh), dottodot);
 			
-						GUI.DrawTexture (new Rect (MlistRect.x + Screen.width * 30 / 480f, MlistRect.y + Screen.height * 75 / 800f, Screen.width * lock1.width / 480f, Screen.height * lock1.height / 800f), lock1);
+						GUI.DrawTexture (new Rect (MlistRect.x + Screen.width * 30 / sw, MlistRect.y + Screen.height * 75 / sh, Screen.width * lock1.width / sw, Screen.height * lock1.height / sh), lock1);
 			
-						GUI.DrawTexture (new Rect (MlistRect.x + Screen.width * 60 / 480f, MlistRect.y + Screen.height * 75 / 800f, Screen.width * deadlydots.width / 480f, Screen.height * deadlydots.height / 800f), deadlydots);
+						GUI.DrawTexture (new Rect (MlistRect.x + Screen.width * 60 / sw, MlistRect.y + Screen.height * 75 / sh, Screen.width * deadlydots.width / sw, Screen.height * deadlydots.height / sh), deadlydots);
 			
 						GUI.skin = null;
 
@@ -1037,18 +1037,18 @@ public class InAppLink : MonoBehaviour
 
 				if (!expandList) {
 
-						GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * arrow [1].width / 480f, Screen.height * arrow [1].height / 800f), arrow [0]);
+						GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 35 / sh, Screen.width * arrow [1].width / sw, Screen.height * arrow [1].height / sh), arrow [0]);
 				} else {
 			
-						GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * arrow [1].width / 480f, Screen.height * arrow [1].height / 800f), arrow [1]);
+						GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 35 / sh, Screen.width * arrow [1].width / sw, Screen.height * arrow [1].height / sh), arrow [1]);
 				}
 			
-				GUI.DrawTexture (new Rect (position.x + Screen.width * 70 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * lock1.width / 480f, Screen.height * lock1.height / 800f), lock1);
+				GUI.DrawTexture (new Rect (position.x + Screen.width * 70 / sw, position.y + Screen.height * 35 / sh, Screen.width * lock1.width / sw, Screen.height * lock1.height / sh), lock1);
 			
-				GUI.DrawTexture (new Rect (position.x + Screen.width * 110 / 480f, position.y + Screen.height * 40 / 800f, Screen.width * master.width / 480f, Screen.height * master.height / 800f), master);
+				GUI.DrawTexture (new Rect (position.x + Screen.width * 110 / sw, position.y + Screen.height * 40 / sh, Screen.width * master.width / sw, Screen.height * master.height / sh), master);
 
 				if (!PlayerPrefs.HasKey ("productId3")) {
-						if (GUI.Button (new Rect (position.x + Screen.width * 320 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * biggerbuy.width / 480f, Screen.height * biggerbuy.height / 800f), string.Empty, guiskin.customStyles [3])) {
+						if (GUI.Button (new Rect (position.x + Screen.width * 320 / sw, position.y + Screen.height * 35 / sh, Screen.width * biggerbuy.width / sw, Screen.height * biggerbuy.height / sh), string.Empty, guiskin.customStyles [3])) {
 								buyclick++;
 								PlayerPrefs.SetInt ("buyclick", buyclick);
 								GoogleIAB.purchaseProduct ("mig.unity.untoque3");
@@ -1057,24 +1057,24 @@ public class InAppLink : MonoBehaviour
 						guiskin.customStyles [5].font = myFont;
 			
 						if (price1.Length == 9) {
-								GUI.Label (new Rect (position.x + Screen.width * 230 / 480f, position.y + Screen.height * 38 / 800f, Screen.width * showpricebg.width / 480f, Screen.height * showpricebg.height / 800f), "$" + price1 [2],guiskin.customStyles [5]);
+								GUI.Label (new Rect (position.x + Screen.width * 230 / sw, position.y + Screen.height * 38 / sh, Screen.width * showpricebg.width / sw, Screen.height * showpricebg.height / sh), "$" + price1 [2],guiskin.customStyles [5]);
 						}
 						GUI.skin = null;
 				}
 				if (expandList) {
 						isLowerlistShow = true;
 			
-						llistRect = new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 72 / 800f, Screen.width * drop_down_page.width / 480f, Screen.height * drop_down_page.height / 800f);
+						llistRect = new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 72 / sh, Screen.width * drop_down_page.width / sw, Screen.height * drop_down_page.height / sh);
 						GUI.skin = guiskin;
 						GUI.DrawTexture (llistRect, drop_down_page);
 
-						GUI.DrawTexture (new Rect (llistRect.x + Screen.width * 30 / 480f, llistRect.y + Screen.height * 30 / 800f, Screen.width * lock1.width / 480f, Screen.height * lock1.height / 800f), lock1);
+						GUI.DrawTexture (new Rect (llistRect.x + Screen.width * 30 / sw, llistRect.y + Screen.height * 30 / sh, Screen.width * lock1.width / sw, Screen.height * lock1.height / sh), lock1);
 
-						GUI.DrawTexture (new Rect (llistRect.x + Screen.width * 60 / 480f, llistRect.y + Screen.height * 30 / 800f, Screen.width * doubletrouble.width / 480f, Screen.height * doubletrouble.height / 800f), doubletrouble);
+						GUI.DrawTexture (new Rect (llistRect.x + Screen.width * 60 / sw, llistRect.y + Screen.height * 30 / sh, Screen.width * doubletrouble.width / sw, Screen.height * doubletrouble.height / sh), doubletrouble);
 			
-						GUI.DrawTexture (new Rect (llistRect.x + Screen.width * 30 / 480f, llistRect.y + Screen.height * 75 / 800f, Screen.width * lock1.width / 480f, Screen.height * lock1.height / 800f), lock1);
+						GUI.DrawTexture (new Rect (llistRect.x + Screen.width * 30 / sw, llistRect.y + Screen.height * 75 / sh, Screen.width * lock1.width / sw, Screen.height * lock1.height / sh), lock1);
 
-						GUI.DrawTexture (new Rect (llistRect.x + Screen.width * 60 / 480f, llistRect.y + Screen.height * 75 / 800f, Screen.width * timetrouble.width / 480f, Screen.height * timetrouble.height / 800f), timetrouble);
+						GUI.DrawTexture (new Rect (llistRect.x + Screen.width * 60 / sw, llistRect.y + Screen.height * 75 / sh, Screen.width * timetrouble.width / sw, Screen.height * timetrouble.height / sh), timetrouble);
 
 			
 						if (isLowerSecondlistShow || isUpperlistShow || isMiddlelistShow || isLowerFinallistShow) {
@@ -1110,7 +1110,7 @@ public class InAppLink : MonoBehaviour
 						}
 				} else {
 						isLowerlistShow = false;
-						llistRect = new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 72 / 800f, Screen.width * drop_down_page.width / 480f, 0);
+						llistRect = new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 72 / sh, Screen.width * drop_down_page.width / sw, 0);
 						GivePosition ();
 				}
 		}
@@ -1131,18 +1131,18 @@ public class InAppLink : MonoBehaviour
 
 				if (!expandList) {
 
-						GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * arrow [1].width / 480f, Screen.height * arrow [1].height / 800f), arrow [0]);
+						GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 35 / sh, Screen.width * arrow [1].width / sw, Screen.height * arrow [1].height / sh), arrow [0]);
 				} else {
 			
-						GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * arrow [1].width / 480f, Screen.height * arrow [1].height / 800f), arrow [1]);
+						GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 35 / sh, Screen.width * arrow [1].width / sw, Screen.height * arrow [1].height / sh), arrow [1]);
 				}
 			
-				GUI.DrawTexture (new Rect (position.x + Screen.width * 70 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * lock1.width / 480f, Screen.height * lock1.height / 800f), lock1);
+				GUI.DrawTexture (new Rect (position.x + Screen.width * 70 / sw, position.y + Screen.height * 35 / sh, Screen.width * lock1.width / sw, Screen.height * lock1.height / sh), lock1);
 			
-				GUI.DrawTexture (new Rect (position.x + Screen.width * 110 / 480f, position.y + Screen.height * 30 / 800f, Screen.width * hintsunlimited.width / 480f, Screen.height * hintsunlimited.height / 800f), hintsunlimited);
+				GUI.DrawTexture (new Rect (position.x + Screen.width * 110 / sw, position.y + Screen.height * 30 / sh, Screen.width * hintsunlimited.width / sw, Screen.height * hintsunlimited.height / sh), hintsunlimited);
 
 				if (!PlayerPrefs.HasKey ("productId4")) {
-						if (GUI.Button (new Rect (position.x + Screen.width * 320 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * biggerbuy.width / 480f, Screen.height * biggerbuy.height / 800f), string.Empty, guiskin.customStyles [3])) {
+						if (GUI.Button (new Rect (position.x + Screen.width * 320 / sw, position.y + Screen.height * 35 / sh, Screen.width * biggerbuy.width / sw, Screen.height * biggerbuy.height / sh), string.Empty, guiskin.customStyles [3])) {
 								buyclick++;
 								PlayerPrefs.SetInt ("buyclick", buyclick);
 							
@@ -1159,36 +1159,36 @@ public class InAppLink : MonoBehaviour
 						guiskin.customStyles [5].font = myFont;
 			
 						if (price1.Length == 9) {
-								GUI.Label (new Rect (position.x + Screen.width * 230 / 480f, position.y + Screen.height * 38 / 800f, Screen.width * showpricebg.width / 480f, Screen.height * showpricebg.height / 800f), "$" + price1 [3],guiskin.customStyles [5]);
+								GUI.Label (new Rect (position.x + Screen.width * 230 / sw, position.y + Screen.height * 38 / sh, Screen.width * showpricebg.width / sw, Screen.height * showpricebg.height / sh), "$" + price1 [3],guiskin.customStyles [5]);
 						}
 						GUI.skin = null;
 				}
 				if (expandList) {
 						isLowerSecondlistShow = true;
 			
-						LSecondlistRect = new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 72 / 800f, Screen.width * drop_down_page.width / 480f, Screen.height * drop_down_page.height / 800f);
+						LSecondlistRect = new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 72 / sh, Screen.width * drop_down_page.width / sw, Screen.height * drop_down_page.height / sh);
 						GUI.skin = guiskin;
 						GUI.DrawTexture (LSecondlistRect, drop_down_page);
 
-						GUI.DrawTexture (new Rect (LSecondlistRect.x + Screen.width * 30 / 480f, LSecondlistRect.y + Screen.height * 30 / 800f, Screen.width * lock1.width / 480f, Screen.height * lock1.height / 800f), lock1);
-						GUI.DrawTexture (new Rect (LSecondlistRect.x + Screen.width * 60 / 480f, LSecondlistRect.y + Screen.height * 30 / 800f, Screen.width * tentimes.width / 480f, Screen.height * tentimes.height / 800f), tentimes);
-						GUI.DrawTexture (new Rect (LSecondlistRect.x + Screen.width * 30 / 480f, LSecondlistRect.y + Screen.height * 75 / 800f, Screen.width * lock1.width / 480f, Screen.height * lock1.height / 800f), lock1);
+						GUI.DrawTexture (new Rect (LSecondlistRect.x + Screen.width * 30 / sw, LSecondlistRect.y + Screen.height * 30 / sh, Screen.width * lock1.width / sw, Screen.height * lock1.height / sh), lock1);
+						GUI.DrawTexture (new Rect (LSecondlistRect.x + Screen.width * 60 / sw, LSecondlistRect.y + Screen.height * 30 / sh, Screen.width * tentimes.width / sw, Screen.height * tentimes.height / sh), tentimes);
+						GUI.DrawTexture (new Rect (LSecondlistRect.x + Screen.width * 30 / sw, LSecondlistRect.y + Screen.height * 75 / sh, Screen.width * lock1.width / sw, Screen.height * lock1.height / sh), lock1);
 			
-						GUI.DrawTexture (new Rect (LSecondlistRect.x + Screen.width * 60 / 480f, LSecondlistRect.y + Screen.height * 75 / 800f, Screen.width * fiftytimes.width / 480f, Screen.height * fiftytimes.height / 800f), fiftytimes);
+						GUI.DrawTexture (new Rect (LSecondlistRect.x + Screen.width * 60 / sw, LSecondlistRect.y + Screen.height * 75 / sh, Screen.width * fiftytimes.width / sw, Screen.height * fiftytimes.height / sh), fiftytimes);
 
 			
 						if (!PlayerPrefs.HasKey ("productId5") && !PlayerPrefs.HasKey ("productId4")) {
-								if (GUI.Button (new Rect (LSecondlistRect.x + Screen.width * 220 / 480f, LSecondlistRect.y + Screen.height * 30 / 800f, Screen.width * dropdownbuy.width / 480f, Screen.height * dropdownbuy.height / 800f), string.Empty, guiskin.customStyles [3])) {
+								if (GUI.Button (new Rect (LSecondlistRect.x + Screen.width * 220 / sw, LSecondlistRect.y + Screen.height * 30 / sh, Screen.width * dropdownbuy.width / sw, Screen.height * dropdownbuy.height / sh), string.Empty, guiskin.customStyles [3])) {
 										buyclick++;
 										PlayerPrefs.SetInt ("buyclick", buyclick);
 										GoogleIAB.purchaseProduct ("mig.unity.untoque5");
 								}
 								guiskin.label.font = myFont1;
 								guiskin.customStyles [11].font = myFont1;
-								GUI.Label (new Rect (LSecondlistRect.x + Screen.width * 150 / 480f, LSecondlistRect.y + Screen.height * 30 / 800f, Screen.width * dropdownbuy.width / 480f, Screen.height * dropdownbuy.height / 800f), "$" + price1 [4],guiskin.customStyles [11]);
+								GUI.Label (new Rect (LSecondlistRect.x + Screen.width * 150 / sw, LSecondlistRect.y + Screen.height * 30 / sh, Screen.width * dropdownbuy.width / sw, Screen.height * dropdownbuy.height / sh), "$" + price1 [4],guiskin.customStyles [11]);
 						}
 						if (!PlayerPrefs.HasKey ("productId6") && !PlayerPrefs.HasKey ("productId4")) {
-								if (GUI.Button (new Rect (LSecondlistRect.x + Screen.width * 220 / 480f, LSecondlistRect.y + Screen.height * 75 / 800f, Screen.width * dropdownbuy.width / 480f, Screen.height * dropdownbuy.height / 800f), string.Empty, guiskin.customStyles [3])) {
+								if (GUI.Button (new Rect (LSecondlistRect.x + Screen.width * 220 / sw, LSecondlistRect.y + Screen.height * 75 / sh, Screen.width * dropdownbuy.width / sw, Screen.height * dropdownbuy.height / sh), string.Empty, guiskin.customStyles [3])) {
 										buyclick++;
 										PlayerPrefs.SetInt ("buyclick", buyclick);
 										GoogleIAB.purchaseProduct ("mig.unity.untoque6");
@@ -1196,7 +1196,7 @@ public class InAppLink : MonoBehaviour
 								guiskin.label.font = myFont1;
 								guiskin.customStyles [11].font = myFont1;
 								if (price1.Length == 9) {
-										GUI.Label (new Rect (LSecondlistRect.x + Screen.width * 150 / 480f, LSecondlistRect.y + Screen.height * 75 / 800f, Screen.width * 54 / 480f, Screen.height * 25 / 800f), "$" + price1 [5],guiskin.customStyles [11]);
+										GUI.Label (new Rect (LSecondlistRect.x + Screen.width * 150 / sw, LSecondlistRect.y + Screen.height * 75 / sh, Screen.width * 54 / sw, Screen.height * 25 / sh), "$" + price1 [5],guiskin.customStyles [11]);
 								}
 								GUI.skin = null;
 						}
@@ -1232,7 +1232,7 @@ public class InAppLink : MonoBehaviour
 						}
 				} else {
 						isLowerSecondlistShow = false;
-						LSecondlistRect = new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 72 / 800f, Screen.width * drop_down_page.width / 480f, 0);
+						LSecondlistRect = new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 72 / sh, Screen.width * drop_down_page.width / sw, 0);
 						GivePosition ();
 				}
 		}
@@ -1253,18 +1253,18 @@ public class InAppLink : MonoBehaviour
 
 				if (!expandList) {
 
-						GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * arrow [1].width / 480f, Screen.height * arrow [1].height / 800f), arrow [0]);
+						GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 35 / sh, Screen.width * arrow [1].width / sw, Screen.height * arrow [1].height / sh), arrow [0]);
 				} else {
 			
-						GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * arrow [1].width / 480f, Screen.height * arrow [1].height / 800f), arrow [1]);
+						GUI.DrawTexture (new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 35 / sh, Screen.width * arrow [1].width / sw, Screen.height * arrow [1].height / sh), arrow [1]);
 				}
 			
-				GUI.DrawTexture (new Rect (position.x + Screen.width * 70 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * lock1.width / 480f, Screen.height * lock1.height / 800f), lock1);
+				GUI.DrawTexture (new Rect (position.x + Screen.width * 70 / sw, position.y + Screen.height * 35 / sh, Screen.width * lock1.width / sw, Screen.height * lock1.height / sh), lock1);
 			
-				GUI.DrawTexture (new Rect (position.x + Screen.width * 110 / 480f, position.y + Screen.height * 20 / 800f, Screen.width * stopTimer.width / 480f, Screen.height * stopTimer.height / 800f), stopTimer);
+				GUI.DrawTexture (new Rect (position.x + Screen.width * 110 / sw, position.y + Screen.height * 20 / sh, Screen.width * stopTimer.width / sw, Screen.height * stopTimer.height / sh), stopTimer);
 
 				if (!PlayerPrefs.HasKey ("productId7")) {
-						if (GUI.Button (new Rect (position.x + Screen.width * 320 / 480f, position.y + Screen.height * 35 / 800f, Screen.width * biggerbuy.width / 480f, Screen.height * biggerbuy.height / 800f), string.Empty, guiskin.customStyles [3])) {
+						if (GUI.Button (new Rect (position.x + Screen.width * 320 / sw, position.y + Screen.height * 35 / sh, Screen.width * biggerbuy.width / sw, Screen.height * biggerbuy.height / sh), string.Empty, guiskin.customStyles [3])) {
 								buyclick++;
 								PlayerPrefs.SetInt ("buyclick", buyclick);
 								GoogleIAB.purchaseProduct ("mig.unity.untoque7");
@@ -1273,42 +1273,42 @@ public class InAppLink : MonoBehaviour
 						guiskin.customStyles [5].font = myFont;
 			
 						if (price1.Length == 9) {
-								GUI.Label (new Rect (position.x + Screen.width * 230 / 480f, position.y + Screen.height * 38 / 800f, Screen.width * showpricebg.width / 480f, Screen.height * showpricebg.height / 800f), "$" + price1 [6],guiskin.customStyles [5]);
+								GUI.Label (new Rect (position.x + Screen.width * 230 / sw, position.y + Screen.height * 38 / sh, Screen.width * showpricebg.width / sw, Screen.height * showpricebg.height / sh), "$" + price1 [6],guiskin.customStyles [5]);
 						}
 						GUI.skin = null;
 				}
 				if (expandList) {
 						isLowerFinallistShow = true;
 			
-						LFinallistRect = new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 72 / 800f, Screen.width * drop_down_page.width / 480f, Screen.height * drop_down_page.height / 800f);
+						LFinallistRect = new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 72 / sh, Screen.width * drop_down_page.width / sw, Screen.height * drop_down_page.height / sh);
 						GUI.skin = guiskin;
 						GUI.DrawTexture (LFinallistRect, drop_down_page);
 
-						GUI.DrawTexture (new Rect (LFinallistRect.x + Screen.width * 30 / 480f, LFinallistRect.y + Screen.height * 30 / 800f, Screen.width * lock1.width / 480f, Screen.height * lock1.height / 800f), lock1);
-						GUI.DrawTexture (new Rect (LFinallistRect.x + Screen.width * 60 / 480f, LFinallistRect.y + Screen.height * 30 / 800f, Screen.width * tentimes.width / 480f, Screen.height * tentimes.height / 800f), tentimes);
-						GUI.DrawTexture (new Rect (LFinallistRect.x + Screen.width * 30 / 480f, LFinallistRect.y + Screen.height * 75 / 800f, Screen.width * lock1.width / 480f, Screen.height * lock1.height / 800f), lock1);
+						GUI.DrawTexture (new Rect (LFinallistRect.x + Screen.width * 30 / sw, LFinallistRect.y + Screen.height * 30 / sh, Screen.width * lock1.width / sw, Screen.height * lock1.height / sh), lock1);
+						GUI.DrawTexture (new Rect (LFinallistRect.x + Screen.width * 60 / sw, LFinallistRect.y + Screen.height * 30 / sh, Screen.width * tentimes.width / sw, Screen.height * tentimes.height / sh), tentimes);
+						GUI.DrawTexture (new Rect (LFinallistRect.x + Screen.width * 30 / sw, LFinallistRect.y + Screen.height * 75 / sh, Screen.width * lock1.width / sw, Screen.height * lock1.height / sh), lock1);
 			
-						GUI.DrawTexture (new Rect (LFinallistRect.x + Screen.width * 60 / 480f, LFinallistRect.y + Screen.height * 75 / 800f, Screen.width * fiftytimes.width / 480f, Screen.height * fiftytimes.height / 800f), fiftytimes);
+						GUI.DrawTexture (new Rect (LFinallistRect.x + Screen.width * 60 / sw, LFinallistRect.y + Screen.height * 75 / sh, Screen.width * fiftytimes.width / sw, Screen.height * fiftytimes.height / sh), fiftytimes);
 			
 						if (!PlayerPrefs.HasKey ("productId8") && !PlayerPrefs.HasKey ("productId7")) {
-								if (GUI.Button (new Rect (LFinallistRect.x + Screen.width * 220 / 480f, LFinallistRect.y + Screen.height * 30 / 800f, Screen.width * dropdownbuy.width / 480f, Screen.height * dropdownbuy.height / 800f), string.Empty, guiskin.customStyles [3])) {
+								if (GUI.Button (new Rect (LFinallistRect.x + Screen.width * 220 / sw, LFinallistRect.y + Screen.height * 30 / sh, Screen.width * dropdownbuy.width / sw, Screen.height * dropdownbuy.height / sh), string.Empty, guiskin.customStyles [3])) {
 										buyclick++;
 										PlayerPrefs.SetInt ("buyclick", buyclick);
 										GoogleIAB.purchaseProduct ("mig.unity.untoque8");
 								}
 								guiskin.label.font = myFont1;
 								guiskin.customStyles [11].font = myFont1;
-								GUI.Label (new Rect (LFinallistRect.x + Screen.width * 150 / 480f, LFinallistRect.y + Screen.height * 30 / 800f, Screen.width * dropdownbuy.width / 480f, Screen.height * dropdownbuy.height / 800f), "$" + price1 [7],guiskin.customStyles [11]);
+								GUI.Label (new Rect (LFinallistRect.x + Screen.width * 150 / sw, LFinallistRect.y + Screen.height * 30 / sh, Screen.width * dropdownbuy.width / sw, Screen.height * dropdownbuy.height / sh), "$" + price1 [7],guiskin.customStyles [11]);
 						}
 						if (!PlayerPrefs.HasKey ("productId9") && !PlayerPrefs.HasKey ("productId7")) {
-								if (GUI.Button (new Rect (LFinallistRect.x + Screen.width * 220 / 480f, LFinallistRect.y + Screen.height * 75 / 800f, Screen.width * dropdownbuy.width / 480f, Screen.height * dropdownbuy.height / 800f), string.Empty, guiskin.customStyles [3])) {
+								if (GUI.Button (new Rect (LFinallistRect.x + Screen.width * 220 / sw, LFinallistRect.y + Screen.height * 75 / sh, Screen.width * dropdownbuy.width / sw, Screen.height * dropdownbuy.height / sh), string.Empty, guiskin.customStyles [3])) {
 										buyclick++;
 										PlayerPrefs.SetInt ("buyclick", buyclick);
 										GoogleIAB.purchaseProduct ("mig.unity.untoque9");
 								}
 								guiskin.label.font = myFont1;
 								guiskin.customStyles [11].font = myFont1;
-								GUI.Label (new Rect (LFinallistRect.x + Screen.width * 150 / 480f, LFinallistRect.y + Screen.height * 75 / 800f, Screen.width * dropdownbuy.width / 480f, Screen.height * dropdownbuy.height / 800f), "$" + price1 [8],guiskin.customStyles [11]);
+								GUI.Label (new Rect (LFinallistRect.x + Screen.width * 150 / sw, LFinallistRect.y + Screen.height * 75 / sh, Screen.width * dropdownbuy.width / sw, Screen.height * dropdownbuy.height / sh), "$" + price1 [8],guiskin.customStyles [11]);
 						}
 						if (isLowerlistShow || isUpperlistShow || isMiddlelistShow || isLowerSecondlistShow) {
 								isLowerlistShow = false;
@@ -1343,7 +1343,7 @@ public class InAppLink : MonoBehaviour
 						}
 				} else {
 						isLowerFinallistShow = false;
-						LFinallistRect = new Rect (position.x + Screen.width * 30 / 480f, position.y + Screen.height * 72 / 800f, Screen.width * drop_down_page.width / 480f, 0);
+						LFinallistRect = new Rect (position.x + Screen.width * 30 / sw, position.y + Screen.height * 72 / sh, Screen.width * drop_down_page.width / sw, 0);
 						GivePosition ();
 				}
 		}

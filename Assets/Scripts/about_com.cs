@@ -144,14 +144,14 @@ public class about_com : MonoBehaviour {
 	private void OnGUI()
 	{
 		
-		GUI.DrawTexture(new Rect(0, 0, Screen.width * background.width / 480f, Screen.height * background.height / 800f), background);
+		GUI.DrawTexture(new Rect(0, 0, Screen.width * background.width / sw, Screen.height * background.height / sh), background);
 		if(message != string.Empty )
 		{
 			
 			GUI.skin = feedbackskin;
 			feedbackskin.customStyles[15].font = myFont1;
 			buttonStyle.font = myFont1;
-			GUI.Window(0,new Rect(Screen.width * 100f / 480f,Screen.height *  300f / 800f, Screen.width * 300f / 480f , Screen.height * 200f / 800f),MyWindow2, "Note" , boxStyle);
+			GUI.Window(0,new Rect(Screen.width * 100f / sw,Screen.height *  300f / sh, Screen.width * 300f / sw , Screen.height * 200f / sh),MyWindow2, "Note" , boxStyle);
 			GUI.skin = null;
 			return;
 		}
@@ -165,7 +165,7 @@ public class about_com : MonoBehaviour {
 		
 		GUI.skin = gui;
 		if(!fb)
-		GUI.DrawTexture(new Rect(Screen.width * 0.005f , Screen.height * 0.1f, Screen.width * bg2.width / 480f, Screen.height * bg2.height / 800f), bg2);
+		GUI.DrawTexture(new Rect(Screen.width * 0.005f , Screen.height * 0.1f, Screen.width * bg2.width / sw, Screen.height * bg2.height / sh), bg2);
 		
 		
 		//******************– ABOUT COM GUI **********************
@@ -173,7 +173,7 @@ public class about_com : MonoBehaviour {
 		{
 			GUI.skin = custom1;
 		
-			GUI.DrawTexture(new Rect(0, 0, Screen.width * white_bg.width / 480f, Screen.height * white_bg.height / 800f), white_bg);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width * white_bg.width / sw, Screen.height * white_bg.height / sh), white_bg);
 			
 			scrollPos = GUI.BeginScrollView (new Rect(0, 0 , Screen.width * 800f  , Screen.height * 1.1f) , scrollPos , new Rect (0, 0 , Screen.width * 800f , Screen.height * 1.2f));
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), about_company);
@@ -186,35 +186,35 @@ public class about_com : MonoBehaviour {
 					scrollPos.y += touchdeltapos.y ;
 				}
 			}
-			if (GUI.Button(new Rect(Screen.width * 0.47f, Screen.height * 0.92f, Screen.width * google.width / 480f, Screen.height * google.height / 800f),"   ")) 
+			if (GUI.Button(new Rect(Screen.width * 0.47f, Screen.height * 0.92f, Screen.width * google.width / sw, Screen.height * google.height / sh),"   ")) 
 			{
 				Application.OpenURL("https://plus.google.com/b/000000000000000000000/000000000000000000000/posts");
 			}
 			
-			if(GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.93f ,Screen.width * facebook.width / 480f, Screen.height * facebook.height / 800f) ," "))
+			if(GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.93f ,Screen.width * facebook.width / sw, Screen.height * facebook.height / sh) ," "))
 			{
 				Application.OpenURL("https://www.facebook.com/vendorpage?ref=tn_tnmn");
 				
 				
 			}
 			
-			if (GUI.Button(new Rect(Screen.width * 0.38f  , Screen.height * 0.41f , Screen.width * 200f / 480f, Screen.height * 30f / 800f), string.Empty)) 
+			if (GUI.Button(new Rect(Screen.width * 0.38f  , Screen.height * 0.41f , Screen.width * 200f / sw, Screen.height * 30f / sh), string.Empty)) 
 			{
 				Application.OpenURL("mailto:sales@vendor.example?subject=Test%20Subject&body=Test%20Body");  
 			}
-			if (GUI.Button(new Rect(Screen.width * 0.38f  , Screen.height * 0.47f , Screen.width * 200f / 480f, Screen.height * 30f / 800f), "  ")) 
+			if (GUI.Button(new Rect(Screen.width * 0.38f  , Screen.height * 0.47f , Screen.width * 200f / sw, Screen.height * 30f / sh), "  ")) 
 			{
 				Application.OpenURL("mailto:support@vendor.example?subject=Test%20Subject&body=Test%20Body");  
 			}
-			if(GUI.Button(new Rect(Screen.width * 0.63f, Screen.height * 0.92f , Screen.width * 60f / 480f, Screen.height * 40f / 800f), "  "))
+			if(GUI.Button(new Rect(Screen.width * 0.63f, Screen.height * 0.92f , Screen.width * 60f / sw, Screen.height * 40f / sh), "  "))
 			{
 				Application.OpenURL("https://twitter.com/vendorpage");
 			}
-			if(GUI.Button(new Rect(Screen.width * 0.33f ,Screen.height * 0.58f, Screen.width * 180f / 480f, Screen.height * 75f / 800f), "  "))
+			if(GUI.Button(new Rect(Screen.width * 0.33f ,Screen.height * 0.58f, Screen.width * 180f / sw, Screen.height * 75f / sh), "  "))
 			{
 				Application.OpenURL("https://www.vendor.example");	
 			}
-			if (GUI.Button(new Rect(Screen.width * 0.33f  , Screen.height * 0.74f , Screen.width * 180f / 480f, Screen.height * 40f / 800f), "  ")) 
+			if (GUI.Button(new Rect(Screen.width * 0.33f  , Screen.height * 0.74f , Screen.width * 180f / sw, Screen.height * 40f / sh), "  ")) 
 			{
 				
 				ac = false;
@@ -226,8 +226,8 @@ public class about_com : MonoBehaviour {
 			
 		}
 		//back button
-		GUI.DrawTexture(new Rect(Screen.width * 0.002f, Screen.height * 0.001f, Screen.width * back_button.width/480f, Screen.height *  back_button.height/ 800f),back_button);
-		if(GUI.Button(new Rect(Screen.width * 0.002f, Screen.height * 0.001f, Screen.width * back_button.width/480f, Screen.height *   back_button.height/ 800f),string.Empty,custom1.customStyles[27]) && message == string.Empty )
+		GUI.DrawTexture(new Rect(Screen.width * 0.002f, Screen.height * 0.001f, Screen.width * back_button.width/sw, Screen.height *  back_button.height/ sh),back_button);
+		if(GUI.Button(new Rect(Screen.width * 0.002f, Screen.height * 0.001f, Screen.width * back_button.width/sw, Screen.height *   back_button.height/ sh),string.Empty,custom1.customStyles[27]) && message == string.Empty )
 		{
 			
 			PlayerPrefs.SetInt("showOptions" , 1);
@@ -238,8 +238,8 @@ public class about_com : MonoBehaviour {
 		if (ap)
 		{
 
-			GUI.DrawTexture(new Rect(Screen.width * 0.15f , Screen.height * 0.17f , Screen.width * AboutProduct.width/480f, Screen.height *  AboutProduct.height/ 800f),AboutProduct);
-			if (GUI.Button(new Rect(Screen.width * 0.26f  , Screen.height * 0.78f , Screen.width * 300f / 480f, Screen.height * 40f / 800f), "  ")) 
+			GUI.DrawTexture(new Rect(Screen.width * 0.15f , Screen.height * 0.17f , Screen.width * AboutProduct.width/sw, Screen.height *  AboutProduct.height/ sh),AboutProduct);
+			if (GUI.Button(new Rect(Screen.width * 0.26f  , Screen.height * 0.78f , Screen.width * 300f / sw, Screen.height * 40f / sh), "  ")) 
 			{
 				Application.OpenURL("https://www.vendor.example");
 			}	
@@ -252,11 +252,11 @@ public class about_com : MonoBehaviour {
 		{
 			
 			custom1.label.font = myFont;
-			GUI.DrawTexture(new Rect(Screen.width * 0.1f , Screen.height * 0.05f , Screen.width * button_bg.width/480f, Screen.height *  button_bg.height/ 800f),button_bg);
+			GUI.DrawTexture(new Rect(Screen.width * 0.1f , Screen.height * 0.05f , Screen.width * button_bg.width/sw, Screen.height *  button_bg.height/ sh),button_bg);
 			
-			GUI.DrawTexture(new Rect(Screen.width * 0.27f , Screen.height * 0.09f, Screen.width * sound.width/480f, Screen.height *  sound.height/ 800f),sound);
+			GUI.DrawTexture(new Rect(Screen.width * 0.27f , Screen.height * 0.09f, Screen.width * sound.width/sw, Screen.height *  sound.height/ sh),sound);
 			
-			GUILayout.BeginArea(new Rect(Screen.width * 0.12f , Screen.height * 0.18f , Screen.width * sound_bg.width/480f, 6 * Screen.height *  sound_bg.height/ 800f));
+			GUILayout.BeginArea(new Rect(Screen.width * 0.12f , Screen.height * 0.18f , Screen.width * sound_bg.width/sw, 6 * Screen.height *  sound_bg.height/ sh));
 			
 			
 			GUILayout.Label("Cuando el dedo toca la punta (waterdrop24.wav)\n\n"+
@@ -347,20 +347,20 @@ public class about_com : MonoBehaviour {
 		DropDown_sub = Feedbackcontent.text;
 		
 		GUI.SetNextControlName("MyFeedbackField");
-		FeedbackEmail = GUI.TextField(new Rect(Screen.width * 62f / 480f, Screen.height * 232f / 800f, Screen.width * email.width/480f, Screen.height *  email.height/ 800f), FeedbackEmail, 35,feedbackskin.customStyles[11]);
-		FeedbackMsg = GUI.TextArea(new Rect(Screen.width * 62f/480f, Screen.height * 382f / 800f, Screen.width * TextBox.width/480f, Screen.height * TextBox.height/800f), FeedbackMsg, 300,feedbackskin.customStyles[11]);
+		FeedbackEmail = GUI.TextField(new Rect(Screen.width * 62f / sw, Screen.height * 232f / sh, Screen.width * email.width/sw, Screen.height *  email.height/ sh), FeedbackEmail, 35,feedbackskin.customStyles[11]);
+		FeedbackMsg = GUI.TextArea(new Rect(Screen.width * 62f/sw, Screen.height * 382f / sh, Screen.width * TextBox.width/sw, Screen.height * TextBox.height/sh), FeedbackMsg, 300,feedbackskin.customStyles[11]);
 		
 		FeedbackEmail = Regex.Replace(FeedbackEmail, @"[^a-zA-Z0-9 @._+-]", "");
 		
 		
 		GUI.skin = null;
 		
-		GUI.DrawTexture(new Rect(Screen.width * 48f / 480f, Screen.height * 105f / 800f, Screen.width * GiveyourfeedbackHeader.width / 480f, Screen.height * GiveyourfeedbackHeader.height/800f), GiveyourfeedbackHeader);
-		GUI.DrawTexture(new Rect(Screen.width * 100f / 480f, Screen.height * 635f / 800f, Screen.width * Cancel.width / 480f, Screen.height * Cancel.height/800f), Cancel);
-		GUI.DrawTexture(new Rect(Screen.width * 285f / 480f, Screen.height * 635f / 800f, Screen.width * Submit.width / 480f, Screen.height * Submit.height/800f), Submit);
-		GUI.DrawTexture(new Rect(Screen.width * 55f / 480f	, Screen.height * 205f / 800f, Screen.width * Email.width / 480f, Screen.height * Email.height/800f), Email);
+		GUI.DrawTexture(new Rect(Screen.width * 48f / sw, Screen.height * 105f / sh, Screen.width * GiveyourfeedbackHeader.width / sw, Screen.height * GiveyourfeedbackHeader.height/sh), GiveyourfeedbackHeader);
+		GUI.DrawTexture(new Rect(Screen.width * 100f / sw, Screen.height * 635f / sh, Screen.width * Cancel.width / sw, Screen.height * Cancel.height/sh), Cancel);
+		GUI.DrawTexture(new Rect(Screen.width * 285f / sw, Screen.height * 635f / sh, Screen.width * Submit.width / sw, Screen.height * Submit.height/sh), Submit);
+		GUI.DrawTexture(new Rect(Screen.width * 55f / sw	, Screen.height * 205f / sh, Screen.width * Email.width / sw, Screen.height * Email.height/sh), Email);
 		if(FeedbackEmail == string.Empty)
-		GUI.DrawTexture(new Rect(Screen.width * 140f / 480f, Screen.height * 240f / 800f, Screen.width * Email.width / 480f, Screen.height * Email.height / 800f), Email);
+		GUI.DrawTexture(new Rect(Screen.width * 140f / sw, Screen.height * 240f / sh, Screen.width * Email.width / sw, Screen.height * Email.height / sh), Email);
 		
 	}
 	
@@ -497,18 +497,18 @@ public class about_com : MonoBehaviour {
 	
 	public void Showpassworddialog()
 	{
-		GUI.Box(new Rect(Screen.width * 200f / 480f , Screen.height * 100f / 800f , Screen.width * 180f / 480f , Screen.height * 133f / 800f) , string.Empty, boxStyle);
-		GUI.Label (new Rect(Screen.width * 202f / 480f , Screen.height * 101f / 800f , Screen.width * 150f / 480f , Screen.height * 37f / 800f) , "Enter password");
-		GUI.Label (new Rect(Screen.width * 202f / 480f , Screen.height * 135f / 800f , Screen.width * 84f / 480f , Screen.height * 37f / 800f) , "password");
+		GUI.Box(new Rect(Screen.width * 200f / sw , Screen.height * 100f / sh , Screen.width * 180f / sw , Screen.height * 133f / sh) , string.Empty, boxStyle);
+		GUI.Label (new Rect(Screen.width * 202f / sw , Screen.height * 101f / sh , Screen.width * 150f / sw , Screen.height * 37f / sh) , "Enter password");
+		GUI.Label (new Rect(Screen.width * 202f / sw , Screen.height * 135f / sh , Screen.width * 84f / sw , Screen.height * 37f / sh) , "password");
 		
 		GUI.SetNextControlName("MyPassField");
-		PassText = GUI.PasswordField(new Rect(Screen.width * 286f / 480f  , Screen.height * 133f / 800f , Screen.width * 85f / 480f , Screen.height * 40f / 800f) , PassText , char.Parse("*") , 25, TextfieldStyle);
-		if(GUI.Button(new Rect(Screen.width * 202f / 480f  , Screen.height * 181 / 800f , Screen.width * 60f / 480f , Screen.height * 40f / 800f) , "OK", buttonStyle) )
+		PassText = GUI.PasswordField(new Rect(Screen.width * 286f / sw  , Screen.height * 133f / sh , Screen.width * 85f / sw , Screen.height * 40f / sh) , PassText , char.Parse("*") , 25, TextfieldStyle);
+		if(GUI.Button(new Rect(Screen.width * 202f / sw  , Screen.height * 181 / sh , Screen.width * 60f / sw , Screen.height * 40f / sh) , "OK", buttonStyle) )
 		{
 			ispassPromp = false;
 			ConfigTesting();
 		}
-		if(GUI.Button(new Rect(Screen.width * 286f / 480f , Screen.height * 181 / 800f , Screen.width * 80f / 480f , Screen.height * 40f / 800f) , "Cancel", buttonStyle) )
+		if(GUI.Button(new Rect(Screen.width * 286f / sw , Screen.height * 181 / sh , Screen.width * 80f / sw , Screen.height * 40f / sh) , "Cancel", buttonStyle) )
 		{
 			print("ispassPromp"+ispassPromp);
 			ispassPromp = false;
@@ -520,10 +520,10 @@ public class about_com : MonoBehaviour {
 	
 	public void MyWindow2(int id)
 	{
-		GUI.Label(new Rect(Screen.width * 4f / 480f , Screen.height * 24f / 800f , Screen.width * 280f / 480f , Screen.height * 120f / 800f ) , message,feedbackskin.customStyles[15]);
+		GUI.Label(new Rect(Screen.width * 4f / sw , Screen.height * 24f / sh , Screen.width * 280f / sw , Screen.height * 120f / sh ) , message,feedbackskin.customStyles[15]);
 		
 		GUI.SetNextControlName("MyPassField");
-		if(GUI.Button(new Rect(Screen.width * 100f / 480f , Screen.height * 150f / 800f , Screen.width * 100f / 480f , Screen.height * 38f /800f ) , "OK" , buttonStyle)  )
+		if(GUI.Button(new Rect(Screen.width * 100f / sw , Screen.height * 150f / sh , Screen.width * 100f / sw , Screen.height * 38f /sh ) , "OK" , buttonStyle)  )
 		{
 			if(message == "Su comentario ha recibido")
 			{
@@ -569,13 +569,13 @@ public class about_com : MonoBehaviour {
 	
 	public void initializefeedbackrect()
 	{
-	promptrect = new Rect(Screen.width * 25f/480f ,Screen.height * 75f / 800f , Screen.width * prompt.width /480f , Screen.height *prompt.height / 800f);
-	emailrect = new Rect(Screen.width * 55f/480f ,Screen.height * 225f / 800f , Screen.width * email.width /480f , Screen.height *email.height / 800f);
-	textboxrect = new Rect(Screen.width * 55f/480f ,Screen.height * 375f / 800f , Screen.width * TextBox.width/480f , Screen.height *TextBox.height / 800f);
-	cancelrect = new Rect(Screen.width * 55f /480f ,Screen.height * 610f / 800f , Screen.width *smallbutton.width /480f , Screen.height *smallbutton.height / 800f);
-	submitrect = new Rect(Screen.width * 240f /480f ,Screen.height * 610f / 800f , Screen.width *smallbutton.width /480f , Screen.height *smallbutton.height / 800f);
-	suggestrect = new Rect(Screen.width * 55f/480f ,Screen.height * 295f / 800f , Screen.width * email.width/480f , Screen.height *email.height / 800f);
-	emaillabel = new Rect(Screen.width * 50f/480f ,Screen.height * 180f / 800f , Screen.width * 100/480f , Screen.height * 100/ 800f);
+	promptrect = new Rect(Screen.width * 25f/sw ,Screen.height * 75f / sh , Screen.width * prompt.width /sw , Screen.height *prompt.height / sh);
+	emailrect = new Rect(Screen.width * 55f/sw ,Screen.height * 225f / sh , Screen.width * email.width /sw , Screen.height *email.height / sh);
+	textboxrect = new Rect(Screen.width * 55f/sw ,Screen.height * 375f / sh , Screen.width * TextBox.width/sw , Screen.height *TextBox.height / sh);
+	cancelrect = new Rect(Screen.width * 55f /sw ,Screen.height * 610f / sh , Screen.width *smallbutton.width /sw , Screen.height *smallbutton.height / sh);
+	submitrect = new Rect(Screen.width * 240f /sw ,Screen.height * 610f / sh , Screen.width *smallbutton.width /sw , Screen.height *smallbutton.height / sh);
+	suggestrect = new Rect(Screen.width * 55f/sw ,Screen.height * 295f / sh , Screen.width * email.width/sw , Screen.height *email.height / sh);
+	emaillabel = new Rect(Screen.width * 50f/sw ,Screen.height * 180f / sh , Screen.width * 100/sw , Screen.height * 100/ sh);
 	}
 	
 	public void start1()

@@ -30,13 +30,13 @@ public class InAppLink : MonoBehaviour
 		private Texture buy;
 		bool fullappvalue;
 		bool unlockvalue;
-		int index1 = 1, index2 = 1;
-		string[] price1;
+		int onetouchIndex = 1, unlockmodesIndex = 1;
+		string[] prices;
 	
 		string PurchaseId;
 		private Texture button_bg;
 		private Texture beginner;
-		private Texture challnger;
+		private Texture challenger;
 		private Texture master;
 		private Texture lock1;
 		private Texture[] arrow;
@@ -130,7 +130,7 @@ public class InAppLink : MonoBehaviour
 		int PIDtimer = 0;
 		string sendproductID = "NA";
 		string orderID="NA";
-		List<string> getInAppproductId = new List<string> ();
+		List<string> restoredProductIds = new List<string> ();
 
 		int[] unlockarray5;
 		int test ;
@@ -178,7 +178,7 @@ public class InAppLink : MonoBehaviour
 				}
 
 			
-			price1 = new string[9];
+			prices = new string[9];
 			bg = Resources.Load ("page1/background") as Texture;
 			icon = Resources.Load ("page1/icon") as Texture;
 			bg_white = Resources.Load ("page1/main-page") as Texture;
@@ -200,7 +200,7 @@ public class InAppLink : MonoBehaviour
 			
 			button_bg = Resources.Load ("Page2/beginner-bg") as Texture;
 			beginner = Resources.Load ("Page2/beginner") as Texture;
-			challnger = Resources.Load ("Page2/challenger") as Texture;
+			challenger = Resources.Load ("Page2/challenger") as Texture;
 			master = Resources.Load ("Page2/master-pro") as Texture;
 			lock1 = Resources.Load ("Page2/lock") as Texture;
 			arrow = new Texture[2];
@@ -268,7 +268,7 @@ public class InAppLink : MonoBehaviour
 					share = PlayerPrefs.GetInt ("ResponseShare");
 			}
 			StartCoroutine ("RequestTimeOut");
-			start ();
+			InitProductLists ();
 			checkResolution ();
 			if (PlayerPrefs.HasKey ("orderId")) {
 					orderID = PlayerPrefs.GetString ("orderId");
@@ -277,8 +277,8 @@ public class InAppLink : MonoBehaviour
 		}
 		void Update ()
 		{	
-			if (getInAppproductId != null) {
-					if (matchproductIdForUnlock (getInAppproductId.Count)) {
+			if (restoredProductIds != null) {
+					if (matchproductIdForUnlock (restoredProductIds.Count)) {
 							GetProductId ();
 					}
 			}
@@ -333,39 +333,39 @@ public class InAppLink : MonoBehaviour
 						
 								if (details [0] != null && details [0] != string.Empty) {
 										
-										fullappprice = details [0].ToString ();
+										fullappprice = details [0];
 										UnityEngine.Debug.Log ("fullappprice is" + fullappprice);
 								} 
 						
 								if (details [1] != null && details [1] != string.Empty) {
-										introprice = details [1].ToString ();
+										introprice = details [1];
 										UnityEngine.Debug.Log ("introprice is" + introprice);
 								}
 						
 								if (details [2] != null && details [2] != string.Empty) {
-										fullappurl = details [2].ToString ();
+										fullappurl = details [2];
 										fullappurl = fullappurl.Replace ("&amp;", "&");
 										UnityEngine.Debug.Log ("fullappurl is" + fullappurl);
 								} 
 						
 								if (details [3] != null && details [3] != string.Empty) {
-										label = details [3].ToString ();
+										label = details [3];
 										label = label.Replace ("&amp;", "&");
 										UnityEngine.Debug.Log ("label is" + label);
 								} 
 						
 								if (details [4] != null && details [4] != string.Empty) {
-										featurename = details [4].ToString ();
+										featurename = details [4];
 										UnityEngine.Debug.Log ("featurename is" + featurename);
 								} 
 						
 								if (details [5] != null && details [5] != string.Empty) {
-										featuresiteid = details [5].ToString ();
+										featuresiteid = details [5];
 										UnityEngine.Debug.Log ("featuresiteid is" + featuresiteid);
 								} 
 						
 								if (details [6] != null && details [6] != string.Empty) {
-										price = details [6].ToString ();
+										price = details [6];
 										UnityEngine.Debug.Log ("price is" + price);
 								}
 						}
@@ -423,18 +423,18 @@ public class InAppLink : MonoBehaviour
 						message = "Vuelva a intentarlo más tarde...";
 				}
 				if (price != "NA") {
-						price1 = price.Split ('#');
+						prices = price.Split ('#');
 				}
 				if (price == "NA") {
-						price1 [0] = "0.99";
-						price1 [1] = "0.99";
-						price1 [2] = "0.99";
-						price1 [3] = "0.99";
-						price1 [4] = "0.99";
-						price1 [5] = "0.99";
-						price1 [6] = "0.99";
-						price1 [7] = "0.99";
-						price1 [8] = "0.99";
+						prices [0] = "0.99";
+						prices [1] = "0.99";
+						prices [2] = "0.99";
+						prices [3] = "0.99";
+						prices [4] = "0.99";
+						prices [5] = "0.99";
+						prices [6] = "0.99";
+						prices [7] = "0.99";
+						prices [8] = "0.99";
 				}
 		}
 		IEnumerator HitShareResponseLink ()
@@ -477,20 +477,20 @@ public class InAppLink : MonoBehaviour
 				GUI.DrawTexture (new Rect (Screen.width * 0.02f, Screen.height * 0.078f, Screen.width * upper2.width / sw, Screen.height * upper2.height / sh), upper2);
 				GUI.DrawTexture (new Rect (Screen.width * 0.5f, Screen.height * 0.078f, Screen.width * upper2.width / sw, Screen.height * upper2.height / sh), upper2);
 				if (message == string.Empty) {
-						if (GUI.Button (new Rect (Screen.width * 0.16f, Screen.height * 0.1f, Screen.width * onetouchtext [0].width / sw, Screen.height * onetouchtext [0].height / sh), onetouchtext [index1], string.Empty)) {
+						if (GUI.Button (new Rect (Screen.width * 0.16f, Screen.height * 0.1f, Screen.width * onetouchtext [0].width / sw, Screen.height * onetouchtext [0].height / sh), onetouchtext [onetouchIndex], string.Empty)) {
 								if (fullappprice != "NA" || introprice != "NA") {
-										index1 = 0;
-										index2 = 0;
+										onetouchIndex = 0;
+										unlockmodesIndex = 0;
 										unlockvalue = true;
 								} else {
 										message = " Pronto podrá comprar la aplicación...";
 								}
 						}
 				
-						if (GUI.Button (new Rect (Screen.width * 0.58f, Screen.height * 0.1f, Screen.width * unlockmodestext [0].width / sw, Screen.height * unlockmodestext [0].height / sh), unlockmodestext [index2], string.Empty)) {
+						if (GUI.Button (new Rect (Screen.width * 0.58f, Screen.height * 0.1f, Screen.width * unlockmodestext [0].width / sw, Screen.height * unlockmodestext [0].height / sh), unlockmodestext [unlockmodesIndex], string.Empty)) {
 								if (fullappprice != "NA") {
-										index1 = 1;
-										index2 = 1;
+										onetouchIndex = 1;
+										unlockmodesIndex = 1;
 										unlockvalue = false;
 								}
 						}
@@ -519,7 +519,7 @@ public class InAppLink : MonoBehaviour
 								guiskin.customStyles [5].font = myFont;
 								guiskin.customStyles [11].font = myFont1;
 								GUI.DrawTexture (new Rect (Screen.width * 0.17f, Screen.height * 0.19f, Screen.width * buyany.width / sw, Screen.height * buyany.height / sh), buyany);    
-								onGUI ();
+								DrawProductLists ();
 								GUI.skin = null;
 						}
 
@@ -528,8 +528,8 @@ public class InAppLink : MonoBehaviour
 						}
 				}
 				if (message != string.Empty) {
-						GUI.Button (new Rect (Screen.width * 0.16f, Screen.height * 0.1f, Screen.width * onetouchtext [0].width / sw, Screen.height * onetouchtext [0].height / sh), onetouchtext [index1], string.Empty);
-						GUI.Button (new Rect (Screen.width * 0.58f, Screen.height * 0.1f, Screen.width * unlockmodestext [0].width / sw, Screen.height * unlockmodestext [0].height / sh), unlockmodestext [index2], string.Empty);
+						GUI.Button (new Rect (Screen.width * 0.16f, Screen.height * 0.1f, Screen.width * onetouchtext [0].width / sw, Screen.height * onetouchtext [0].height / sh), onetouchtext [onetouchIndex], string.Empty);
+						GUI.Button (new Rect (Screen.width * 0.58f, Screen.height * 0.1f, Screen.width * unlockmodestext [0].width / sw, Screen.height * unlockmodestext [0].height / sh), unlockmodestext [unlockmodesIndex], string.Empty);
 			
 						GUI.Box (new Rect (Screen.width * 130f / sw, Screen.height * 300f / sh, Screen.width * 250f / sw, Screen.height * 130f / sh), "Note", boxStyle);
 						GUI.Label (new Rect (Screen.width * 134f / sw, Screen.height * 335f / sh, Screen.width * 200f / sw, Screen.height * 50f / sh), message);
@@ -726,7 +726,7 @@ public class InAppLink : MonoBehaviour
 		
 	
 		
-		private void onGUI ()
+		private void DrawProductLists ()
 	{
 		scrollPos = GUI.BeginScrollView (new Rect (Screen.width*0.055f, Screen.height*0.28f, Screen.width, Screen.height), scrollPos, new Rect (0, 0, Screen.width / 2, Screen.height*0.4f));
 		UpperButtonList (UpperButtonRect, UShowList, listEntry, new GUIContent ("A"), listColours, "button", "box", generalListStyle);
@@ -779,7 +779,7 @@ public class InAppLink : MonoBehaviour
 			LowerFinalButtonRect.y = Screen.height * 400 / sh;
 		}
 	}
-	void start ()
+	void InitProductLists ()
 	{
 		UpperButtonRect = new Rect (Screen.width * 0.105f, 0, Screen.width * button_bg.width / sw, Screen.height * button_bg.height / sh);
 		MiddleButtonRect = new Rect (Screen.width * 0.105f, Screen.height * 0.13f, Screen.width * button_bg.width / sw, Screen.height * button_bg.height / sh);
@@ -827,8 +827,8 @@ public class InAppLink : MonoBehaviour
 				guiskin.label.font = myFont1;
 				guiskin.customStyles [5].font = myFont;
 		
-				if (price1.Length == 9) {
-						GUI.Label (new Rect (position.x + Screen.width * 230 / sw, position.y + Screen.height * 38 / sh, Screen.width * showpricebg.width / sw, Screen.height * showpricebg.height / sh), "$" + price1 [1],guiskin.customStyles [5]);
+				if (prices.Length == 9) {
+						GUI.Label (new Rect (position.x + Screen.width * 230 / sw, position.y + Screen.height * 38 / sh, Screen.width * showpricebg.width / sw, Screen.height * showpricebg.height / sh), "$" + prices [1],guiskin.customStyles [5]);
 				}
 				GUI.skin = null;
 		}
@@ -909,7 +909,7 @@ public class InAppLink : MonoBehaviour
 			
 				GUI.DrawTexture (new Rect (position.x + Screen.width * 70 / sw, position.y + Screen.height * 35 / sh, Screen.width * lock1.width / sw, Screen.height * lock1.height / sh), lock1);
 			
-				GUI.DrawTexture (new Rect (position.x + Screen.width * 110 / sw, position.y + Screen.height * 40 / sh, Screen.width * challnger.width / sw, Screen.height * challnger.height / sh), challnger);
+				GUI.DrawTexture (new Rect (position.x + Screen.width * 110 / sw, position.y + Screen.height * 40 / sh, Screen.width * challenger.width / sw, Screen.height * challenger.height / sh), challenger);
 
 				if (!PlayerPrefs.HasKey ("productId2")) {
 						if (GUI.Button (new Rect (position.x + Screen.width * 320 / sw, position.y + Screen.height * 35 / sh, Screen.width * biggerbuy.width / sw, Screen.height * biggerbuy.height / sh), string.Empty, guiskin.customStyles [3])) {
@@ -920,8 +920,8 @@ public class InAppLink : MonoBehaviour
 						guiskin.label.font = myFont1;
 						guiskin.customStyles [5].font = myFont;
 			
-						if (price1.Length == 9) {
-								GUI.Label (new Rect (position.x + Screen.width * 230 / sw, position.y + Screen.height * 38 / sh, Screen.width * showpricebg.width / sw, Screen.height * showpricebg.height / sh), "$" + price1 [0],guiskin.customStyles [5]);
+						if (prices.Length == 9) {
+								GUI.Label (new Rect (position.x + Screen.width * 230 / sw, position.y + Screen.height * 38 / sh, Screen.width * showpricebg.width / sw, Screen.height * showpricebg.height / sh), "$" + prices [0],guiskin.customStyles [5]);
 						}
 						GUI.skin = null;
 				}
@@ -1056,8 +1056,8 @@ public class InAppLink : MonoBehaviour
 						guiskin.label.font = myFont1;
 						guiskin.customStyles [5].font = myFont;
 			
-						if (price1.Length == 9) {
-								GUI.Label (new Rect (position.x + Screen.width * 230 / sw, position.y + Screen.height * 38 / sh, Screen.width * showpricebg.width / sw, Screen.height * showpricebg.height / sh), "$" + price1 [2],guiskin.customStyles [5]);
+						if (prices.Length == 9) {
+								GUI.Label (new Rect (position.x + Screen.width * 230 / sw, position.y + Screen.height * 38 / sh, Screen.width * showpricebg.width / sw, Screen.height * showpricebg.height / sh), "$" + prices [2],guiskin.customStyles [5]);
 						}
 						GUI.skin = null;
 				}
@@ -1158,8 +1158,8 @@ public class InAppLink : MonoBehaviour
 						guiskin.label.font = myFont1;
 						guiskin.customStyles [5].font = myFont;
 			
-						if (price1.Length == 9) {
-								GUI.Label (new Rect (position.x + Screen.width * 230 / sw, position.y + Screen.height * 38 / sh, Screen.width * showpricebg.width / sw, Screen.height * showpricebg.height / sh), "$" + price1 [3],guiskin.customStyles [5]);
+						if (prices.Length == 9) {
+								GUI.Label (new Rect (position.x + Screen.width * 230 / sw, position.y + Screen.height * 38 / sh, Screen.width * showpricebg.width / sw, Screen.height * showpricebg.height / sh), "$" + prices [3],guiskin.customStyles [5]);
 						}
 						GUI.skin = null;
 				}
@@ -1185,7 +1185,7 @@ public class InAppLink : MonoBehaviour
 								}
 								guiskin.label.font = myFont1;
 								guiskin.customStyles [11].font = myFont1;
-								GUI.Label (new Rect (LSecondlistRect.x + Screen.width * 150 / sw, LSecondlistRect.y + Screen.height * 30 / sh, Screen.width * dropdownbuy.width / sw, Screen.height * dropdownbuy.height / sh), "$" + price1 [4],guiskin.customStyles [11]);
+								GUI.Label (new Rect (LSecondlistRect.x + Screen.width * 150 / sw, LSecondlistRect.y + Screen.height * 30 / sh, Screen.width * dropdownbuy.width / sw, Screen.height * dropdownbuy.height / sh), "$" + prices [4],guiskin.customStyles [11]);
 						}
 						if (!PlayerPrefs.HasKey ("productId6") && !PlayerPrefs.HasKey ("productId4")) {
 								if (GUI.Button (new Rect (LSecondlistRect.x + Screen.width * 220 / sw, LSecondlistRect.y + Screen.height * 75 / sh, Screen.width * dropdownbuy.width / sw, Screen.height * dropdownbuy.height / sh), string.Empty, guiskin.customStyles [3])) {
@@ -1195,8 +1195,8 @@ public class InAppLink : MonoBehaviour
 								}
 								guiskin.label.font = myFont1;
 								guiskin.customStyles [11].font = myFont1;
-								if (price1.Length == 9) {
-										GUI.Label (new Rect (LSecondlistRect.x + Screen.width * 150 / sw, LSecondlistRect.y + Screen.height * 75 / sh, Screen.width * 54 / sw, Screen.height * 25 / sh), "$" + price1 [5],guiskin.customStyles [11]);
+								if (prices.Length == 9) {
+										GUI.Label (new Rect (LSecondlistRect.x + Screen.width * 150 / sw, LSecondlistRect.y + Screen.height * 75 / sh, Screen.width * 54 / sw, Screen.height * 25 / sh), "$" + prices [5],guiskin.customStyles [11]);
 								}
 								GUI.skin = null;
 						}
@@ -1272,8 +1272,8 @@ public class InAppLink : MonoBehaviour
 						guiskin.label.font = myFont1;
 						guiskin.customStyles [5].font = myFont;
 			
-						if (price1.Length == 9) {
-								GUI.Label (new Rect (position.x + Screen.width * 230 / sw, position.y + Screen.height * 38 / sh, Screen.width * showpricebg.width / sw, Screen.height * showpricebg.height / sh), "$" + price1 [6],guiskin.customStyles [5]);
+						if (prices.Length == 9) {
+								GUI.Label (new Rect (position.x + Screen.width * 230 / sw, position.y + Screen.height * 38 / sh, Screen.width * showpricebg.width / sw, Screen.height * showpricebg.height / sh), "$" + prices [6],guiskin.customStyles [5]);
 						}
 						GUI.skin = null;
 				}
@@ -1298,7 +1298,7 @@ public class InAppLink : MonoBehaviour
 								}
 								guiskin.label.font = myFont1;
 								guiskin.customStyles [11].font = myFont1;
-								GUI.Label (new Rect (LFinallistRect.x + Screen.width * 150 / sw, LFinallistRect.y + Screen.height * 30 / sh, Screen.width * dropdownbuy.width / sw, Screen.height * dropdownbuy.height / sh), "$" + price1 [7],guiskin.customStyles [11]);
+								GUI.Label (new Rect (LFinallistRect.x + Screen.width * 150 / sw, LFinallistRect.y + Screen.height * 30 / sh, Screen.width * dropdownbuy.width / sw, Screen.height * dropdownbuy.height / sh), "$" + prices [7],guiskin.customStyles [11]);
 						}
 						if (!PlayerPrefs.HasKey ("productId9") && !PlayerPrefs.HasKey ("productId7")) {
 								if (GUI.Button (new Rect (LFinallistRect.x + Screen.width * 220 / sw, LFinallistRect.y + Screen.height * 75 / sh, Screen.width * dropdownbuy.width / sw, Screen.height * dropdownbuy.height / sh), string.Empty, guiskin.customStyles [3])) {
@@ -1308,7 +1308,7 @@ public class InAppLink : MonoBehaviour
 								}
 								guiskin.label.font = myFont1;
 								guiskin.customStyles [11].font = myFont1;
-								GUI.Label (new Rect (LFinallistRect.x + Screen.width * 150 / sw, LFinallistRect.y + Screen.height * 75 / sh, Screen.width * dropdownbuy.width / sw, Screen.height * dropdownbuy.height / sh), "$" + price1 [8],guiskin.customStyles [11]);
+								GUI.Label (new Rect (LFinallistRect.x + Screen.width * 150 / sw, LFinallistRect.y + Screen.height * 75 / sh, Screen.width * dropdownbuy.width / sw, Screen.height * dropdownbuy.height / sh), "$" + prices [8],guiskin.customStyles [11]);
 						}
 						if (isLowerlistShow || isUpperlistShow || isMiddlelistShow || isLowerSecondlistShow) {
 								isLowerlistShow = false;
@@ -1365,7 +1365,7 @@ public class InAppLink : MonoBehaviour
 						buy = null;
 						button_bg = null;
 						beginner = null;
-						challnger = null;
+						challenger = null;
 						master = null;
 						lock1 = null;
 						arrow = null;
@@ -1449,11 +1449,11 @@ public class InAppLink : MonoBehaviour
 					
 								int j = 0;
 								while (j < splitInAppID.Length) {
-										getInAppproductId.Add (splitInAppID [j]);
+										restoredProductIds.Add (splitInAppID [j]);
 										j++;
 								}
 
-								matchproductIdForUnlock (getInAppproductId.Count);
+								matchproductIdForUnlock (restoredProductIds.Count);
 					
 			} else {
 					message = "Connection Error";
@@ -1471,9 +1471,9 @@ public class InAppLink : MonoBehaviour
 	void GetProductId ()
 	{
 			if (!PlayerPrefs.HasKey ("productId")) {
-					PlayerPrefs.SetString ("productId", getInAppproductId [0]);
-					if (getInAppproductId.Count > 0) {
-							getInAppproductId.RemoveAt (0);
+					PlayerPrefs.SetString ("productId", restoredProductIds [0]);
+					if (restoredProductIds.Count > 0) {
+							restoredProductIds.RemoveAt (0);
 					}
 			}
 		

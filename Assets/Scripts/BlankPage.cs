@@ -16,7 +16,7 @@ public class BlankPage : MonoBehaviour {
 	/// transparent.
 	/// </summary>
 	public Texture Splash2;
-	Rect splash;
+	Rect screenRect;
 	/// <summary>
 	/// Counts frames, not time, so the 100-frame splash lasts longer on slower devices.
 	/// </summary>
@@ -35,7 +35,7 @@ public class BlankPage : MonoBehaviour {
 			// The 10-second check in wait compares against this value. Setting 4 lets OnGUI quit
 			// after 200 more frames.
 			JalvonixEngineData.endfullads=1;
-		splash = new Rect(0,0,Screen.width,Screen.height); //get device screen
+		screenRect = new Rect(0,0,Screen.width,Screen.height); //get device screen
 		JalvonixEngineData.isShow=3;
 		JalvonixEngineData.isSkip=0;
 			StartCoroutine ("wait");
@@ -63,8 +63,8 @@ IEnumerator wait ()
 	void OnGUI ()
 	{
 		//draw image
-		GUI.DrawTexture (splash, Splash);
-		GUI.DrawTexture (splash, Splash2);
+		GUI.DrawTexture (screenRect, Splash);
+		GUI.DrawTexture (screenRect, Splash2);
 		// During the first 100 frames isShow and isSkip are reset each frame, so no quit branch
 		// can run yet.
 		if (counter < 100) { 

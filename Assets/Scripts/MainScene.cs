@@ -53,7 +53,7 @@ public class MainScene:MonoBehaviour
 	private float marginPressure;
 	private float deltaY;
 	private float startTime;
-	bool hazSkrollin = true;
+	bool scrollEnabled = true;
 	private bool scrolling = false;
 	private int[] unlockarray;
 	private int[] unlockarray1;
@@ -111,9 +111,9 @@ public class MainScene:MonoBehaviour
 	
 	public Texture[] settings;
 	
-	int index11;
-	int index22;
-	int index33;
+	int settingsPressed;
+	int unlockPressed;
+	int freeappsPressed;
 	
 	public Texture splash_1;
 	
@@ -681,11 +681,9 @@ public class MainScene:MonoBehaviour
 		if(counter>30 && IsCounter==true)
 		{
 			// Disabling this component stops both OnGUI and Update here, so the swap runs once.
-			MainScene ms=(MainScene)GetComponent("MainScene");
-			ms.enabled=false;
+			((MainScene)GetComponent("MainScene")).enabled=false;
 			
-			BlankPage BP=(BlankPage)GetComponent("BlankPage");
-			BP.enabled=true;
+			((BlankPage)GetComponent("BlankPage")).enabled=true;
 		}
 		
 	}
@@ -757,12 +755,12 @@ public class MainScene:MonoBehaviour
 			customskin.customStyles[12].font=myFont4;
 			buttonStyle.font=myFont4;
 			GUI.enabled=false;
-			splash_gui();
+			menu_gui();
 			GUI.enabled=true;
 			
 			//full groundout 
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),Full_bg1);
-			GUI.Window(0,new Rect(Screen.width*(70)/480f,Screen.height*(195)/800f,Screen.width*(340)/480f,Screen.height*(400)/800f),MyWindow1,"Note",boxStyle);					
+			GUI.Window(0,new Rect(Screen.width*(70)/480f,Screen.height*(195)/800f,Screen.width*(340)/480f,Screen.height*(400)/800f),MessageWindow,"Note",boxStyle);					
 			
 			GUI.skin=null;
 			return;
@@ -805,7 +803,7 @@ public class MainScene:MonoBehaviour
 				GUI.enabled=true;
 			}			
 			
-			splash_gui();
+			menu_gui();
 			ServerAds.header_ongui();
 			
 			// A broadcast whose tap count has been reached is shown instead of the full-screen ads
@@ -823,7 +821,7 @@ public class MainScene:MonoBehaviour
 		else if(firsttime==4)
 		{
 			GUI.enabled=false;
-			splash_gui();
+			menu_gui();
 			GUI.enabled=true;
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),Full_bg1);
 				
@@ -844,7 +842,7 @@ public class MainScene:MonoBehaviour
 	/// The options overlay comes last so it sits on top. With both prompt flags set, the middle is
 	/// left empty.
 	/// </summary>
-	void splash_gui()
+	void menu_gui()
 	{
 		//Obscure Background
 		
@@ -902,18 +900,18 @@ public class MainScene:MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Invisible buttons over the header icons and mode tabs. index11/22/33 pick the pressed
-	/// texture in settings, unlock and freeapps, so each of those arrays needs at least two
-	/// entries.
+	/// Invisible buttons over the header icons and mode tabs. settingsPressed, unlockPressed and
+	/// freeappsPressed pick the pressed texture in settings, unlock and freeapps, so each of those
+	/// arrays needs at least two entries.
 	/// </summary>
 	void header_click()
 	{
 		// A release anywhere clears all three pressed states, even if the pointer left the icon.
 		if(Input.GetMouseButtonUp(0))
 		{
-			index11=0;
-			index22=0;
-			index33=0;
+			settingsPressed=0;
+			unlockPressed=0;
+			freeappsPressed=0;
 		}
 		
 		if(showOptions==0)
@@ -932,11 +930,11 @@ public class MainScene:MonoBehaviour
 			{
 				if(Input.GetMouseButtonDown(0))
 				{
-					index11=1;
+					settingsPressed=1;
 				}
 				if(Input.GetMouseButtonUp(0))
 				{
-					index11=0;
+					settingsPressed=0;
 				}
 			}
 			
@@ -953,11 +951,11 @@ public class MainScene:MonoBehaviour
 			{
 				if(Input.GetMouseButtonDown(0))
 				{
-					index22=1;
+					unlockPressed=1;
 				}
 				if(Input.GetMouseButtonUp(0))
 				{
-					index22=0;
+					unlockPressed=0;
 				}
 			}
 			
@@ -975,11 +973,11 @@ public class MainScene:MonoBehaviour
 				{
 					if(Input.GetMouseButtonDown(0))
 					{
-						index33=1;
+						freeappsPressed=1;
 					}
 					if(Input.GetMouseButtonUp(0))
 					{
-						index33=0;
+						freeappsPressed=0;
 					}
 				}
 			}			
@@ -1153,12 +1151,12 @@ public class MainScene:MonoBehaviour
 			guiskin.customStyles[18].font=myFont1;
 			guiskin.customStyles[23].font=myFont2;
 			
-			GUI.DrawTexture(new Rect((Screen.width*(0.03f)),(Screen.height*(0.07f)),(Screen.width*setting_header_1.width/480f),(Screen.height*setting_header_1.height/800f)),settings[index11]);
-			GUI.DrawTexture(new Rect((Screen.width*(0.15f)),(Screen.height*(0.07f)),(Screen.width*setting_header_1.width/480f),(Screen.height*setting_header_1.height/800f)),unlock[index22]);
+			GUI.DrawTexture(new Rect((Screen.width*(0.03f)),(Screen.height*(0.07f)),(Screen.width*setting_header_1.width/480f),(Screen.height*setting_header_1.height/800f)),settings[settingsPressed]);
+			GUI.DrawTexture(new Rect((Screen.width*(0.15f)),(Screen.height*(0.07f)),(Screen.width*setting_header_1.width/480f),(Screen.height*setting_header_1.height/800f)),unlock[unlockPressed]);
 			
 			if(Isfreeappenable==1)
 			{
-				GUI.DrawTexture(new Rect((Screen.width*(0.27f)),(Screen.height*(0.07f)),(Screen.width*setting_header_1.width/480f),(Screen.height*setting_header_1.height/800f)),freeapps[index33]);
+				GUI.DrawTexture(new Rect((Screen.width*(0.27f)),(Screen.height*(0.07f)),(Screen.width*setting_header_1.width/480f),(Screen.height*setting_header_1.height/800f)),freeapps[freeappsPressed]);
 			}
 			GUI.Label(new Rect((Screen.width*(0.03f)),(Screen.height*(0.17f)),(Screen.width*Beginner1.width/480f),(Screen.height*Beginner1.height/800f)),string.Empty,guiskin.customStyles[index1]);
 			GUI.Label(new Rect((Screen.width*(0.38f)),(Screen.height*(0.17f)),(Screen.width*Challenger1.width/480f),(Screen.height*Challenger1.height/800f)),string.Empty,guiskin.customStyles[index2]);
@@ -1539,7 +1537,7 @@ public class MainScene:MonoBehaviour
 			// Input.mousePosition counts y from the bottom. Subtracting it from the height gives
 			// the distance from the top.
 			var h = Screen.height-(Input.mousePosition.y);
-			if (hazSkrollin&&h>Screen.height*0.1f)
+			if (scrollEnabled&&h>Screen.height*0.1f)
 			{
 				resistance = 1.0f;
 				marginPressure = 0.0f;
@@ -2015,7 +2013,7 @@ public class MainScene:MonoBehaviour
 		
 		if(GUI.Button(new Rect(Screen.width*0.57f,Screen.height*0.320f, Screen.width*Slide_Bar.width/480f, Screen.height*Challenger1.height*1.5f/800f),string.Empty))
 		{
-			string result=JalvonixEngineData.webViewObject.showShareOption("Comprobar esta aplicaciÃ³n para android!!Es Ãºtil y fÃ¡cil de usar!Se puede descargar desde este enlace.-","YOUR_APP_PACKAGE_ID");
+			JalvonixEngineData.webViewObject.showShareOption("Comprobar esta aplicaciÃ³n para android!!Es Ãºtil y fÃ¡cil de usar!Se puede descargar desde este enlace.-","YOUR_APP_PACKAGE_ID");
 		}
 		
 		if(GUI.Button(new Rect(Screen.width*0.57f,Screen.height*0.400f, Screen.width*Slide_Bar.width/480f, Screen.height*Challenger1.height*1.5f/800f),string.Empty))
@@ -2194,12 +2192,12 @@ public class MainScene:MonoBehaviour
 	/// <summary>
 	/// Body of the server-message window: the message text and a button that opens device settings.
 	/// </summary>
-	public void MyWindow1(int id)
+	public void MessageWindow(int id)
 	{
 			GUI.Label(new Rect(Screen.width*8/480f,Screen.height*24/800f,Screen.width*320/480f,Screen.height*280/800f),JalvonixEngineData.Setmessage,customskin.customStyles[12]);	
 			if(GUI.Button(new Rect(Screen.width*90/480f,Screen.height*320/800f,Screen.width*155/480f,Screen.height*50/800f),"Change Settings",buttonStyle))
 			{
 				JalvonixEngineData.webViewObject.openSetting();
 			}
-	}//end of Mywindow1
+	}//end of MessageWindow
 }//end of class

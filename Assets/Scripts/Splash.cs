@@ -13,10 +13,10 @@ public class Splash : MonoBehaviour {
 	float frames,framePers=0.05f;
 	public GUISkin gui;
 	public bool isAnim;
-	float index;
-	bool isAnim2;
-	float index2,index3;
-	bool isAnim3;
+	float playFrame;
+	bool isUnlockAnim;
+	float unlockFrame,optionsFrame;
+	bool isOptionsAnim;
 	public Texture remove_add;
 	bool exit;
 	public Texture eprompt,yes,no;
@@ -135,13 +135,13 @@ public class Splash : MonoBehaviour {
 			{frames= Time.time / framePers;
 				// A float modulo keeps the fraction. With Time.time 1.23, frames is 24.6, and with
 				// 4 textures index is 0.6, which casts to frame 0.
-				index= frames%play.Length;}
-			if(isAnim2)
+				playFrame= frames%play.Length;}
+			if(isUnlockAnim)
 			{frames= Time.time / framePers;
-				index2= frames%unlock.Length;}
-			if(isAnim3)
+				unlockFrame= frames%unlock.Length;}
+			if(isOptionsAnim)
 			{frames= Time.time / framePers;
-				index3= frames%options.Length;}
+				optionsFrame= frames%options.Length;}
 		}
 	}
 	void OnGUI()
@@ -228,7 +228,7 @@ public class Splash : MonoBehaviour {
 		{
 			GUI.skin=gui;
 			GUI.DrawTexture(new Rect(Screen.width*0.002f,Screen.height*0.035f,Screen.width*menu.width/480,Screen.height*menu.height/800),menu);
-			GUI.DrawTexture(new Rect(Screen.width*0.3f,Screen.height*0.48f,Screen.width*play[0].width/480,Screen.height*play[0].height/800),play[(int)index]);
+			GUI.DrawTexture(new Rect(Screen.width*0.3f,Screen.height*0.48f,Screen.width*play[0].width/480,Screen.height*play[0].height/800),play[(int)playFrame]);
 
 		// The button has an empty label and lies exactly over the texture drawn above it, so the
 		// texture is the visible button.
@@ -244,32 +244,32 @@ public class Splash : MonoBehaviour {
 			}
 			// The scene loads only when the animation reaches frame index 2, so play needs at
 			// least three textures to ever navigate.
-			if((int)index==2 && isAnim && JalvonixEngineData.isSkip==1 && JalvonixEngineData.isShow==2)
+			if((int)playFrame==2 && isAnim && JalvonixEngineData.isSkip==1 && JalvonixEngineData.isShow==2)
 			{Application.LoadLevel("mode_select");}
 
 			
-			GUI.DrawTexture(new Rect(Screen.width*0.13f,Screen.height*0.65f,Screen.width*options[0].width/480,Screen.height*options[0].height/800),options[(int)index3]);
+			GUI.DrawTexture(new Rect(Screen.width*0.13f,Screen.height*0.65f,Screen.width*options[0].width/480,Screen.height*options[0].height/800),options[(int)optionsFrame]);
 			
 			if(GUI.Button(new Rect(Screen.width*0.13f,Screen.height*0.65f,Screen.width*options[0].width/480,Screen.height*options[0].height/800),""))
 			{
 				if(JalvonixEngineData.isShow!=1)
-				{isAnim3=true;JalvonixEngineData.temp_FullAds_Counter++;print("Navigation counter is:"+JalvonixEngineData.temp_FullAds_Counter);}
+				{isOptionsAnim=true;JalvonixEngineData.temp_FullAds_Counter++;print("Navigation counter is:"+JalvonixEngineData.temp_FullAds_Counter);}
 				JalvonixEngineData.isShow=2;
 				JalvonixEngineData.isSkip=1;
 			}
-			if((int)index3==2 && isAnim3 && JalvonixEngineData.isSkip==1 && JalvonixEngineData.isShow==2)
+			if((int)optionsFrame==2 && isOptionsAnim && JalvonixEngineData.isSkip==1 && JalvonixEngineData.isShow==2)
 			{Application.LoadLevel("options");}
 			
-			GUI.DrawTexture(new Rect(Screen.width*0.42f,Screen.height*0.65f,Screen.width*unlock[0].width/480,Screen.height*unlock[0].height/800),unlock[(int)index2]);
+			GUI.DrawTexture(new Rect(Screen.width*0.42f,Screen.height*0.65f,Screen.width*unlock[0].width/480,Screen.height*unlock[0].height/800),unlock[(int)unlockFrame]);
 		
 			if(GUI.Button(new Rect(Screen.width*0.42f,Screen.height*0.65f,Screen.width*unlock[0].width/480,Screen.height*unlock[0].height/800),""))
 			{
 				if(JalvonixEngineData.isShow!=1)
-				{isAnim2=true;JalvonixEngineData.temp_FullAds_Counter++;}
+				{isUnlockAnim=true;JalvonixEngineData.temp_FullAds_Counter++;}
 				JalvonixEngineData.isShow=2;
 			JalvonixEngineData.isSkip=1;			
 			}
-			if((int)index2==2 && isAnim2 && JalvonixEngineData.isSkip==1 && JalvonixEngineData.isShow==2)
+			if((int)unlockFrame==2 && isUnlockAnim && JalvonixEngineData.isSkip==1 && JalvonixEngineData.isShow==2)
 			{Application.LoadLevel("InApp");}
 			
 			

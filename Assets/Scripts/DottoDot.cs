@@ -1441,43 +1441,43 @@ public class DottoDot : MonoBehaviour
 		}
 		else if(MainScene.level3 == 90)
 		{
-			dtd.getLevelNintyData();
+			dtd.getLevelNinetyData();
 		}
 		else if(MainScene.level3 == 91)
 		{
-			dtd.getLevelNintyOneData();
+			dtd.getLevelNinetyOneData();
 		}
 		else if(MainScene.level3 == 92)
 		{
-			dtd.getLevelNintyTwoData();
+			dtd.getLevelNinetyTwoData();
 		}
 		else if(MainScene.level3 == 93)
 		{
-			dtd.getLevelNintyThreeData();
+			dtd.getLevelNinetyThreeData();
 		}
 		else if(MainScene.level3 == 94)
 		{
-			dtd.getLevelNintyFourData();
+			dtd.getLevelNinetyFourData();
 		}
 		else if(MainScene.level3 == 95)
 		{
-			dtd.getLevelNintyFiveData();
+			dtd.getLevelNinetyFiveData();
 		}
 		else if(MainScene.level3 == 96)
 		{
-			dtd.getLevelNintySixData();
+			dtd.getLevelNinetySixData();
 		}
 		else if(MainScene.level3 == 97)
 		{
-			dtd.getLevelNintySevenData();
+			dtd.getLevelNinetySevenData();
 		}
 		else if(MainScene.level3 == 98)
 		{
-			dtd.getLevelNintyEightData();
+			dtd.getLevelNinetyEightData();
 		}
 		else if(MainScene.level3 == 99)
 		{
-			dtd.getLevelNintyNineData();
+			dtd.getLevelNinetyNineData();
 		}
 		else if(MainScene.level3 == 100)
 		{

@@ -1295,16 +1295,16 @@ public class deadlydots : MonoBehaviour {
 		else if ( MainScene.level4 == 87) { dtd.getLevelEightySevenData(); }
 		else if ( MainScene.level4 == 88) { dtd.getLevelEightyEightData(); }
 		else if ( MainScene.level4 == 89) { dtd.getLevelEightyNineData(); }
-		else if ( MainScene.level4 == 90) { dtd.getLevelNintyData(); }
-		else if ( MainScene.level4 == 91) { dtd.getLevelNintyOneData(); }
-		else if ( MainScene.level4 == 92) { dtd.getLevelNintyTwoData(); }
-		else if ( MainScene.level4 == 93) { dtd.getLevelNintyThreeData(); }
-		else if ( MainScene.level4 == 94) { dtd.getLevelNintyFourData(); }
-		else if ( MainScene.level4 == 95) { dtd.getLevelNintyFiveData(); }
-		else if ( MainScene.level4 == 96) { dtd.getLevelNintySixData(); }
-		else if ( MainScene.level4 == 97) { dtd.getLevelNintySevenData(); }
-		else if ( MainScene.level4 == 98) { dtd.getLevelNintyEightData(); }
-		else if ( MainScene.level4 == 99) { dtd.getLevelNintyNineData(); }
+		else if ( MainScene.level4 == 90) { dtd.getLevelNinetyData(); }
+		else if ( MainScene.level4 == 91) { dtd.getLevelNinetyOneData(); }
+		else if ( MainScene.level4 == 92) { dtd.getLevelNinetyTwoData(); }
+		else if ( MainScene.level4 == 93) { dtd.getLevelNinetyThreeData(); }
+		else if ( MainScene.level4 == 94) { dtd.getLevelNinetyFourData(); }
+		else if ( MainScene.level4 == 95) { dtd.getLevelNinetyFiveData(); }
+		else if ( MainScene.level4 == 96) { dtd.getLevelNinetySixData(); }
+		else if ( MainScene.level4 == 97) { dtd.getLevelNinetySevenData(); }
+		else if ( MainScene.level4 == 98) { dtd.getLevelNinetyEightData(); }
+		else if ( MainScene.level4 == 99) { dtd.getLevelNinetyNineData(); }
 		else if ( MainScene.level4 == 100) { dtd.getLevelHundredData(); }
 	}
 	

@@ -1488,25 +1488,25 @@ void handleLevelMenu() {
 	}else if(MainScene.level1 == 89) {
 		lev2.getLevelEightyNineData();
 	}else if(MainScene.level1 == 90) {
-		lev2.getLevelNintyData();
+		lev2.getLevelNinetyData();
 	}else if(MainScene.level1 == 91) {
-		lev2.getLevelNintyOneData();
+		lev2.getLevelNinetyOneData();
 	}else if(MainScene.level1 == 92) {
-		lev2.getLevelNintyTwoData();
+		lev2.getLevelNinetyTwoData();
 	}else if(MainScene.level1 == 93) {
-		lev2.getLevelNintyThreeData();
+		lev2.getLevelNinetyThreeData();
 	}else if(MainScene.level1 == 94) {
-		lev2.getLevelNintyFourData();
+		lev2.getLevelNinetyFourData();
 	}else if(MainScene.level1 == 95) {
-		lev2.getLevelNintyFiveData();
+		lev2.getLevelNinetyFiveData();
 	}else if(MainScene.level1 == 96) {
-		lev2.getLevelNintySixData();
+		lev2.getLevelNinetySixData();
 	}else if(MainScene.level1 == 97) {
-		lev2.getLevelNintySevenData();
+		lev2.getLevelNinetySevenData();
 	}else if(MainScene.level1 == 98) {
-		lev2.getLevelNintyEightData();
+		lev2.getLevelNinetyEightData();
 	}else if(MainScene.level1 == 99) {
-		lev2.getLevelNintyNineData();
+		lev2.getLevelNinetyNineData();
 	}else if(MainScene.level1 == 100) {
 		lev2.getLevelHundredData();
 	}

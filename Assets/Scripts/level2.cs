@@ -276,15 +276,15 @@ public class level2 {
 	public void getLevelEightySevenData() { load(87); }
 	public void getLevelEightyEightData() { load(88); }
 	public void getLevelEightyNineData() { load(89); }
-	public void getLevelNintyData() { load(90); }
-	public void getLevelNintyOneData() { load(91); }
-	public void getLevelNintyTwoData() { load(92); }
-	public void getLevelNintyThreeData() { load(93); }
-	public void getLevelNintyFourData() { load(94); }
-	public void getLevelNintyFiveData() { load(95); }
-	public void getLevelNintySixData() { load(96); }
-	public void getLevelNintySevenData() { load(97); }
-	public void getLevelNintyEightData() { load(98); }
-	public void getLevelNintyNineData() { load(99); }
+	public void getLevelNinetyData() { load(90); }
+	public void getLevelNinetyOneData() { load(91); }
+	public void getLevelNinetyTwoData() { load(92); }
+	public void getLevelNinetyThreeData() { load(93); }
+	public void getLevelNinetyFourData() { load(94); }
+	public void getLevelNinetyFiveData() { load(95); }
+	public void getLevelNinetySixData() { load(96); }
+	public void getLevelNinetySevenData() { load(97); }
+	public void getLevelNinetyEightData() { load(98); }
+	public void getLevelNinetyNineData() { load(99); }
 	public void getLevelHundredData() { load(100); }
 }

@@ -1796,43 +1796,43 @@ public class warmup_timer : MonoBehaviour {
 		}
 		else if(MainScene.level2==90)
 		{
-			lev2.getLevelNintyData();
+			lev2.getLevelNinetyData();
 		}
 		else if(MainScene.level2==91)
 		{
-			lev2.getLevelNintyOneData();
+			lev2.getLevelNinetyOneData();
 		}
 		else if(MainScene.level2==92)
 		{
-			lev2.getLevelNintyTwoData();
+			lev2.getLevelNinetyTwoData();
 		}
 		else if(MainScene.level2==93)
 		{
-			lev2.getLevelNintyThreeData();
+			lev2.getLevelNinetyThreeData();
 		}
 		else if(MainScene.level2==94)
 		{
-			lev2.getLevelNintyFourData();
+			lev2.getLevelNinetyFourData();
 		}
 		else if(MainScene.level2==95)
 		{
-			lev2.getLevelNintyFiveData();
+			lev2.getLevelNinetyFiveData();
 		}
 		else if(MainScene.level2==96)
 		{
-			lev2.getLevelNintySixData();
+			lev2.getLevelNinetySixData();
 		}
 		else if(MainScene.level2==97)
 		{
-			lev2.getLevelNintySevenData();
+			lev2.getLevelNinetySevenData();
 		}
 		else if(MainScene.level2==98)
 		{
-			lev2.getLevelNintyEightData();
+			lev2.getLevelNinetyEightData();
 		}
 		else if(MainScene.level2==99)
 		{
-			lev2.getLevelNintyNineData();
+			lev2.getLevelNinetyNineData();
 		}
 		else if(MainScene.level2==100)
 		{

@@ -32,8 +32,8 @@ public class Tutorial : MonoBehaviour
 		private help h1;
 
 		public Texture hand;
-		private float hand1;
-		private float hand2;
+		private float handY;
+		private float handX;
 		private float hand3;
 		private float hand4;
 		private float line1;
@@ -207,10 +207,10 @@ public class Tutorial : MonoBehaviour
 
 				vertex_bool = new bool[rect11.Length];
 
-				// hand2 is the hand's x and hand1 is its y. The line fields are the moving ends of
-				// the blue strokes, and each starts where its stroke begins.
-				hand2 = rect11 [0].x;
-				hand1 = Screen.height * 0.16f;
+				// The line fields are the moving ends of the blue strokes, and each starts where its
+				// stroke begins.
+				handX = rect11 [0].x;
+				handY = Screen.height * 0.16f;
 				line1 = pointA1 [4].y;
 				line2 = pointB1 [2].y;
 				line3 = pointB1 [2].x;
@@ -218,7 +218,7 @@ public class Tutorial : MonoBehaviour
 				line5 = pointB1 [5].y;
 				line6 = pointB1 [5].x;
 
-				// In the shown code only the row count of this matrix is used, to loop over the
+				// Only the row count of this matrix is used, to loop over the
 				// markers. It must stay equal to rect11.Length, or the marker loops would go out
 				// of range or skip markers.
 				AvailablePath = new int[5, 5] {
@@ -265,8 +265,8 @@ public class Tutorial : MonoBehaviour
 
 				vertex_bool = new bool[rect11.Length];
 
-				hand2 = rect11 [0].x;
-				hand1 = Screen.height * 0.08f;
+				handX = rect11 [0].x;
+				handY = Screen.height * 0.08f;
 				line1 = pointA1 [0].y;
 				line2 = pointB1 [2].y;
 				line4 = pointA1 [3].x;
@@ -310,12 +310,12 @@ public class Tutorial : MonoBehaviour
 
 				vertex_bool = new bool[rect11.Length];
 
-				// hand2 is assigned again below, so the hand actually starts at vertex 3's x.
-				hand2 = rect11 [0].x;
+				// handX is assigned again below, so the hand actually starts at vertex 3's x.
+				handX = rect11 [0].x;
 				line1 = pointB1 [0].x;
 				line2 = pointB1 [2].y;
-				hand1 = Screen.height * 0.39f;
-				hand2 = rect11 [3].x;
+				handY = Screen.height * 0.39f;
+				handX = rect11 [3].x;
 				line3 = pointA1 [0].x;
 				line4 = pointA1 [1].x;
 		}
@@ -338,9 +338,9 @@ public class Tutorial : MonoBehaviour
 				} else if (submodeindex == 4) {
 						dot_dot ();
 				} else if (submodeindex == 5) {
-						doubletro ();
+						doubletrouble ();
 				} else if (submodeindex == 6) {
-						doubletro ();
+						doubletrouble ();
 				}
 		}
 
@@ -381,7 +381,7 @@ public class Tutorial : MonoBehaviour
 				// The hand is hidden once the demo completes, so that the "well done" panel
 				// replaces it.
 				if (tutstart && !tutcomplete) {
-						GUI.DrawTexture (new Rect (hand2, hand1, Screen.width * hand.width / 480f, Screen.height * hand.height / 800f), hand);
+						GUI.DrawTexture (new Rect (handX, handY, Screen.width * hand.width / 480f, Screen.height * hand.height / 800f), hand);
 				}
 		
 				if (!tutstart) {
@@ -694,23 +694,23 @@ public class Tutorial : MonoBehaviour
 		/// MainScene, which stays set across the scene load. Modes 5 and 6 return to the main scene
 		/// instead.
 		/// </summary>
-		private void LoadLevelWise (int b)
+		private void LoadLevelWise (int mode)
 		{
-				if (b == 1) {
+				if (mode == 1) {
 						MainScene.level1 = 1;
 						Application.LoadLevel ("level1");
-				} else if (b == 2) {
+				} else if (mode == 2) {
 						MainScene.level2 = 1;
 						Application.LoadLevel ("warmup_timer");
-				} else if (b == 3) {
+				} else if (mode == 3) {
 						MainScene.level3 = 1;
 						Application.LoadLevel ("playdtd");
-				} else if (b == 4) {
+				} else if (mode == 4) {
 						MainScene.level4 = 1;
 						Application.LoadLevel ("deadlydots");
-				} else if (b == 5) {
+				} else if (mode == 5) {
 						Application.LoadLevel ("MainScene");
-				} else if (b == 6) {
+				} else if (mode == 6) {
 						Application.LoadLevel ("MainScene");
 				}
 		}
@@ -735,7 +735,7 @@ public class Tutorial : MonoBehaviour
 				// The centre vertex has no line of its own to watch. It lights when the hand's y
 				// passes through the band between 25% and 33% of the screen height during the
 				// diagonal stroke. At 800 px high that band is 200 to 264.
-				if (hand1 < Screen.height * 0.33f && hand1 > Screen.height * 0.25f) {	
+				if (handY < Screen.height * 0.33f && handY > Screen.height * 0.25f) {	
 						if (vertex_bool [3]) {
 								vertex_bool [2] = true;
 						}
@@ -752,24 +752,24 @@ public class Tutorial : MonoBehaviour
 						tutcomplete = true;
 				}
 				if (!vertex_bool [3]) {
-						hand1 = Mathf.MoveTowards (hand1, Screen.height * 0.48f, speed3 * Time.deltaTime);
+						handY = Mathf.MoveTowards (handY, Screen.height * 0.48f, speed3 * Time.deltaTime);
 						line1 = Mathf.MoveTowards (line1, pointB1 [4].y, speed3 * Time.deltaTime);
 				}
 				if (vertex_bool [3] && !vertex_bool [1]) {
 						line2 = Mathf.MoveTowards (line2, pointA1 [1].y, speed1 * Time.deltaTime);
 						line3 = Mathf.MoveTowards (line3, pointA1 [1].x, speed2 * Time.deltaTime);
-						hand1 = Mathf.MoveTowards (hand1, Screen.height * 0.15f, speed1 * Time.deltaTime);
-						hand2 = Mathf.MoveTowards (hand2, rect11 [1].x, speed2 * Time.deltaTime);
+						handY = Mathf.MoveTowards (handY, Screen.height * 0.15f, speed1 * Time.deltaTime);
+						handX = Mathf.MoveTowards (handX, rect11 [1].x, speed2 * Time.deltaTime);
 				}
 				if (vertex_bool [1] && !vertex_bool [4]) {
 						line4 = Mathf.MoveTowards (line4, pointB1 [5].y, speed3 * Time.deltaTime);
-						hand1 = Mathf.MoveTowards (hand1, Screen.height * 0.48f, speed3 * Time.deltaTime);
+						handY = Mathf.MoveTowards (handY, Screen.height * 0.48f, speed3 * Time.deltaTime);
 				}
 				if (vertex_bool [4]) {
 						line5 = Mathf.MoveTowards (line5, pointA1 [0].y, speed1 * Time.deltaTime);
 						line6 = Mathf.MoveTowards (line6, pointA1 [0].x, speed2 * Time.deltaTime);
-						hand1 = Mathf.MoveTowards (hand1, Screen.height * 0.15f, speed1 * Time.deltaTime);
-						hand2 = Mathf.MoveTowards (hand2, rect11 [0].x, speed2 * Time.deltaTime);
+						handY = Mathf.MoveTowards (handY, Screen.height * 0.15f, speed1 * Time.deltaTime);
+						handX = Mathf.MoveTowards (handX, rect11 [0].x, speed2 * Time.deltaTime);
 				}
 		}
 
@@ -802,22 +802,22 @@ public class Tutorial : MonoBehaviour
 				// Each phase moves only while its end flag is unset. Once the flag is set, the
 				// next phase's condition takes over.
 				if (!vertex_bool [2]) {
-						hand1 = Mathf.MoveTowards (hand1, Screen.height * 0.4f, speed3 * Time.deltaTime);
+						handY = Mathf.MoveTowards (handY, Screen.height * 0.4f, speed3 * Time.deltaTime);
 						line1 = Mathf.MoveTowards (line1, pointB1 [2].y, speed3 * Time.deltaTime);
 				}
 		
 				if (vertex_bool [2] && !vertex_bool [3]) {
-						hand2 = Mathf.MoveTowards (hand2, rect11 [3].x, speed3 * Time.deltaTime);
+						handX = Mathf.MoveTowards (handX, rect11 [3].x, speed3 * Time.deltaTime);
 						line4 = Mathf.MoveTowards (line4, pointB1 [3].x, speed3 * Time.deltaTime);
 				}
 		
 				if (vertex_bool [3]) {
-						hand1 = Mathf.MoveTowards (hand1, Screen.height * 0.07f, speed3 * Time.deltaTime);
+						handY = Mathf.MoveTowards (handY, Screen.height * 0.07f, speed3 * Time.deltaTime);
 						line2 = Mathf.MoveTowards (line2, pointA1 [2].y, speed3 * Time.deltaTime);
 				}
 		
 				if (vertex_bool [1]) {
-						hand2 = Mathf.MoveTowards (hand2, rect11 [0].x, speed3 * Time.deltaTime);
+						handX = Mathf.MoveTowards (handX, rect11 [0].x, speed3 * Time.deltaTime);
 						line3 = Mathf.MoveTowards (line3, pointA1 [1].x, speed3 * Time.deltaTime);
 				}
 		}
@@ -827,7 +827,7 @@ public class Tutorial : MonoBehaviour
 		/// the first frame. The hand then climbs to vertex 1, goes left to vertex 0, then right to
 		/// vertex 2. Reaching vertex 2 completes the demo.
 		/// </summary>
-		private void doubletro ()
+		private void doubletrouble ()
 		{
 				if (line2.Equals (pointB1 [2].y)) {
 						vertex_bool [3] = true;
@@ -848,16 +848,16 @@ public class Tutorial : MonoBehaviour
 				// Moves the hand and stroke up from vertex 3 to vertex 1.
 				if (!vertex_bool [1]) {
 						line2 = Mathf.MoveTowards (line2, pointA1 [2].y, speed3 * Time.deltaTime);
-						hand1 = Mathf.MoveTowards (hand1, Screen.height * 0.05f, speed3 * Time.deltaTime);
+						handY = Mathf.MoveTowards (handY, Screen.height * 0.05f, speed3 * Time.deltaTime);
 				}
 		
 				if (vertex_bool [1] && !vertex_bool [0]) {
-						hand2 = Mathf.MoveTowards (hand2, rect11 [0].x, speed3 * Time.deltaTime);
+						handX = Mathf.MoveTowards (handX, rect11 [0].x, speed3 * Time.deltaTime);
 						line1 = Mathf.MoveTowards (line1, pointA1 [0].x, speed3 * Time.deltaTime);
 				}
 		
 				if (vertex_bool [0] && !vertex_bool [2]) {
-						hand2 = Mathf.MoveTowards (hand2, rect11 [2].x, speed3 * Time.deltaTime);
+						handX = Mathf.MoveTowards (handX, rect11 [2].x, speed3 * Time.deltaTime);
 						line3 = Mathf.MoveTowards (line3, pointB1 [1].x, speed3 * Time.deltaTime);
 				}
 		}

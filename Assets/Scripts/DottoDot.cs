@@ -36,11 +36,11 @@ public class DottoDot : MonoBehaviour
 	public bool MouseUp;
 	public Texture2D replay;
 	public Texture2D well_done;
-	int tempVertex;
+	int currentVertex;
 	bool[] vertex_bool;
 	bool[] line_bool;
 	public static bool isReplay;
-	Vector2 start, end, move, temp;
+	Vector2 start, end, move, currentPoint;
 	public bool GameComplete;
 	public bool LevelCom;
 	float vertexWidth, vertexHeight;
@@ -72,7 +72,7 @@ public class DottoDot : MonoBehaviour
 	/// Per-level flags indexed by level-1, for levels 1..100. A 1 means the level has already been
 	/// counted as cleared, so its attempt counter stops growing.
 	/// </summary>
-	int[] attempt;
+	int[] clearedOnce;
     public AudioClip click;
 	public AudioClip win;
 	public AudioClip lose;
@@ -90,13 +90,13 @@ public class DottoDot : MonoBehaviour
 	/// and later hints on that level cost nothing.
 	/// </summary>
 	int[] dontusehintagain1;
-	int kill;
+	int hintStep;
 	/// <summary>
 	/// Order in which edges are revealed by the hint animation. Each entry is an index into pointA1
 	/// and pointB1.
 	/// </summary>
-	int[] index1;
-	bool hintvalue;
+	int[] hintPath;
+	bool hintPlaying;
 	bool waitline;
     bool[] hint_bool;
 	float hinty;
@@ -104,7 +104,7 @@ public class DottoDot : MonoBehaviour
 	public Texture info;
 	public Texture hint;
 	int PIDtimer;
-	int[] unlockarray2;
+	int[] attempts;
 	int[] unlockarray;
 	bool fulladslevel;
 	public Texture UnlockPrompt;
@@ -119,7 +119,7 @@ public class DottoDot : MonoBehaviour
 	int MorePromptshowOnce;
 	AllPrompts obj_Allprompt;
 	int label;
-	bool gotonext;
+	bool nextLocked;
 	
 	Rect main_menurect;
     /// <summary>
@@ -142,16 +142,16 @@ public class DottoDot : MonoBehaviour
 		}
 		h1 = new help();
 		dtd = new playdtd();
-		attempt = new int[100];
+		clearedOnce = new int[100];
 		// Seeds the stored array with 100 zeros on first run, so later lookups by level-1 always
 		// find an entry.
 		if(!PlayerPrefs.HasKey("LEVEL2_DONT"))
 		{
-			PlayerPrefsX.SetIntArray("LEVEL2_DONT",attempt);
+			PlayerPrefsX.SetIntArray("LEVEL2_DONT",clearedOnce);
 		}
 		else
 		{
-			attempt = PlayerPrefsX.GetIntArray("LEVEL2_DONT");
+			clearedOnce = PlayerPrefsX.GetIntArray("LEVEL2_DONT");
 		}
 		if(PlayerPrefs.HasKey("LEVEL2"))
 		{
@@ -159,7 +159,7 @@ public class DottoDot : MonoBehaviour
 		}
 		if(PlayerPrefs.HasKey("LEVEL2ATMPT"))
 		{
-			unlockarray2 = PlayerPrefsX.GetIntArray("LEVEL2ATMPT");
+			attempts = PlayerPrefsX.GetIntArray("LEVEL2ATMPT");
 		}
 		if(PlayerPrefs.HasKey("productId2"))
 		{
@@ -224,9 +224,9 @@ public class DottoDot : MonoBehaviour
 		// gives 45 x 48.
 		vertexWidth = (Screen.width*30/480f);
 		vertexHeight = (Screen.height*30/800f);
-		index1 = dtd.hintPath;
+		hintPath = dtd.hintPath;
 		hint_bool = new bool[dtd.pointA1.Length];
-		index1 = dtd.hintPath;
+		hintPath = dtd.hintPath;
 	}
 	/// <summary>
 	/// Chooses fonts, line thickness and label positions for the hint/info panel by screen width.
@@ -281,13 +281,13 @@ public class DottoDot : MonoBehaviour
 	
 	/// <summary>
 	/// Drives the hint animation. While waitline is true, OnGUI returns early. After one second
-	/// another hint edge becomes eligible because kill advances.
+	/// another hint edge becomes eligible because hintStep advances.
 	/// </summary>
 	IEnumerator waitforsecond()
 	{
 		yield return new WaitForSeconds(1);
 		waitline = false;
-		kill ++;
+		hintStep ++;
 	}
 	
 	/// <summary>
@@ -313,19 +313,19 @@ public class DottoDot : MonoBehaviour
 		{
 			CheckUnlockCondition();
 		}
-		if(attempt[MainScene.level3-1] == 0)
+		if(clearedOnce[MainScene.level3-1] == 0)
 		{
-			attempt[MainScene.level3-1] = 1;
-			PlayerPrefsX.SetIntArray("LEVEL2_DONT",attempt);
-			unlockarray2[MainScene.level3-1] = unlockarray2[MainScene.level3-1]+1;
-			PlayerPrefsX.SetIntArray("LEVEL2ATMPT",unlockarray2);
+			clearedOnce[MainScene.level3-1] = 1;
+			PlayerPrefsX.SetIntArray("LEVEL2_DONT",clearedOnce);
+			attempts[MainScene.level3-1] = attempts[MainScene.level3-1]+1;
+			PlayerPrefsX.SetIntArray("LEVEL2ATMPT",attempts);
 		}
 		return true;
 	}
 	/// <summary>
 	/// Writes the unlock state of the next level, stored at index level3, which is the 0-based slot
 	/// of level3+1. Without the purchase (PID2 &lt; 1), clearing level 20 stores 1 and sets
-	/// gotonext so the unlock prompt appears instead of the next-level button. Any level below 20
+	/// nextLocked so the unlock prompt appears instead of the next-level button. Any level below 20
 	/// stores 0. With the purchase, every level below 100 stores 0.
 	/// </summary>
 	void CheckUnlockCondition()
@@ -338,13 +338,13 @@ public class DottoDot : MonoBehaviour
 				{
 					unlockarray[MainScene.level3] = 1;
 					PlayerPrefsX.SetIntArray("LEVEL2",unlockarray);
-					gotonext = true;
+					nextLocked = true;
 				}
 				else
 				{
 					unlockarray[MainScene.level3] = 0;
 					PlayerPrefsX.SetIntArray("LEVEL2",unlockarray);
-					gotonext = false;
+					nextLocked = false;
 				}
 			}
 		}
@@ -354,7 +354,7 @@ public class DottoDot : MonoBehaviour
 			{
 				unlockarray[MainScene.level3] = 0;
 				PlayerPrefsX.SetIntArray("LEVEL2",unlockarray);
-				gotonext = false;
+				nextLocked = false;
 			}
 		}
 	}
@@ -408,13 +408,13 @@ public class DottoDot : MonoBehaviour
 		GUI.skin = custom1;
 		GUI.DrawTexture (new Rect((0),(0),(Screen.width*background.width/480f),(Screen.height*background.height/800f)),background);
 		GUI.DrawTexture (new Rect(Screen.width*0.002f,Screen.height*0.1f,Screen.width*bg1.width/480f,Screen.height*bg1.height*1.09f/800),bg1);
-		// Hint animation: on each tick, one more edge from index1 is marked. All marked edges are
+		// Hint animation: on each tick, one more edge from hintPath is marked. All marked edges are
 		// drawn in blue and every dot is shown as visited.
-		if(hintvalue)
+		if(hintPlaying)
 		{
-			// kill counts revealed edges and is only valid as an index into index1 while it is
+			// hintStep counts revealed edges and is only valid as an index into hintPath while it is
 			// below pointA1.Length. After that, only the dots are drawn.
-			if(kill >= 0 && kill < pointA1.Length)
+			if(hintStep >= 0 && hintStep < pointA1.Length)
 			{
 				if(!waitline)
 				{
@@ -422,7 +422,7 @@ public class DottoDot : MonoBehaviour
 					StartCoroutine("waitforsecond");
 					for(int i =0; i<pointA1.Length;i++)
 					{
-						if(i == index1[kill])
+						if(i == hintPath[hintStep])
 						{
 							hint_bool[i] = true;
 						}
@@ -442,14 +442,14 @@ public class DottoDot : MonoBehaviour
 			}
 		}
 		// During the one-second hint step, nothing else is drawn or handled. Once the wait ends,
-		// hintvalue is cleared here, so the animation shows a single step per button press.
+		// hintPlaying is cleared here, so the animation shows a single step per button press.
 		if(waitline)
 		{
 			return;
 		}
 		else
 		{
-			hintvalue = false;
+			hintPlaying = false;
 		}
 		for(int i =0; i<pointA1.Length;i++)
 		{
@@ -472,7 +472,7 @@ public class DottoDot : MonoBehaviour
 					{
 						Handheld.Vibrate();
 					}
-					tempVertex = i;
+					currentVertex = i;
 					vertex_bool[i] = true;
 					isEndPoint = true;
 					isReplay = true;
@@ -480,7 +480,7 @@ public class DottoDot : MonoBehaviour
 					// the pointA1/pointB1 coordinates exactly, because edges are matched with ==
 					// below.
 					start.x = rect11[i].x+dtd.vertexWidth; start.y = rect11[i].y+dtd.vertexHeight;	
-					temp.x = rect11[i].x+dtd.vertexWidth; temp.y = rect11[i].y+dtd.vertexHeight;
+					currentPoint.x = rect11[i].x+dtd.vertexWidth; currentPoint.y = rect11[i].y+dtd.vertexHeight;
 				}
 			}
 		}
@@ -493,12 +493,12 @@ public class DottoDot : MonoBehaviour
 			{
 				if((tx >= rect11[i].x - vertexWidth/2) && (tx <= rect11[i].x + vertexWidth + vertexWidth/2)&& (ty >= rect11[i].y - vertexHeight - vertexHeight/2) && (ty <= rect11[i].y + vertexHeight + vertexHeight/2))
 				{
-					if(AvailablePath[tempVertex,i] == 1)
+					if(AvailablePath[currentVertex,i] == 1)
 					{
 						// Both directions are cleared so the edge cannot be traced again from
 						// either end.
-						AvailablePath[tempVertex,i] = 0;
-						AvailablePath[i,tempVertex] = 0;
+						AvailablePath[currentVertex,i] = 0;
+						AvailablePath[i,currentVertex] = 0;
 						audio.PlayOneShot (click);
 						if(vib == 1)
 						{
@@ -506,9 +506,9 @@ public class DottoDot : MonoBehaviour
 						}
 						vertex_bool[i] = true;
 						isReplay = true;
-						temp.x = end.x = rect11[i].x+dtd.vertexWidth; temp.y = end.y = rect11[i].y+dtd.vertexHeight;
-						start.x = rect11[tempVertex].x+dtd.vertexWidth; start.y = rect11[tempVertex].y+dtd.vertexHeight;
-						tempVertex = i;
+						currentPoint.x = end.x = rect11[i].x+dtd.vertexWidth; currentPoint.y = end.y = rect11[i].y+dtd.vertexHeight;
+						start.x = rect11[currentVertex].x+dtd.vertexWidth; start.y = rect11[currentVertex].y+dtd.vertexHeight;
+						currentVertex = i;
 						// levelCompleted also persists progress. Level 100 sets isButton3 to use
 						// the simpler end dialog without a next-level button.
 						if(levelCompleted())
@@ -541,7 +541,7 @@ public class DottoDot : MonoBehaviour
 				{
 					move.x = tx; move.y = ty;
 					if(!GameComplete)
-						h1.DrawLine(temp,move,Color.blue,thickness);
+						h1.DrawLine(currentPoint,move,Color.blue,thickness);
 					for(int k =0;k<pointA1.Length;k++)
 					{
 						if((start.x == pointA1[k].x && start.y == pointA1[k].y && end.x == pointB1[k].x && end.y == pointB1[k].y) || (start.x == pointB1[k].x && start.y == pointB1[k].y && end.x == pointA1[k].x && end.y == pointA1[k].y))
@@ -599,14 +599,14 @@ public class DottoDot : MonoBehaviour
 				{
 					ishint = false;
 					Usehint();
-					hintvalue = true;
+					hintPlaying = true;
 				}
 			}
 			else if(savehint>0 && savehint < 1000)
 			{
 				ishint = false;
 				Usehint();
-				hintvalue = true;
+				hintPlaying = true;
 				// A hint is charged only once per level. The count is saved both to prefs and to
 				// the hint file (slot 10).
 				if(dontusehintagain1[MainScene.level3-1] == 0)
@@ -622,7 +622,7 @@ public class DottoDot : MonoBehaviour
 			{
 				ishint = false;
 				Usehint();
-				hintvalue = true;
+				hintPlaying = true;
 			}
 		}
 		if(GUI.Button(new Rect((Screen.width*0.78f),(Screen.height*0.82f),(Screen.width*info.width/480f),(Screen.height*info.height/800f)),string.Empty, custom1.customStyles[31]))
@@ -663,10 +663,10 @@ public class DottoDot : MonoBehaviour
 				if(isReplay)
 				{
 					getReplayDialog();
-					if(attempt[MainScene.level3-1] == 0)
+					if(clearedOnce[MainScene.level3-1] == 0)
 					{
-						unlockarray2[MainScene.level3-1] = unlockarray2[MainScene.level3-1]+1;
-						PlayerPrefsX.SetIntArray("LEVEL2ATMPT",unlockarray2);
+						attempts[MainScene.level3-1] = attempts[MainScene.level3-1]+1;
+						PlayerPrefsX.SetIntArray("LEVEL2ATMPT",attempts);
 					}
 				}
 			}
@@ -738,9 +738,9 @@ public class DottoDot : MonoBehaviour
 				GUI.enabled = true;
 			}
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),trans_bg);
-			// gotonext swaps the well-done art and the next-level button for the unlock prompt and
+			// nextLocked swaps the well-done art and the next-level button for the unlock prompt and
 			// a button to the purchase screen.
-			if(!gotonext)
+			if(!nextLocked)
 			{
 				GUI.DrawTexture( new Rect((Screen.width*0.02f),(Screen.height*0.18f),(Screen.width*well_done.width/480f),(Screen.height*well_done.height/800f)),well_done);
 			}
@@ -779,7 +779,7 @@ public class DottoDot : MonoBehaviour
 			
 			Matrix4x4 backup14 = GUI.matrix;
 			GUIUtility.RotateAroundPivot(-15.0f, new Vector2(((Screen.width*0.72f)+((Screen.width*go_for_next.width/480f)*0.5f)), ((Screen.height*0.46f)+((Screen.height*go_for_next.height/800f)*0.5f))));
-			if(!gotonext && GUI.Button(new Rect((Screen.width*0.72f),(Screen.height*0.46f),(Screen.width*go_for_next.width/480f),(Screen.height*go_for_next.height/800f)),string.Empty,custom1.customStyles[5]))
+			if(!nextLocked && GUI.Button(new Rect((Screen.width*0.72f),(Screen.height*0.46f),(Screen.width*go_for_next.width/480f),(Screen.height*go_for_next.height/800f)),string.Empty,custom1.customStyles[5]))
 			{
 				audio.Stop ();
 				JalvonixEngineData.temp_FullAds_Level++;
@@ -802,7 +802,7 @@ public class DottoDot : MonoBehaviour
 				fetchLevelData();
 				System.GC.Collect();
 			}
-			else if(gotonext &&GUI.Button(new Rect((Screen.width*0.72f),(Screen.height*0.46f),(Screen.width*UnlockButton.width/480f),(Screen.height*UnlockButton.height/800f)),string.Empty,custom1.customStyles[36]))
+			else if(nextLocked &&GUI.Button(new Rect((Screen.width*0.72f),(Screen.height*0.46f),(Screen.width*UnlockButton.width/480f),(Screen.height*UnlockButton.height/800f)),string.Empty,custom1.customStyles[36]))
 			{
 				audio.Stop ();
 				if(vib == 1)
@@ -1017,10 +1017,10 @@ public class DottoDot : MonoBehaviour
 		isEndPoint = false;
 		ishint = false;
 		isinfo = false;
-		tempVertex = 0;
+		currentVertex = 0;
 		tx = -100.0f; ty = -100.0f;
 		MouseUp = false;
-		temp.x = -100.0f; temp.y = -100.0f;
+		currentPoint.x = -100.0f; currentPoint.y = -100.0f;
 		start.x = -100.0f; start.y = -100.0f;
 		move.x = -100.0f; move.y = -100.0f;
 		end.x = -100.0f; end.y = -100.0f;
@@ -1043,20 +1043,20 @@ public class DottoDot : MonoBehaviour
 		isButton2 = false;
 		isReplay = false;
 		isEndPoint = false;
-		tempVertex = 0;
+		currentVertex = 0;
 		tx = -100.0f; ty = -100.0f;
 		MouseUp = false;
-		temp.x = -100.0f; temp.y = -100.0f;
+		currentPoint.x = -100.0f; currentPoint.y = -100.0f;
 		start.x = -100.0f; start.y = -100.0f;
 		move.x = -100.0f; move.y = -100.0f;
 		end.x = -100.0f; end.y = -100.0f;
 		isButton = true;
 		isButton3 = false;
-		kill = 0;
-		hintvalue = false;
+		hintStep = 0;
+		hintPlaying = false;
 	}
 	/// <summary>
-	/// Restarts the hint animation from the first edge in index1.
+	/// Restarts the hint animation from the first edge in hintPath.
 	/// </summary>
 	void Usehint()
 	{
@@ -1064,8 +1064,8 @@ public class DottoDot : MonoBehaviour
 		{
 			 hint_bool[i] = false;
 		}
-		kill = 0;
-		hintvalue = true;
+		hintStep = 0;
+		hintPlaying = true;
 	}
 	void getReplayDialog ()
 	{

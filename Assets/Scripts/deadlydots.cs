@@ -33,10 +33,10 @@ public class deadlydots : MonoBehaviour {
 	public bool MouseUp;
 	public Texture2D replay;
 	public Texture2D well_done;
-	private int tempVertex;
+	private int currentVertex;
 	private bool[] vertex_bool,line_bool;
 	public static bool isReplay;
-	private Vector2 start,end,move,temp;
+	private Vector2 start,end,move,currentPoint;
 	public bool GameComplete;
 	public bool LevelCom;
 	private float vertexWidth,vertexHeight;
@@ -44,12 +44,12 @@ public class deadlydots : MonoBehaviour {
 	private bool accessValue;
 	private Rect reference;
 	private int timer=30;
-	private bool timebool;
+	private bool countdownPending;
 	public Texture summary;
 	public Texture[] stop_timer_ul,hints_left_ul;
 	private int counter4;
 	public GUIStyle guistyle;
-	private int[] attempt;
+	private int[] clearedOnce;
 	//Audio
 	public AudioClip click, win, lose;
 	private int vib;
@@ -61,17 +61,17 @@ public class deadlydots : MonoBehaviour {
 	public GUISkin custom3;
 	private Font myfont2;
 	private int PID2;
-	private bool gotonext;
+	private bool nextLocked;
 	private int savehint;
 	private int[] dontusehintagain1;
-	private int kill;
-	private int[] index1;
-	private bool hintvalue;
+	private int hintStep;
+	private int[] hintPath;
+	private bool hintPlaying;
 	private bool waitline;
 	private bool[] hint_bool;
-	private bool timebool2;
-	private bool changetimer;
-	private int changeindex;
+	private bool timerFrozen;
+	private bool canFreezeTimer;
+	private int timerFrame;
 	private int PIDtimer;
 	private int[] dontusetimeragain1;
 	public Texture info,hint;
@@ -79,7 +79,7 @@ public class deadlydots : MonoBehaviour {
 	public Texture unlock;
 	private bool ishint;
 
-	private int[] unlockarray2;
+	private int[] attempts;
 	private int[] unlockarray;
 	private bool fulladslevel;
 	
@@ -118,14 +118,14 @@ public class deadlydots : MonoBehaviour {
 			h1 = new help();	
 			dtd = new playdtd();
 			
-			attempt = new int[100];
+			clearedOnce = new int[100];
 			if (!PlayerPrefs.HasKey("LEVEL4_DONT")) 
 			{
-				PlayerPrefsX.SetIntArray("LEVEL4_DONT", attempt);
+				PlayerPrefsX.SetIntArray("LEVEL4_DONT", clearedOnce);
 			} 
 			else 
 			{
-				attempt = PlayerPrefsX.GetIntArray("LEVEL4_DONT");
+				clearedOnce = PlayerPrefsX.GetIntArray("LEVEL4_DONT");
 			}
 			
 			
@@ -138,7 +138,7 @@ public class deadlydots : MonoBehaviour {
 			if(PlayerPrefs.HasKey("LEVEL4ATMPT"))
 			{
 				
-				unlockarray2=PlayerPrefsX.GetIntArray("LEVEL4ATMPT");
+				attempts=PlayerPrefsX.GetIntArray("LEVEL4ATMPT");
 			}
 			
 			if(PlayerPrefs.HasKey("productId2")) //If purchase exist, then set product id = 1
@@ -163,7 +163,7 @@ public class deadlydots : MonoBehaviour {
 			}	
 			
 			// PIDtimer is the number of timer freezes left; 1000 marks the unlimited purchase.
-			// changeindex picks the timer_bg frame: 0 means no freeze button, 2 means running, 1
+			// timerFrame picks the timer_bg frame: 0 means no freeze button, 2 means running, 1
 			// means frozen.
 			if(PIDtimer>=0) 	
 			{
@@ -176,13 +176,13 @@ public class deadlydots : MonoBehaviour {
 				{
 					dontusetimeragain1=PlayerPrefsX.GetIntArray("dontusetimeragain2");
 				}
-				changetimer=true;
-				changeindex=2;
+				canFreezeTimer=true;
+				timerFrame=2;
 			}
 			else
 			{
-				changetimer=false;
-				changeindex=0;
+				canFreezeTimer=false;
+				timerFrame=0;
 			}
 			if(PIDtimer==0 && PlayerPrefs.HasKey("dontusetimeragain2"))
 			{
@@ -190,11 +190,11 @@ public class deadlydots : MonoBehaviour {
 				// are left, the freeze button stays active only on a level where one was already
 				// spent.
 				if(dontusetimeragain1[MainScene.level4-1]==1)
-				{changetimer=true;
-				changeindex=2;}
+				{canFreezeTimer=true;
+				timerFrame=2;}
 				else
-				{changetimer=false;
-				changeindex=0;}
+				{canFreezeTimer=false;
+				timerFrame=0;}
 			}
 			
 		
@@ -223,7 +223,7 @@ public class deadlydots : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(1);
 		waitline=false;
-		kill++;
+		hintStep++;
 	}
 	
 	
@@ -250,7 +250,7 @@ public class deadlydots : MonoBehaviour {
 		vertexWidth = Screen.width*30/480f; vertexHeight = Screen.height*30/800f;
 		timer=dtd.timer;
 		
-		hint_bool=new bool[dtd.pointA1.Length]; index1=dtd.hintPath;
+		hint_bool=new bool[dtd.pointA1.Length]; hintPath=dtd.hintPath;
 	}
 	
 	//check for resolution for changing font and rect area position
@@ -301,13 +301,13 @@ public class deadlydots : MonoBehaviour {
 	//Determines touches for level
 	void Update () 
 	{
-		// timebool keeps only one wait coroutine running at a time, so the timer drops at most
-		// once per second. timebool2 (timer frozen) stops the countdown altogether.
-		if(!timebool2)
+		// countdownPending keeps only one wait coroutine running at a time, so the timer drops at most
+		// once per second. timerFrozen stops the countdown altogether.
+		if(!timerFrozen)
 		{
-			if(!timebool && isButton && !GameComplete && !isButton2 && !ishint && !isinfo && !hintvalue)
+			if(!countdownPending && isButton && !GameComplete && !isButton2 && !ishint && !isinfo && !hintPlaying)
 			{
-				timebool=true;
+				countdownPending=true;
 				if(timer>0)
 				{
 					StartCoroutine("wait");
@@ -334,12 +334,12 @@ public class deadlydots : MonoBehaviour {
 	//wait for 1 seconds and decrease timer
 	IEnumerator wait()
 	{
-		// The second is skipped if a hint or the info overlay opened during the wait. timebool is
+		// The second is skipped if a hint or the info overlay opened during the wait. countdownPending is
 		// reset either way, so Update schedules the next tick.
 		yield return new WaitForSeconds(1);
-		timebool=false;
-		if(timer>0&& !ishint&& !isinfo&& !hintvalue){timer-=1;
-			timebool=false;
+		countdownPending=false;
+		if(timer>0&& !ishint&& !isinfo&& !hintPlaying){timer-=1;
+			countdownPending=false;
 		}
 	}
 	
@@ -362,14 +362,14 @@ public class deadlydots : MonoBehaviour {
 		{
 		CheckUnlockCondition();
 		}
-		// attempt[] flags a level as cleared once. LEVEL4ATMPT is only bumped on the first clear,
+		// clearedOnce[] flags a level as cleared once. LEVEL4ATMPT is only bumped on the first clear,
 		// so replays of a beaten level don't change it.
-		if(attempt[MainScene.level4-1] == 0){
-			attempt[MainScene.level4-1] = 1;
-			PlayerPrefsX.SetIntArray("LEVEL4_DONT",attempt);
+		if(clearedOnce[MainScene.level4-1] == 0){
+			clearedOnce[MainScene.level4-1] = 1;
+			PlayerPrefsX.SetIntArray("LEVEL4_DONT",clearedOnce);
 			
-			unlockarray2[MainScene.level4-1]=unlockarray2[MainScene.level4-1]+1;
-			PlayerPrefsX.SetIntArray("LEVEL4ATMPT",unlockarray2);
+			attempts[MainScene.level4-1]=attempts[MainScene.level4-1]+1;
+			PlayerPrefsX.SetIntArray("LEVEL4ATMPT",attempts);
 		}
 		return true;
 	}
@@ -385,13 +385,13 @@ public class deadlydots : MonoBehaviour {
 		   {
 			 if(MainScene.level4==5)
 			   {
-				gotonext=true;
+				nextLocked=true;
 				unlockarray[MainScene.level4]=1;
 				PlayerPrefsX.SetIntArray("LEVEL4",unlockarray);
 	 	        }
 			else
 			  {
-				gotonext=false;
+				nextLocked=false;
 				unlockarray[MainScene.level4]=0;
 				PlayerPrefsX.SetIntArray("LEVEL4",unlockarray);
 			  }  
@@ -402,7 +402,7 @@ public class deadlydots : MonoBehaviour {
 		{
 		 if(MainScene.level4<100)
 		   {
-				gotonext=false;
+				nextLocked=false;
 				unlockarray[MainScene.level4]=0;
 				PlayerPrefsX.SetIntArray("LEVEL4",unlockarray);
 			}		
@@ -448,11 +448,11 @@ public class deadlydots : MonoBehaviour {
 	GUI.DrawTexture(new Rect(0,0,Screen.width*background.width/480f,Screen.height*background.height/800f),background);
 	GUI.DrawTexture(new Rect(Screen.width*0.002f,Screen.height*0.08f,Screen.width*bg1.width/480f,Screen.height*bg1.height*1.09f/800f),bg1);
 
-	// The hint reveals one more hint edge (index1[kill]) per second, through waitforsecond, until
-	// kill passes the edge count.
-	if(hintvalue)//draw hint line its 100 millseconds
+	// The hint reveals one more hint edge (hintPath[hintStep]) per second, through waitforsecond, until
+	// hintStep passes the edge count.
+	if(hintPlaying)//draw hint line its 100 millseconds
 	   {		
-		 if(kill<pointA1.Length && kill>=0)
+		 if(hintStep<pointA1.Length && hintStep>=0)
 		    {		
 				if(!waitline)
 				   {
@@ -460,7 +460,7 @@ public class deadlydots : MonoBehaviour {
 					StartCoroutine("waitforsecond");
 					for(int i=0;i<pointA1.Length;i++)
 					   {
-						if(i==index1[kill])
+						if(i==hintPath[hintStep])
 	           				{hint_bool[i]=true;}
 					    }						   
 				   }
@@ -485,12 +485,12 @@ public class deadlydots : MonoBehaviour {
 	   }
 	else
 	   {
-		hintvalue=false;
+		hintPlaying=false;
 	   }
 
 	GUI.skin=custom1;
-	GUI.DrawTexture(new Rect(Screen.width*0.8f,Screen.height*0.12f,Screen.width*timer_bg[0].width/480f,Screen.height*timer_bg[0].height/800f),timer_bg[changeindex]);
-	if(changetimer)
+	GUI.DrawTexture(new Rect(Screen.width*0.8f,Screen.height*0.12f,Screen.width*timer_bg[0].width/480f,Screen.height*timer_bg[0].height/800f),timer_bg[timerFrame]);
+	if(canFreezeTimer)
 	   {
 		if(GUI.Button(new Rect(Screen.width*0.8f,Screen.height*0.12f,Screen.width*timer_bg[0].width/480f,Screen.height*timer_bg[0].height/800f), string.Empty) && isButton) 
 			{				
@@ -500,8 +500,8 @@ public class deadlydots : MonoBehaviour {
 					{					
 					// Each branch returns right after toggling. This ends the GUI pass early, so
 					// the rest of the screen skips drawing for that event.
-					if(changeindex==1){timebool2=false;changeindex=2;return;}
-					else if(changeindex==2){timebool2=true;changeindex=1;return;}
+					if(timerFrame==1){timerFrozen=false;timerFrame=2;return;}
+					else if(timerFrame==2){timerFrozen=true;timerFrame=1;return;}
 					}			   
 			   }
 			else if(PIDtimer>0 && PIDtimer<1000)
@@ -516,20 +516,20 @@ public class deadlydots : MonoBehaviour {
 					PlayerPrefs.SetInt("counttimer",PIDtimer);
 					savestate(PIDtimer.ToString(),11);
 					}
-				if(changeindex==1){timebool2=false;changeindex=2;return;}
-				else if(changeindex==2){timebool2=true;changeindex=1;return;}				
+				if(timerFrame==1){timerFrozen=false;timerFrame=2;return;}
+				else if(timerFrame==2){timerFrozen=true;timerFrame=1;return;}				
 			   }
 			else if(PIDtimer==1000)
 			   {
-				if(changeindex==1){timebool2=false;changeindex=2;return;}
-				else if(changeindex==2){timebool2=true;changeindex=1;return;}				
+				if(timerFrame==1){timerFrozen=false;timerFrame=2;return;}
+				else if(timerFrame==2){timerFrozen=true;timerFrame=1;return;}				
 			   }				
 		   }
 	   }
-	else if(!changetimer)
+	else if(!canFreezeTimer)
 	   {
-		timebool2=false;
-		changeindex=0;
+		timerFrozen=false;
+		timerFrame=0;
 	   }	
 	for(int i = 0; i < pointA1.Length; i++)//draw line to connect touch circle
 	   {
@@ -554,11 +554,11 @@ public class deadlydots : MonoBehaviour {
 					Handheld.Vibrate();
 				}
 				
-				tempVertex = i; vertex_bool[i] = true; 
+				currentVertex = i; vertex_bool[i] = true; 
 				isEndPoint=true; 								
 				isReplay=true;								
 				start.x = rect11[i].x+ dtd.vertexWidth; start.y = rect11[i].y + dtd.vertexHeight;
-				temp.x = rect11[i].x + dtd.vertexWidth; temp.y = rect11[i].y +  dtd.vertexHeight;
+				currentPoint.x = rect11[i].x + dtd.vertexWidth; currentPoint.y = rect11[i].y +  dtd.vertexHeight;
 				
 			   }
 		   }
@@ -574,27 +574,27 @@ public class deadlydots : MonoBehaviour {
 				(ty >= (rect11[i].y - vertexHeight -  vertexHeight/2)) && (ty <= (rect11[i].y +  vertexHeight +  vertexHeight/2)))
 			   { 
 				// AvailablePath is an adjacency matrix of the remaining edges: 1 means the edge
-				// from tempVertex to i is still untraced. Both [a,b] and [b,a] are cleared so the
+				// from currentVertex to i is still untraced. Both [a,b] and [b,a] are cleared so the
 				// edge can't be traced again from the other end.
-				if(AvailablePath[tempVertex, i] == 1)
+				if(AvailablePath[currentVertex, i] == 1)
 				   {
 					// Clearing both cells keeps the matrix symmetric, which levelCompleted relies
 					// on when it scans for any remaining 1.
-					AvailablePath[tempVertex, i] = 0; AvailablePath[i, tempVertex] = 0; 
+					AvailablePath[currentVertex, i] = 0; AvailablePath[i, currentVertex] = 0; 
 					audio.PlayOneShot(click);
 					if(vib==1)
 					{
 						Handheld.Vibrate();
 					}
 					vertex_bool[i] = true; isReplay=true;
-					temp.x = end.x = rect11[i].x + dtd.vertexWidth; temp.y = end.y = rect11[i].y + dtd.vertexHeight;
+					currentPoint.x = end.x = rect11[i].x + dtd.vertexWidth; currentPoint.y = end.y = rect11[i].y + dtd.vertexHeight;
 					
-					start.x = rect11[tempVertex].x + dtd.vertexWidth; 
-					start.y = rect11[tempVertex].y + dtd.vertexHeight;
+					start.x = rect11[currentVertex].x + dtd.vertexWidth; 
+					start.y = rect11[currentVertex].y + dtd.vertexHeight;
 	
 					// The vertex just reached becomes the start of the next stroke, so the figure
 					// has to be traced as one continuous path.
-					tempVertex = i;
+					currentVertex = i;
 						if(levelCompleted())
 						   {
 							if(MainScene.level4<100)
@@ -628,7 +628,7 @@ public class deadlydots : MonoBehaviour {
 					move.x = tx; move.y = ty;
 					if(!GameComplete)
 					   {
-						h1.DrawLine(temp, move, Color.blue, thickness);
+						h1.DrawLine(currentPoint, move, Color.blue, thickness);
 					   }		
 					for(int j = 0; j < pointA1.Length; j++)//draw permanent lines
 					   {	
@@ -714,14 +714,14 @@ public class deadlydots : MonoBehaviour {
 				{				
 				ishint=false;
 				Usehint();
-				hintvalue=true;
+				hintPlaying=true;
 				}			
 			}		
 		else if(savehint>0 &&savehint<1000)
 			{				
 			ishint=false;		
 			Usehint();	
-			hintvalue=true;
+			hintPlaying=true;
 			// The count drops only on the first hint for this level. It is saved both to
 			// PlayerPrefs and to file slot 10.
 			if(dontusehintagain1[MainScene.level4-1]==0) 						//if hint is not used
@@ -737,7 +737,7 @@ public class deadlydots : MonoBehaviour {
 			{			
 			ishint=false;			
 			Usehint();			
-			hintvalue=true;			
+			hintPlaying=true;			
 			}			
 		}
 	
@@ -820,7 +820,7 @@ public class deadlydots : MonoBehaviour {
 			GUI.enabled = true;
 		}
 		GUI.DrawTexture(new Rect(0,0, Screen.width, Screen.height), trans_bg);
-		if(!gotonext)
+		if(!nextLocked)
 		   {
 			GUI.DrawTexture(new Rect(Screen.width*0.02f,Screen.height*0.16f,Screen.width*well_done.width/480f,
 			                         Screen.height*well_done.height/800f), well_done);
@@ -866,7 +866,7 @@ public class deadlydots : MonoBehaviour {
 					
 		Matrix4x4 m1 = GUI.matrix;
 		GUIUtility.RotateAroundPivot(-15f, new Vector2(Screen.width*0.72f+Screen.width*go_for_next.width/480f*0.5f,Screen.height*0.46f+Screen.height*go_for_next.height/800f*0.5f));		
-		if(!gotonext)
+		if(!nextLocked)
 		   {
 			if(GUI.Button(new Rect(Screen.width*0.72f,Screen.height*0.46f,Screen.width*go_for_next.width/480f,Screen.height*go_for_next.height/800f), string.Empty,custom1.customStyles[5])) 
 		    { 
@@ -927,10 +927,10 @@ public class deadlydots : MonoBehaviour {
 					}
 				if(!stopattemptcounter)
 				     {
-					if(attempt[MainScene.level4-1] == 0)
+					if(clearedOnce[MainScene.level4-1] == 0)
 					   {
-					 	unlockarray2[MainScene.level4-1]=unlockarray2[MainScene.level4-1]+1;
-						PlayerPrefsX.SetIntArray("LEVEL4ATMPT",unlockarray2);
+					 	attempts[MainScene.level4-1]=attempts[MainScene.level4-1]+1;
+						PlayerPrefsX.SetIntArray("LEVEL4ATMPT",attempts);
 						stopattemptcounter=true;					
 						}
 					}					
@@ -1141,8 +1141,8 @@ public class deadlydots : MonoBehaviour {
 		ishint=false;
 		isinfo=false;
 		isReplay=false;isreplaydialogcalled=false;
-		tempVertex = 0; tx = -100; ty = -100; MouseUp=false;
-		temp.x = -100; temp.y=-100;
+		currentVertex = 0; tx = -100; ty = -100; MouseUp=false;
+		currentPoint.x = -100; currentPoint.y=-100;
 		start.x = -100; start.y=-100;
 		move.x = -100; move.y=-100;
 		end.x = -100; end.y=-100;
@@ -1164,12 +1164,12 @@ public class deadlydots : MonoBehaviour {
 		GameComplete = false; LevelCom = false;
 		isButton2=false;isReplay=false;
 		isEndPoint=false;
-		tempVertex = 0; tx = -100; ty = -100; MouseUp=false;
-		temp.x=-100;temp.y=-100;start.x=-100;start.y=-100;
+		currentVertex = 0; tx = -100; ty = -100; MouseUp=false;
+		currentPoint.x=-100;currentPoint.y=-100;start.x=-100;start.y=-100;
 		move.x=-100;move.y=-100;end.x=-100;end.y=-100;
 		isButton = false;timer=30;isButton3 = false;
 		
-		kill=0;hintvalue=false;isreplaydialogcalled=false;
+		hintStep=0;hintPlaying=false;isreplaydialogcalled=false;
 	}
 						
 	/// <summary>
@@ -1193,8 +1193,8 @@ public class deadlydots : MonoBehaviour {
 	private void Usehint()//called when hint is used
 	{
 		for(int i=0; i < hint_bool.Length; i++) { hint_bool[i] = false;}
-		kill=0;
-		hintvalue=true; // will work in 2 update call or tick method.
+		hintStep=0;
+		hintPlaying=true; // will work in 2 update call or tick method.
 	}
 
 	/// <summary>

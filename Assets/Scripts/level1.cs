@@ -36,7 +36,7 @@ bool isEndPoint;
 bool MouseUp;
 public Texture2D replay;
 public Texture2D well_done;
-int tempVertex;
+int currentVertex;
 bool[] vertex_bool;
 bool[] line_bool;
 bool[] hint_bool;
@@ -44,7 +44,7 @@ public static bool isReplay;
 Vector2 start;
 Vector2 end;
 Vector2 move;
-Vector2 temp;
+Vector2 currentPoint;
 bool GameComplete;
 bool LevelCom;
 float tx = -100;
@@ -60,7 +60,7 @@ bool mvalue2;
 bool mvalue3;
 bool mvalue;
 int counter4;
-int[]attempt;
+int[]clearedOnce;
 public AudioClip click;
 public AudioClip win;
 public AudioClip lose;
@@ -73,11 +73,11 @@ int label;
 int PID1;
 int share;
 Rect main_menurect;
-bool gotonext;
+bool nextLocked;
 bool waitline;
-int kill;
-int[] index1;
-bool hintvalue;
+int hintStep;
+int[] hintPath;
+bool hintPlaying;
 int savehint;
 int[] dontusehintagain1;
 public Texture[] info;
@@ -95,7 +95,7 @@ public Texture unlock;
 bool ishint;
 int PIDtimer;
 int[] unlockarray;
-int[] unlockarray2;
+int[] attempts;
 bool fulladslevel;
 public Texture UnlockPrompt;
 public Texture UnlockButton;
@@ -125,7 +125,7 @@ if(PlayerPrefs.HasKey("counthint")){
 	// Instantiate helper class
 	h1 = new help();
 	lev2 = new level2();
-	attempt=new int[100];
+	clearedOnce=new int[100];
 
 	if(PlayerPrefs.HasKey("LEVEL1"))
 	{
@@ -133,7 +133,7 @@ if(PlayerPrefs.HasKey("counthint")){
 	}
 	if(PlayerPrefs.HasKey("LEVEL1ATMPT"))
 	{
-		unlockarray2=PlayerPrefsX.GetIntArray("LEVEL1ATMPT");
+		attempts=PlayerPrefsX.GetIntArray("LEVEL1ATMPT");
 	}
 
 		if(PlayerPrefs.HasKey("productId1")){
@@ -144,9 +144,9 @@ if(PlayerPrefs.HasKey("counthint")){
 		}
 
 	if(!PlayerPrefs.HasKey("LEVEL1_DONT")){
-		   PlayerPrefsX.SetIntArray("LEVEL1_DONT",attempt);}
+		   PlayerPrefsX.SetIntArray("LEVEL1_DONT",clearedOnce);}
 	else{
-		   attempt=PlayerPrefsX.GetIntArray("LEVEL1_DONT");}
+		   clearedOnce=PlayerPrefsX.GetIntArray("LEVEL1_DONT");}
 
 	// savehint is the stored hint balance. The per-level "hint already paid" flags are loaded for
 	// any non-negative balance, including 0.
@@ -210,7 +210,7 @@ void fetchLevelData() {
 	rect11 = lev2.rect11;
 	pointA1 = lev2.pointA1;
 	pointB1 = lev2.pointB1;
-	index1 = lev2.hintPath;
+	hintPath = lev2.hintPath;
 	
 	// Set vertex Dimensions
 	vertexWidth = Screen.width*30/480f;
@@ -290,13 +290,13 @@ bool levelCompleted() {
 
    PlayerPrefsX.SetIntArray("LEVEL1",unlockarray);
 
-	// attempt[] holds a 0/1 "cleared once" flag per level, and unlockarray2 counts attempts. The
+	// clearedOnce[] holds a 0/1 "cleared once" flag per level, and attempts counts attempts. The
 	// count rises here only on the first clear and stops afterwards.
-	if (attempt[MainScene.level1-1]==0) {
-		attempt[MainScene.level1-1]=1;
-		PlayerPrefsX.SetIntArray("LEVEL1_DONT",attempt);
-		unlockarray2[MainScene.level1-1]++;
-   		PlayerPrefsX.SetIntArray("LEVEL1ATMPT",unlockarray2);
+	if (clearedOnce[MainScene.level1-1]==0) {
+		clearedOnce[MainScene.level1-1]=1;
+		PlayerPrefsX.SetIntArray("LEVEL1_DONT",clearedOnce);
+		attempts[MainScene.level1-1]++;
+   		PlayerPrefsX.SetIntArray("LEVEL1ATMPT",attempts);
 	}
 
 	return true;
@@ -306,7 +306,7 @@ bool levelCompleted() {
 /// This writes the slot of the next level, because unlockarray is zero-based and level1 is
 /// one-based. Without a share or purchase, a 1 is written after level 40. With a share only, a 1 is
 /// written after level 70. With a purchase, every slot up to 100 is set to 0. A 1 also sets
-/// gotonext, which swaps the next-level button for the unlock prompt.
+/// nextLocked, which swaps the next-level button for the unlock prompt.
 /// </summary>
 void CheckUnlockCondition()
 {
@@ -320,13 +320,13 @@ void CheckUnlockCondition()
 			{
 				unlockarray[MainScene.level1]=1;
 				PlayerPrefsX.SetIntArray("LEVEL1",unlockarray);
-				gotonext = true;
+				nextLocked = true;
 			}
 			else
 			{
 				unlockarray[MainScene.level1]=0;
 				PlayerPrefsX.SetIntArray("LEVEL1",unlockarray);
-				gotonext=false;
+				nextLocked=false;
 			}
 		}
 	}
@@ -338,13 +338,13 @@ void CheckUnlockCondition()
 			{
 				unlockarray[MainScene.level1]=1;
 				PlayerPrefsX.SetIntArray("LEVEL1",unlockarray);
-				gotonext = true;
+				nextLocked = true;
 			}
 			else
 			{
 				unlockarray[MainScene.level1]=0;
 				PlayerPrefsX.SetIntArray("LEVEL1",unlockarray);
-				gotonext=false;
+				nextLocked=false;
 			}
 		}
 	}
@@ -354,20 +354,20 @@ void CheckUnlockCondition()
 		{
 			unlockarray[MainScene.level1]=0;
 			PlayerPrefsX.SetIntArray("LEVEL1",unlockarray);
-			gotonext=false;
+			nextLocked=false;
 		}
 	}
 }
 
 /// <summary>
-/// Each run reveals one more hint segment. kill counts how many steps have elapsed, and clearing
+/// Each run reveals one more hint segment. hintStep counts how many steps have elapsed, and clearing
 /// waitline allows the next step to be scheduled.
 /// </summary>
 IEnumerator waitforsecond()
 {
      yield return new WaitForSeconds(1);
      waitline=false;
-     kill++;
+     hintStep++;
 }
 
 void OnGUI() {
@@ -427,18 +427,18 @@ void OnGUI() {
 
 		
 //For hint		
-	if(hintvalue) {
+	if(hintPlaying) {
 			for (int i = 0; i < pointA1.Length; i++) {
 				h1.DrawLine(pointA1[i],pointB1[i],grey_point,texturethickness);
 			}
 
 			// Draw the line in blue colour
-			 if(kill < pointA1.Length && kill >=0) {
+			 if(hintStep < pointA1.Length && hintStep >=0) {
 			 	if(!waitline) {
 			 	waitline=true;
 			 	StartCoroutine("waitforsecond");
 			 	for(int i = 0; i < pointA1.Length; ++i) {
-			 		if(i == index1[kill]) {
+			 		if(i == hintPath[hintStep]) {
 			 			hint_bool[i] = true;
 			 		}
 			 	}
@@ -458,7 +458,7 @@ void OnGUI() {
      // While a hint step is pending, the rest of the screen, including the back and hint buttons,
      // is skipped for that event.
      if(waitline){return;}
-     hintvalue=false;
+     hintPlaying=false;
 
 	
 	
@@ -478,9 +478,9 @@ void OnGUI() {
 	if (Input.GetMouseButtonUp(0)) {
 				if(!LevelCom && isReplay) {
 					getReplayDialog();
-				if (attempt[MainScene.level1-1]==0) {
-   		unlockarray2[MainScene.level1-1]++;
-  		 PlayerPrefsX.SetIntArray("LEVEL1ATMPT",unlockarray2);}
+				if (clearedOnce[MainScene.level1-1]==0) {
+   		attempts[MainScene.level1-1]++;
+  		 PlayerPrefsX.SetIntArray("LEVEL1ATMPT",attempts);}
 					Reset();
 				}
 				if(LevelCom && isButton3) {
@@ -527,7 +527,7 @@ void OnGUI() {
 							audio.PlayOneShot(click);
 							if(vib ==1)
 								Handheld.Vibrate();
-							tempVertex = i;
+							currentVertex = i;
 							vertex_bool[i] = true;
 							isEndPoint = true;
 							isReplay = true;
@@ -536,8 +536,8 @@ void OnGUI() {
 							// below uses exact float equality.
 							start.x = rect11[i].x+lev2.vertexWidth;
 							start.y = rect11[i].y+lev2.vertexHeight;
-							temp.x = rect11[i].x+lev2.vertexWidth;
-							temp.y = rect11[i].y+lev2.vertexHeight;
+							currentPoint.x = rect11[i].x+lev2.vertexWidth;
+							currentPoint.y = rect11[i].y+lev2.vertexHeight;
 						}
 					}
 					else
@@ -546,14 +546,14 @@ void OnGUI() {
 							audio.PlayOneShot(click);
 							if(vib ==1)
 								Handheld.Vibrate();
-							tempVertex = i;
+							currentVertex = i;
 							vertex_bool[i] = true;
 							isEndPoint = true;
 							isReplay = true;
 							start.x = rect11[i].x+lev2.vertexWidth;
 							start.y = rect11[i].y+lev2.vertexHeight;
-							temp.x = rect11[i].x+lev2.vertexWidth;
-							temp.y = rect11[i].y+lev2.vertexHeight;
+							currentPoint.x = rect11[i].x+lev2.vertexWidth;
+							currentPoint.y = rect11[i].y+lev2.vertexHeight;
 						}
 					}					
 			}
@@ -565,20 +565,20 @@ void OnGUI() {
 						if(tx >= rect11[i].x && tx <= rect11[i].x+vertexWidth && ty >= rect11[i].y && ty <= rect11[i].y+vertexHeight) {
 							// Moving onto a neighbour consumes the edge in both directions, so it
 							// cannot be drawn again from either end.
-							if(AvailablePath[tempVertex,i] == 1) {
-								AvailablePath[tempVertex,i] = 0;
-								AvailablePath[i,tempVertex] = 0;
+							if(AvailablePath[currentVertex,i] == 1) {
+								AvailablePath[currentVertex,i] = 0;
+								AvailablePath[i,currentVertex] = 0;
 								audio.PlayOneShot(click);
 								if(vib ==1) 
 									Handheld.Vibrate();
 								vertex_bool[i] = true;
 								isReplay = true;
-								temp.x = end.x = rect11[i].x+lev2.vertexWidth;
-								temp.y = end.y = rect11[i].y+lev2.vertexHeight;
-								start.x = rect11[tempVertex].x+lev2.vertexWidth;
-								start.y = rect11[tempVertex].y+lev2.vertexHeight;
+								currentPoint.x = end.x = rect11[i].x+lev2.vertexWidth;
+								currentPoint.y = end.y = rect11[i].y+lev2.vertexHeight;
+								start.x = rect11[currentVertex].x+lev2.vertexWidth;
+								start.y = rect11[currentVertex].y+lev2.vertexHeight;
 								// The new vertex becomes the anchor for the next segment.
-								tempVertex = i;
+								currentVertex = i;
 								if(levelCompleted()) {
 									// Below level 100 the result screen shows Next. At level 100
 									// isButton3 selects the replay-only screen.
@@ -610,7 +610,7 @@ void OnGUI() {
 							move.x = tx;
 							move.y = ty;
 							if(!GameComplete && MouseUp ) {
-								h1.DrawLine(temp,move,Color.blue,thickness);
+								h1.DrawLine(currentPoint,move,Color.blue,thickness);
 							}
 							for(int j = 0; j < pointA1.Length; ++j) {
 								if((start.x == pointA1[j].x && start.y == pointA1[j].y && end.x == pointB1[j].x && end.y == pointB1[j].y) || 
@@ -625,19 +625,19 @@ void OnGUI() {
 					{
 						// Same as the 51/52 branch, but with the enlarged hit area.
 						if(tx >= rect11[i].x-vertexWidth/2 && tx <= rect11[i].x+vertexWidth+vertexWidth/2 && ty >= rect11[i].y-vertexHeight-vertexHeight/2 && ty <= rect11[i].y+vertexHeight+vertexHeight/2) {
-							if(AvailablePath[tempVertex,i] == 1) {
-								AvailablePath[tempVertex,i] = 0;
-								AvailablePath[i,tempVertex] = 0;
+							if(AvailablePath[currentVertex,i] == 1) {
+								AvailablePath[currentVertex,i] = 0;
+								AvailablePath[i,currentVertex] = 0;
 								audio.PlayOneShot(click);
 								if(vib ==1) 
 									Handheld.Vibrate();
 								vertex_bool[i] = true;
 								isReplay = true;
-								temp.x = end.x = rect11[i].x+lev2.vertexWidth;
-								temp.y = end.y = rect11[i].y+lev2.vertexHeight;
-								start.x = rect11[tempVertex].x+lev2.vertexWidth;
-								start.y = rect11[tempVertex].y+lev2.vertexHeight;
-								tempVertex = i;
+								currentPoint.x = end.x = rect11[i].x+lev2.vertexWidth;
+								currentPoint.y = end.y = rect11[i].y+lev2.vertexHeight;
+								start.x = rect11[currentVertex].x+lev2.vertexWidth;
+								start.y = rect11[currentVertex].y+lev2.vertexHeight;
+								currentVertex = i;
 								if(levelCompleted()) {
 									if(MainScene.level1 < 100)
 										GameComplete = true;
@@ -662,7 +662,7 @@ void OnGUI() {
 							move.x = tx;
 							move.y = ty;
 							if(!GameComplete && MouseUp) {
-								h1.DrawLine(temp,move,Color.blue,thickness);
+								h1.DrawLine(currentPoint,move,Color.blue,thickness);
 							}
 							for(int j = 0; j < pointA1.Length; ++j) {
 								if((start.x == pointA1[j].x && start.y == pointA1[j].y && end.x == pointB1[j].x && end.y == pointB1[j].y) || 
@@ -743,14 +743,14 @@ void OnGUI() {
 							else if(dontusehintagain1[MainScene.level1-1]==1){
 								ishint=false;
 								 Usehint();
-								 hintvalue = true;
+								 hintPlaying = true;
 							}
 						}
 						else if(savehint>0 && savehint<1000)
 						{
 							ishint=false;
 							Usehint();
-							hintvalue = true;
+							hintPlaying = true;
 							if(dontusehintagain1[MainScene.level1-1]==0){
 							savehint-=1;
 							dontusehintagain1[MainScene.level1-1]++;
@@ -765,7 +765,7 @@ void OnGUI() {
 						{
 							ishint=false;
 							Usehint();
-							hintvalue = true;
+							hintPlaying = true;
 						}
 						
 					}
@@ -931,8 +931,8 @@ void OnGUI() {
 							Screen.width,
 							Screen.height),
 					trans_bg);
-	// gotonext means the next level is locked, so the unlock prompt replaces the well-done image.
-	if(!gotonext)
+	// nextLocked means the next level is locked, so the unlock prompt replaces the well-done image.
+	if(!nextLocked)
 	{
 			GUI.DrawTexture(new Rect(Screen.width*0.02f,
 							 Screen.height*0.16f,
@@ -987,7 +987,7 @@ void OnGUI() {
 					m2 = GUI.matrix;
 					GUIUtility.RotateAroundPivot(-15f,new Vector2(Screen.width*0.72f+Screen.width*go_for_next.width/480*0.5f,
 									  Screen.height*0.46f+Screen.height*go_for_next.height/800*0.5f));
-							if(!gotonext)
+							if(!nextLocked)
 							{
 								if (GUI.Button(new Rect (Screen.width*0.72f,
 									 Screen.height*0.46f,
@@ -1227,13 +1227,13 @@ public void Reset() {
 		hint_bool[i] = false;
 	}
 	isEndPoint = false;
-	tempVertex = 0;
+	currentVertex = 0;
 	tx = -100;
 	ty = -100;
 	MouseUp = false;
 	
-	temp.x = -100;
-	temp.y = -100;
+	currentPoint.x = -100;
+	currentPoint.y = -100;
 	start.x = -100;
 	start.y = -100;
 	move.x = -100; 
@@ -1260,13 +1260,13 @@ public void Levelcompl() {
 	isButton2 = false;
 	isReplay = false;
 	isEndPoint = false;
-	tempVertex = 0;
+	currentVertex = 0;
 	tx = -100;
 	ty = -100;
 	MouseUp = false;
 
-	temp.x = -100;
-	temp.y = -100;
+	currentPoint.x = -100;
+	currentPoint.y = -100;
 	start.x = -100;
 	start.y = -100;
 	move.x = -100; 
@@ -1276,8 +1276,8 @@ public void Levelcompl() {
 	
 	isButton = true;
 	isButton3 = false;
-	kill=0;
-	hintvalue=false;
+	hintStep=0;
+	hintPlaying=false;
 }
 
 void getReplayDialog() {
@@ -1296,8 +1296,8 @@ void Usehint() {
 	for(int i = 0; i < hint_bool.Length; ++i) {
 		hint_bool[i] = false;
 	}
-	kill=0;
-	hintvalue=true;
+	hintStep=0;
+	hintPlaying=true;
 }
 
 

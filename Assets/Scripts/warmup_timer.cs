@@ -34,7 +34,7 @@ public class warmup_timer : MonoBehaviour {
 	bool MouseUp=false;
 	public Texture2D replay;
 	public Texture2D well_done;
-	int tempVertex=0;
+	int currentVertex=0;
 	bool[] vertex_bool;
 	bool[] line_bool;
 	public static bool isReplay=false;
@@ -42,7 +42,7 @@ public class warmup_timer : MonoBehaviour {
 	Vector2 start;
 	Vector2 end;
 	Vector2 move;
-	Vector2 temp;
+	Vector2 currentPoint;
 	/// <summary>
 	/// -100 is an off-screen sentinel for the pointer, so the vertex hit test cannot match anything
 	/// before the first touch. Reset and Levelcompl restore it.
@@ -64,7 +64,7 @@ public class warmup_timer : MonoBehaviour {
 	public Texture[] stop_timer_ul;
 	public Texture[] hints_left_ul;
 	int counter4=0;
-	int[] attempt;
+	int[] clearedOnce;
 	public AudioClip click;
     public AudioClip win;
     public AudioClip lose;
@@ -74,7 +74,7 @@ public class warmup_timer : MonoBehaviour {
 	public Texture2D grey_point;
 	Font myfont;
 	int timer=0;
-	bool timebool=false;
+	bool countdownPending=false;
 	Font myfont2;
 	/// <summary>
 	/// This initializer reads Screen.width, but checkResolution assigns hintx again for every width
@@ -85,24 +85,24 @@ public class warmup_timer : MonoBehaviour {
 	public Texture[] timer_bg;
 	int PID1=0;
 	int PIDtimer;
-	bool gotonext=false;
-	bool changetimer=false;
-	int changeindex=0;
+	bool nextLocked=false;
+	bool canFreezeTimer=false;
+	int timerFrame=0;
 	float hinty;
 	float timey;
 	int savehint;
 	int[] dontusehintagain1;
 	int[] dontusetimeragain1;
-	int kill=0;
-	int[] index1;
-	bool hintvalue=false;
+	int hintStep=0;
+	int[] hintPath;
+	bool hintPlaying=false;
 	bool waitline=false;
 	bool[] hint_bool;
-	bool timebool2=false;
+	bool timerFrozen=false;
 	public Texture info;
 	public Texture hint;
     int[] unlockarray;
-    int[] unlockarray2;
+    int[] attempts;
 	bool isreplaydialogcalled=false;
     bool stopattemptcounter=false;
 	bool fulladslevel=false;
@@ -136,17 +136,17 @@ public class warmup_timer : MonoBehaviour {
         h1 = new help();
         lev2 = new level2();
         // One entry per level, indexed by level2 - 1, so this and the other per-level arrays
-        // assume at most 100 levels. An entry of 1 in attempt means the level has been cleared
+        // assume at most 100 levels. An entry of 1 in clearedOnce means the level has been cleared
         // once. That caps the LEVEL6ATMPT increments per level.
-        attempt = new int[100];
+        clearedOnce = new int[100];
         if (!PlayerPrefs.HasKey("LEVEL6_DONT"))
         {
             // The first run stores an all-zero array, so later runs always find the key.
-            PlayerPrefsX.SetIntArray("LEVEL6_DONT", attempt);
+            PlayerPrefsX.SetIntArray("LEVEL6_DONT", clearedOnce);
         }
         else
         {
-            attempt = PlayerPrefsX.GetIntArray("LEVEL6_DONT");
+            clearedOnce = PlayerPrefsX.GetIntArray("LEVEL6_DONT");
         }
 
         if (PlayerPrefs.HasKey("LEVEL6"))
@@ -155,7 +155,7 @@ public class warmup_timer : MonoBehaviour {
         }
         if (PlayerPrefs.HasKey("LEVEL6ATMPT"))
         {
-            unlockarray2 = PlayerPrefsX.GetIntArray("LEVEL6ATMPT");
+            attempts = PlayerPrefsX.GetIntArray("LEVEL6ATMPT");
         }
         ////purchase
         if (PlayerPrefs.HasKey("productId1"))
@@ -175,7 +175,7 @@ public class warmup_timer : MonoBehaviour {
                 dontusehintagain1 = PlayerPrefsX.GetIntArray("dontusehintagain2");
             }
         }
-        // changeindex selects the timer_bg texture: 0 when the timer cannot be stopped, 2 when it
+        // timerFrame selects the timer_bg texture: 0 when the timer cannot be stopped, 2 when it
         // is running and stoppable, 1 when it is stopped.
         if (PIDtimer >= 0)
         {
@@ -188,13 +188,13 @@ public class warmup_timer : MonoBehaviour {
             {
                 dontusetimeragain1 = PlayerPrefsX.GetIntArray("dontusetimeragain1");
             }
-            changetimer = true;
-            changeindex = 2;
+            canFreezeTimer = true;
+            timerFrame = 2;
         }
         else
         {
-            changetimer = false;
-            changeindex = 0;
+            canFreezeTimer = false;
+            timerFrame = 0;
         }
 
 
@@ -204,13 +204,13 @@ public class warmup_timer : MonoBehaviour {
         {
             if (dontusetimeragain1[MainScene.level2 - 1] == 1)
             {
-                changetimer = true;
-                changeindex = 2;
+                canFreezeTimer = true;
+                timerFrame = 2;
             }
             else
             {
-                changetimer = false;
-                changeindex = 0;
+                canFreezeTimer = false;
+                timerFrame = 0;
             }
         }
 
@@ -264,7 +264,7 @@ public class warmup_timer : MonoBehaviour {
         vertexHeight = (Screen.height * 30) / 800f;
         timer = lev2.timer;
         hint_bool = new bool[lev2.pointA1.Length];
-        index1 = lev2.hintPath;
+        hintPath = lev2.hintPath;
     }
 
 	/// <summary>
@@ -320,26 +320,26 @@ public class warmup_timer : MonoBehaviour {
 		
 	}
 	/// <summary>
-	/// Paces the hint animation. Each second clears waitline and moves kill to the next entry of
+	/// Paces the hint animation. Each second clears waitline and moves hintStep to the next entry of
 	/// the hint path, and OnGUI then lights that segment.
 	/// </summary>
 	IEnumerator waitforsecond()
 	{
 		yield return new WaitForSeconds(1);
 		waitline=false;
-		kill++;
+		hintStep++;
 		
 	}
 	/// <summary>
-	/// timebool stays true while one wait coroutine is pending, so only one countdown step is
-	/// queued at a time. timebool2 is the player's timer stop.
+	/// countdownPending stays true while one wait coroutine is pending, so only one countdown step is
+	/// queued at a time. timerFrozen is the player's timer stop.
 	/// </summary>
 	void Update()
 	{
-		if(!timebool2 && !timebool)
-			if(isButton && !GameComplete && !isButton2&&!ishint&&!isinfo && !hintvalue)
+		if(!timerFrozen && !countdownPending)
+			if(isButton && !GameComplete && !isButton2&&!ishint&&!isinfo && !hintPlaying)
 			{
-				timebool=true;
+				countdownPending=true;
 				if(timer >0)
 					StartCoroutine("wait");
 				
@@ -347,15 +347,15 @@ public class warmup_timer : MonoBehaviour {
 	}
 	/// <summary>
 	/// The countdown does not drop while the hint or info overlay is open or a hint is playing, but
-	/// timebool is cleared either way, so Update polls again next frame.
+	/// countdownPending is cleared either way, so Update polls again next frame.
 	/// </summary>
 	IEnumerator wait(){
 		yield return new WaitForSeconds(1);
-		timebool=false;
-		if(timer >0 && !ishint && !isinfo && !hintvalue)
+		countdownPending=false;
+		if(timer >0 && !ishint && !isinfo && !hintPlaying)
 		{
 			timer--;
-			timebool=false;
+			countdownPending=false;
 		}
 	}
 	/// <summary>
@@ -381,20 +381,20 @@ public class warmup_timer : MonoBehaviour {
             CheckUnlockCondition();			
 		}
 
-        // Counts the attempt only on the first clear. The attempt flag then stops the fail path
+        // Counts the attempt only on the first clear. The clearedOnce flag then stops the fail path
         // from counting this level again.
-        if (attempt[MainScene.level2-1] == 0)
+        if (clearedOnce[MainScene.level2-1] == 0)
         {
-            attempt[MainScene.level2-1] = 1;
-            PlayerPrefsX.SetIntArray("LEVEL6_DONT", attempt);
-            unlockarray2[MainScene.level2-1] = unlockarray2[MainScene.level2-1] + 1;
-            PlayerPrefsX.SetIntArray("LEVEL6ATMPT", unlockarray2);
+            clearedOnce[MainScene.level2-1] = 1;
+            PlayerPrefsX.SetIntArray("LEVEL6_DONT", clearedOnce);
+            attempts[MainScene.level2-1] = attempts[MainScene.level2-1] + 1;
+            PlayerPrefsX.SetIntArray("LEVEL6ATMPT", attempts);
         }
 		return true;
 	}
     /// <summary>
     /// unlockarray[level2] is the slot of the next level, because level2 is 1-based. 0 there means
-    /// unlocked. Without the purchase, clearing level 10 stores 1 for level 11 and sets gotonext,
+    /// unlocked. Without the purchase, clearing level 10 stores 1 for level 11 and sets nextLocked,
     /// which shows the unlock prompt instead of the next-level button.
     /// </summary>
     void CheckUnlockCondition()
@@ -410,13 +410,13 @@ public class warmup_timer : MonoBehaviour {
                 {
                     unlockarray[MainScene.level2] = 1;
                     PlayerPrefsX.SetIntArray("LEVEL6", unlockarray);
-                    gotonext = true;
+                    nextLocked = true;
                 }
                 else
                 {
                     unlockarray[MainScene.level2] = 0;
                     PlayerPrefsX.SetIntArray("LEVEL6", unlockarray);
-                    gotonext = false;
+                    nextLocked = false;
                 }
             }
             else
@@ -431,7 +431,7 @@ public class warmup_timer : MonoBehaviour {
             {
                 unlockarray[MainScene.level2] = 0;
                 PlayerPrefsX.SetIntArray("LEVEL6", unlockarray);
-                gotonext = false;
+                nextLocked = false;
             }
             {
                 return;
@@ -499,16 +499,16 @@ public class warmup_timer : MonoBehaviour {
         GUI.DrawTexture(new Rect(Screen.width * 0.002f, Screen.height * 0.08f, Screen.width * (bg1.width/480f), Screen.height * (bg1.height * 1.09f/800f)), bg1);
 
         ///hint
-        if (hintvalue == true)
+        if (hintPlaying == true)
         {
 
             for (int i = 0; i < pointA1.Length; i++)
             {
                 h1.DrawLine(pointA1[i], pointB1[i], grey_point, texturethickness);
             }
-            // kill walks index1, the level's hint path. Each step turns on the segment whose index
-            // equals index1[kill].
-            if (kill < pointA1.Length && kill >= 0)
+            // hintStep walks the level's hintPath. Each step turns on the segment whose index
+            // equals hintPath[hintStep].
+            if (hintStep < pointA1.Length && hintStep >= 0)
             {
                 if (waitline == false)
                 {
@@ -516,7 +516,7 @@ public class warmup_timer : MonoBehaviour {
                     StartCoroutine("waitforsecond");
                     for (int i = 0; i < pointA1.Length; i++)
                     {
-                        if(i==index1[kill])
+                        if(i==hintPath[hintStep])
                             hint_bool[i] = true;
 
                     }
@@ -543,19 +543,19 @@ public class warmup_timer : MonoBehaviour {
 
         }
         // While a hint step is pending, the rest of the frame is skipped, so touches cannot change
-        // the board during the animation. Once the last step is shown, hintvalue is cleared below.
+        // the board during the animation. Once the last step is shown, hintPlaying is cleared below.
         if (waitline == true)
         {
             return;
         }
-        hintvalue = false;
+        hintPlaying = false;
         ///hint
         GUI.skin = custom1;
         ///level timer enable/disable
         ///timer
-        GUI.DrawTexture(new Rect(Screen.width * 0.8f, Screen.height * 0.12f, Screen.width * (timer_bg[0].width/480f), Screen.height * (timer_bg[0].height/800f)), timer_bg[changeindex]);
+        GUI.DrawTexture(new Rect(Screen.width * 0.8f, Screen.height * 0.12f, Screen.width * (timer_bg[0].width/480f), Screen.height * (timer_bg[0].height/800f)), timer_bg[timerFrame]);
 
-        if (changetimer == true)
+        if (canFreezeTimer == true)
         {
             if (GUI.Button(new Rect(Screen.width * 0.8f, Screen.height * 0.12f, Screen.width * (timer_bg[0].width/480f), Screen.height * (timer_bg[0].height/800f)), string.Empty) && isButton)
             {
@@ -567,16 +567,16 @@ public class warmup_timer : MonoBehaviour {
                     if (dontusetimeragain1[MainScene.level2 - 1] == 1)
                     {
 
-                        if (changeindex == 1)
+                        if (timerFrame == 1)
                         {
-                            timebool2 = false;
-                            changeindex = 2;
+                            timerFrozen = false;
+                            timerFrame = 2;
                             return;
                         }
-                        else if (changeindex == 2)
+                        else if (timerFrame == 2)
                         {
-                            timebool2 = true;
-                            changeindex = 1;
+                            timerFrozen = true;
+                            timerFrame = 1;
                             return;
                         }
                     }
@@ -593,31 +593,31 @@ public class warmup_timer : MonoBehaviour {
                         // addition to PlayerPrefs.
                         savestate(PIDtimer.ToString(), 11);
                     }
-                    if (changeindex == 1)
+                    if (timerFrame == 1)
                     {
-                        timebool2 = false;
-                        changeindex = 2;
+                        timerFrozen = false;
+                        timerFrame = 2;
                         return;
                     }
-                    else if (changeindex == 2)
+                    else if (timerFrame == 2)
                     {
-                        timebool2 = true;
-                        changeindex = 1;
+                        timerFrozen = true;
+                        timerFrame = 1;
                         return;
                     }
                 }
                 else if (PIDtimer == 1000)
                 {
-                    if (changeindex == 1)
+                    if (timerFrame == 1)
                     {
-                        timebool2 = false;
-                        changeindex = 2;
+                        timerFrozen = false;
+                        timerFrame = 2;
                         return;
                     }
-                    else if (changeindex == 2)
+                    else if (timerFrame == 2)
                     {
-                        timebool2 = true;
-                        changeindex = 1;
+                        timerFrozen = true;
+                        timerFrame = 1;
                         return;
                     }
                 }
@@ -625,10 +625,10 @@ public class warmup_timer : MonoBehaviour {
 
             }
         }
-        else if (changetimer == false)
+        else if (canFreezeTimer == false)
         {
-            timebool2 = false;
-            changeindex = 0;
+            timerFrozen = false;
+            timerFrame = 0;
         }
 
         ///level timer enable/disable
@@ -686,7 +686,7 @@ public class warmup_timer : MonoBehaviour {
                     {
                         Handheld.Vibrate();
                     }
-                    tempVertex = i;
+                    currentVertex = i;
                     vertex_bool[i] = true;
                     isEndPoint = true;
                     isReplay = true;
@@ -696,8 +696,8 @@ public class warmup_timer : MonoBehaviour {
                     start.x = rect11[i].x + lev2.vertexWidth;
                     start.y = rect11[i].y + lev2.vertexHeight;
 
-                    temp.x = rect11[i].x + lev2.vertexWidth;
-                    temp.y = rect11[i].y + lev2.vertexHeight;
+                    currentPoint.x = rect11[i].x + lev2.vertexWidth;
+                    currentPoint.y = rect11[i].y + lev2.vertexHeight;
                 }
 
 
@@ -713,11 +713,11 @@ public class warmup_timer : MonoBehaviour {
                     // Only an edge still marked 1 from the current vertex is accepted. Both
                     // directions are cleared because the edge matrix is symmetric, so the same
                     // edge cannot be drawn twice.
-                    if (AvailablePath[tempVertex, i] == 1)
+                    if (AvailablePath[currentVertex, i] == 1)
                     {
 
-                        AvailablePath[tempVertex, i] = 0;
-                        AvailablePath[i, tempVertex] = 0;
+                        AvailablePath[currentVertex, i] = 0;
+                        AvailablePath[i, currentVertex] = 0;
                         audio.PlayOneShot(click);
                         
                         if (vib == 1)
@@ -726,11 +726,11 @@ public class warmup_timer : MonoBehaviour {
                         }
                         vertex_bool[i] = true;
                         isReplay = true;
-                        temp.x = end.x = rect11[i].x + lev2.vertexWidth;
-                        temp.y = end.y = rect11[i].y + lev2.vertexHeight;
-                        start.x = rect11[tempVertex].x + lev2.vertexWidth;
-                        start.y = rect11[tempVertex].y + lev2.vertexHeight;
-                        tempVertex = i;
+                        currentPoint.x = end.x = rect11[i].x + lev2.vertexWidth;
+                        currentPoint.y = end.y = rect11[i].y + lev2.vertexHeight;
+                        start.x = rect11[currentVertex].x + lev2.vertexWidth;
+                        start.y = rect11[currentVertex].y + lev2.vertexHeight;
+                        currentVertex = i;
                         // This check runs after the edge is removed, so the final edge completes
                         // the level in the same frame.
                         if (levelCompleted())
@@ -782,7 +782,7 @@ public class warmup_timer : MonoBehaviour {
                     move.y = ty;
                     if (!GameComplete && MouseUp)
                     {
-                        h1.DrawLine(temp, move, Color.blue, thickness);
+                        h1.DrawLine(currentPoint, move, Color.blue, thickness);
 
                     }
                     for (int k = 0; k < pointA1.Length; k++)
@@ -868,14 +868,14 @@ public class warmup_timer : MonoBehaviour {
                 {
                     ishint = false;
                     Usehint();
-                    hintvalue = true;
+                    hintPlaying = true;
                 }
              }
              else if (savehint > 0 && savehint<1000)
              {
                   ishint = false;
                 Usehint();
-                hintvalue = true;
+                hintPlaying = true;
                 // One hint is charged per level, the first time. 1000 is never decremented.
                 if(dontusehintagain1[MainScene.level2-1]==0)
                 {
@@ -892,7 +892,7 @@ public class warmup_timer : MonoBehaviour {
             {
                 ishint = false;
                 Usehint();
-                hintvalue = true;
+                hintPlaying = true;
             }
               
           
@@ -1033,7 +1033,7 @@ public class warmup_timer : MonoBehaviour {
             }
 				GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), trans_bg);
 
-                if (gotonext == false)
+                if (nextLocked == false)
                 {
                     GUI.DrawTexture(new Rect(Screen.width * 0.02f, Screen.height * 0.16f, Screen.width * (well_done.width/480f), Screen.height * (well_done.height/800f)), well_done);
                 }
@@ -1080,7 +1080,7 @@ public class warmup_timer : MonoBehaviour {
                 GUI.matrix = matrixBackup51;
                 Matrix4x4 matrixBackup11 = GUI.matrix;
                 GUIUtility.RotateAroundPivot(-15, new Vector2(Screen.width * 0.72f + (Screen.width * (go_for_next.width/480f) * 0.5f), Screen.height * 0.46f + (Screen.height * (go_for_next.height/800f) * 0.5f)));
-                if (gotonext == false)
+                if (nextLocked == false)
                 {
                     if (GUI.Button(new Rect(Screen.width * 0.72f, Screen.height * 0.46f, Screen.width * (go_for_next.width/480f), Screen.height * (go_for_next.height/800f)), string.Empty, custom1.customStyles[5]))
                     {
@@ -1159,10 +1159,10 @@ public class warmup_timer : MonoBehaviour {
 					
 					// Failed attempts are counted in LEVEL6ATMPT only until the level is first
 					// cleared, and only once per scene load.
-					if(attempt[MainScene.level2-1]==0)
+					if(clearedOnce[MainScene.level2-1]==0)
 					{
-                        unlockarray2[MainScene.level2-1] = unlockarray2[MainScene.level2-1] + 1;
-                        PlayerPrefsX.SetIntArray("LEVEL6ATMPT",unlockarray2);
+                        attempts[MainScene.level2-1] = attempts[MainScene.level2-1] + 1;
+                        PlayerPrefsX.SetIntArray("LEVEL6ATMPT",attempts);
 						stopattemptcounter=true;
 					}
 				}
@@ -1350,12 +1350,12 @@ public class warmup_timer : MonoBehaviour {
 			line_bool[i]=false;
 		}
 		isEndPoint=false;
-		tempVertex=0;
+		currentVertex=0;
 		tx=-100;
 		ty=-100;
 		MouseUp=false;
-		temp.x=-100;
-		temp.y=-100;
+		currentPoint.x=-100;
+		currentPoint.y=-100;
 		start.x=-100;
 		start.y=-100;
 		move.x=-100;
@@ -1386,12 +1386,12 @@ public class warmup_timer : MonoBehaviour {
         
         isReplay = false;
 		isEndPoint=false;
-		tempVertex=0;
+		currentVertex=0;
 		tx=-100;
 		ty=-100;
 		MouseUp=false;
-		temp.x=-100;
-		temp.y=-100;
+		currentPoint.x=-100;
+		currentPoint.y=-100;
 		start.x=-100;
 		start.y=-100;
 		move.x=-100;
@@ -1401,8 +1401,8 @@ public class warmup_timer : MonoBehaviour {
 		
 		isButton=true;
 		isButton3=false;
-		kill=0;
-		hintvalue=false;
+		hintStep=0;
+		hintPlaying=false;
 	
 	
 	}
@@ -1425,8 +1425,8 @@ public class warmup_timer : MonoBehaviour {
 		{
 			hint_bool[i]=false;
 		}
-		kill=0;
-		hintvalue=true;
+		hintStep=0;
+		hintPlaying=true;
 		
 	}
     

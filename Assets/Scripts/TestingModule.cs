@@ -78,11 +78,9 @@ public class TestingModule : MonoBehaviour
 		if (Input.GetKeyUp (KeyCode.Escape)) {
 			// Escape hands control to about_com on this GameObject on release: on the press,
 			// about_com would read the same Back in this frame and leave for the menu. That
-			// component must be present or s is null here.
-			about_com s = GetComponent("about_com") as about_com; //getting reference
-			s.enabled=true;
-			TestingModule i = GetComponent("TestingModule") as TestingModule; //getting reference
-			i.enabled=false;
+			// component must be present.
+			(GetComponent("about_com") as about_com).enabled=true;
+			(GetComponent("TestingModule") as TestingModule).enabled=false;
 		}
 		GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty, bgStyle); //draw background and set texture
 		
@@ -101,10 +99,10 @@ public class TestingModule : MonoBehaviour
 		
 		// Window id 0 must stay unique among GUI windows drawn in the same frame.
 		if (message != string.Empty)
-		GUI.Window(0, new Rect(Screen.width * 80 / 480, Screen.height *  300 / 800, Screen.width * 300 /480, Screen.height * 180 / 800), MyWindow2, "Note",boxStyle);	//custom popup box
+		GUI.Window(0, new Rect(Screen.width * 80 / 480, Screen.height *  300 / 800, Screen.width * 300 /480, Screen.height * 180 / 800), MessageWindow, "Note",boxStyle);	//custom popup box
 	}
 		//custom pop up box
-	public void MyWindow2(int id) {		
+	public void MessageWindow(int id) {		
 		GUI.Label(new Rect (Screen.width * 4 / 480 , Screen.height * 14 / 800 , Screen.width * 300 /480, Screen.height * 80 / 800),"Ads IP:"); //label
 		GUI.Label(new Rect (Screen.width * 10 / 480 , Screen.height * 50 / 800 , Screen.width * 300 /480, Screen.height * 80 / 800),message);	//label
 		if(GUI.Button (new Rect (Screen.width * 100 / 480, Screen.height * 130 / 800 , Screen.width * 100 / 480, Screen.height * 38 / 800),"OK",buttonStyle))

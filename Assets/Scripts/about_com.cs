@@ -31,7 +31,7 @@ public class about_com : MonoBehaviour {
 	string FeedbackMsg = string.Empty;
 	string DropDown_sub = "" ;
 	string PassText = string.Empty;
-	bool ispassPromp = false;
+	bool ispassPrompt = false;
 	bool showList = false;
 	private static int listEntry = 2;
 	private static int listEntrySelected = 0;
@@ -61,7 +61,7 @@ public class about_com : MonoBehaviour {
 	GUIStyle style;
 	GUIStyle generalListStyle = new GUIStyle();
 	int dropdownListHash  = "DropdownList".GetHashCode();
-	GUIContent[] listColours = new GUIContent[3];
+	GUIContent[] feedbackSubjects = new GUIContent[3];
 	
 	float sw = 480f;
 	float sh = 800f;
@@ -116,12 +116,12 @@ public class about_com : MonoBehaviour {
 		feedbackskin = Resources.Load("customskin") as GUISkin;
 		
 		checkResolution();
-		start1();
+		loadTextures();
 		initializefeedbackrect();
 		
-		listColours[0] = new GUIContent(" Sugerir Una Funcion ");
-		listColours[1] = new GUIContent(" Reportar Un Problema");
-		listColours[2] = new GUIContent(" Publicar una pregunta");
+		feedbackSubjects[0] = new GUIContent(" Sugerir Una Funcion ");
+		feedbackSubjects[1] = new GUIContent(" Reportar Un Problema");
+		feedbackSubjects[2] = new GUIContent(" Publicar una pregunta");
 		
 		generalListStyle.padding.bottom = generalListStyle.padding.top = generalListStyle.padding.right = generalListStyle.padding.left = 8;
 		generalListStyle.normal.textColor = Color.black;
@@ -151,7 +151,7 @@ public class about_com : MonoBehaviour {
 			GUI.skin = feedbackskin;
 			feedbackskin.customStyles[15].font = myFont1;
 			buttonStyle.font = myFont1;
-			GUI.Window(0,new Rect(Screen.width * 100f / sw,Screen.height *  300f / sh, Screen.width * 300f / sw , Screen.height * 200f / sh),MyWindow2, "Note" , boxStyle);
+			GUI.Window(0,new Rect(Screen.width * 100f / sw,Screen.height *  300f / sh, Screen.width * 300f / sw , Screen.height * 200f / sh),MessageWindow, "Note" , boxStyle);
 			GUI.skin = null;
 			return;
 		}
@@ -182,8 +182,7 @@ public class about_com : MonoBehaviour {
 			{
 				if( Input.GetTouch(0).phase == TouchPhase.Moved )
 				{
-					Vector2 touchdeltapos = Input.GetTouch(0).deltaPosition; 
-					scrollPos.y += touchdeltapos.y ;
+					scrollPos.y += Input.GetTouch(0).deltaPosition.y ;
 				}
 			}
 			if (GUI.Button(new Rect(Screen.width * 0.47f, Screen.height * 0.92f, Screen.width * google.width / sw, Screen.height * google.height / sh),"   ")) 
@@ -276,7 +275,7 @@ public class about_com : MonoBehaviour {
 		}
 		
 		
-		if(ispassPromp)
+		if(ispassPrompt)
 		{
 			Showpassworddialog();
 		}
@@ -334,7 +333,7 @@ public class about_com : MonoBehaviour {
 			PlayerPrefs.SetInt("showOptions" , 1);
 			Application.LoadLevel("MainScene");
 			listEntrySelected = 0;
-			ispassPromp = false;
+			ispassPrompt = false;
 		}
 		
 		if(GUI.Button(submitrect,string.Empty,feedbackskin.customStyles[17]))
@@ -342,7 +341,7 @@ public class about_com : MonoBehaviour {
 			SubmitFeedBack();
 			listEntrySelected = 0;
 		}		
-		List (suggestrect, showList, listEntry, new GUIContent(listColours[listEntrySelected].text), listColours, "button", "box", generalListStyle);
+		List (suggestrect, showList, listEntry, new GUIContent(feedbackSubjects[listEntrySelected].text), feedbackSubjects, "button", "box", generalListStyle);
 		GUI.Button(suggestrect,Feedbackcontent,feedbackskin.customStyles[19]);
 		DropDown_sub = Feedbackcontent.text;
 		
@@ -378,14 +377,13 @@ public class about_com : MonoBehaviour {
 		
 		if(FeedbackEmail != string.Empty)
 		{
-			bool isvalidEmail = IsValidEmail(FeedbackEmail);
-			if(isvalidEmail && FeedbackMsg.Length >= 0 )
+			if(IsValidEmail(FeedbackEmail) && FeedbackMsg.Length >= 0 )
 			{
 				if(FeedbackMsg != string.Empty)
 				{
-					if(FeedbackMsg.ToString().Equals("123"))
+					if(FeedbackMsg.Equals("123"))
 					{
-						ispassPromp = true;
+						ispassPrompt = true;
 					}
 					else
 					{
@@ -403,9 +401,9 @@ public class about_com : MonoBehaviour {
 		}
 		else
 		{
-			if(FeedbackMsg.ToString().Equals("123"))
+			if(FeedbackMsg.Equals("123"))
 			{
-				ispassPromp = true;
+				ispassPrompt = true;
 			}
 			else{message = "por favor ,escribe su E- mail id.";}
 		}
@@ -416,10 +414,9 @@ public class about_com : MonoBehaviour {
 	{
 		WWWForm fdForm = new WWWForm();
 
-		string Feddbkemail = WWW.EscapeURL(FeedbackEmail);
-		string Feedbk = FeedbackMsg;
+		string escapedEmail = WWW.EscapeURL(FeedbackEmail);
 
-		fdForm.AddField("desc",Feedbk);
+		fdForm.AddField("desc",FeedbackMsg);
 		fdForm.AddField("appname", JalvonixEngineData.ApplicationName);
 		fdForm.AddField("os", JalvonixEngineData.OSVersion);
 		fdForm.AddField("pmodel",JalvonixEngineData.PhoneModel);
@@ -427,7 +424,7 @@ public class about_com : MonoBehaviour {
 		fdForm.AddField("vn", JalvonixEngineData.AppVersionNo);
 		fdForm.AddField("sub", DropDown_sub);	
 		WWW www = new WWW("http://scms1.vendor.example/engine/unity_android/WriteFeedBack.php?duc="+JalvonixEngineData.DUC+"&offset="+JalvonixEngineData.Offset+
-		                  "&email="+Feddbkemail,fdForm);
+		                  "&email="+escapedEmail,fdForm);
 		
 		StartCoroutine(WaitFor_getResponse(www));		
 		
@@ -479,10 +476,8 @@ public class about_com : MonoBehaviour {
 			if(www.text == "1")
 			{
 				
-				about_com script1 = (about_com)this.GetComponent("about_com");
-				script1.enabled = false;
-				TestingModule script2 = (TestingModule)this.GetComponent("TestingModule");
-				script2.enabled = true;
+				((about_com)GetComponent("about_com")).enabled = false;
+				((TestingModule)GetComponent("TestingModule")).enabled = true;
 			}
 			else
 			{
@@ -505,20 +500,20 @@ public class about_com : MonoBehaviour {
 		PassText = GUI.PasswordField(new Rect(Screen.width * 286f / sw  , Screen.height * 133f / sh , Screen.width * 85f / sw , Screen.height * 40f / sh) , PassText , char.Parse("*") , 25, TextfieldStyle);
 		if(GUI.Button(new Rect(Screen.width * 202f / sw  , Screen.height * 181 / sh , Screen.width * 60f / sw , Screen.height * 40f / sh) , "OK", buttonStyle) )
 		{
-			ispassPromp = false;
+			ispassPrompt = false;
 			ConfigTesting();
 		}
 		if(GUI.Button(new Rect(Screen.width * 286f / sw , Screen.height * 181 / sh , Screen.width * 80f / sw , Screen.height * 40f / sh) , "Cancel", buttonStyle) )
 		{
-			print("ispassPromp"+ispassPromp);
-			ispassPromp = false;
+			print("ispassPromp"+ispassPrompt);
+			ispassPrompt = false;
 			PassText = string.Empty;
 			GUI.FocusControl("MyFeedbackField");
 		}
 		GUI.FocusControl("MyPassField");
 	}
 	
-	public void MyWindow2(int id)
+	public void MessageWindow(int id)
 	{
 		GUI.Label(new Rect(Screen.width * 4f / sw , Screen.height * 24f / sh , Screen.width * 280f / sw , Screen.height * 120f / sh ) , message,feedbackskin.customStyles[15]);
 		
@@ -578,7 +573,7 @@ public class about_com : MonoBehaviour {
 	emaillabel = new Rect(Screen.width * 50f/sw ,Screen.height * 180f / sh , Screen.width * 100/sw , Screen.height * 100/ sh);
 	}
 	
-	public void start1()
+	public void loadTextures()
 	{
 		smallbutton = Resources.Load("Prompts/Button_S") as Texture;
 		prompt  = Resources.Load("Feedback/Prompt")as Texture;

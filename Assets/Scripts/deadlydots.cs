@@ -1456,8 +1456,7 @@ string result = string.Empty;
           // any case.
           if(save==0)
               {
-               FileInfo theSourceFile0 = new FileInfo(dirPath + "/ID0.txt");
-              if ( theSourceFile0.Exists )
+               if ( new FileInfo(dirPath + "/ID0.txt").Exists )
                   { // Delete the file if it exists.
                    File.Delete( dirPath + "/ID0.txt" );
                   }
@@ -1531,8 +1530,7 @@ string result = string.Empty;
               }
                else if(save==10)
               {
-               FileInfo theSourceFile00 = new FileInfo(dirPath + "/ID10.txt");
-              if ( theSourceFile00.Exists )
+               if ( new FileInfo(dirPath + "/ID10.txt").Exists )
                   { // Delete the file if it exists.
                    File.Delete( dirPath + "/ID10.txt" );
                   }
@@ -1543,8 +1541,7 @@ string result = string.Empty;
                }
                else if(save==11)
               {
-               FileInfo theSourceFile000 = new FileInfo(dirPath + "/ID11.txt");
-              if ( theSourceFile000.Exists )
+               if ( new FileInfo(dirPath + "/ID11.txt").Exists )
                   { // Delete the file if it exists.
                    File.Delete( dirPath + "/ID11.txt" );
                   }

@@ -687,8 +687,8 @@ void OnGUI() {
 			}
 
 
-					// The tap-to-start overlay stays until pressed. Levelcompl sets isButton, so
-					// replay and next level skip it.
+					// The tap-to-start overlay stays until pressed. Levelcompl sets isButton, but
+					// fetchLevelData, which follows it on replay and next level, clears it again.
 					if(!isButton) {
 							GUI.DrawTexture (new Rect (Screen.width*0.15f,
 									   Screen.height*0.41f,
@@ -1251,8 +1251,8 @@ public void Reset() {
 
 
 /// <summary>
-/// This clears the round state for a new attempt. It keeps the tap overlay dismissed and restarts
-/// hint playback from step 0.
+/// This clears the round state for a new attempt. It sets isButton (the tap overlay dismissed) and
+/// restarts hint playback from step 0.
 /// </summary>
 public void Levelcompl() {
 	GameComplete = false;

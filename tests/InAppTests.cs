@@ -103,7 +103,7 @@ public class InAppTests
 		using (Play p = Paid(new Play()))
 		{
 			// Levels 1-40 cleared: level 41, locked, is the button after "40".
-			p.Pref("LEVEL1", "string", string.Join(",", Enumerable.Range(0, 100).Select(i => i < 40 ? 0 : 1)));
+			p.Pref("LEVEL1", "string", Play.Arr(40));
 			string scroll = "drag 240 300 240 500 240 501";
 			p.Run(Menu, Unlock, "wait 2s", "tap 420 280", "wait 1s", "key Escape", "wait 2s", scroll, "wait 2s", "dump");
 			Assert.Equal("Beginner", p.Prefs()["productId1"]);
